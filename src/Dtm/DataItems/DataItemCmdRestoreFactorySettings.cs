@@ -1,0 +1,53 @@
+using System;
+using SELBERO.DTM.DataItems;
+using SELBERO.DTM.BusinessObject;
+using SELBERO.PROTOCOL.IOLINK.Communication;
+using CWBaseDefinitions;
+
+namespace SELBERO.PF.UDCGS.Dtm.DataItems
+{
+    internal class DataItemCmdRestoreFactorySettings : DataItemCmd
+    {
+        public DataItemCmdRestoreFactorySettings(System.Enum enumitem, DtmBo bo) : 
+            base(enumitem, bo, 129)
+        {
+            ErrorMsgId = VAR.MsgRestoreFactorySettingsFail.ToString();
+        }
+
+        public override void OnUIItemChanged()
+        {
+            base.OnUIItemChanged();
+            // Online the device is reset after a confirmation; offline only the DTM values go back
+            // to their defaults.
+            if (((BaseBo)Bo).IsCommunicationSet)
+            {
+                string msg = ((BaseBo)Bo).GetLangStringMsg(VAR.MsgRestoreFactorySettings.ToString(), "");
+                if (Bo.DTMModule.Dialog.FdtMessageBox(msg, MSGBOXTYPE.MB_QUESTION, MSGBOXBTNGROUP.MBG_OK_CANCEL, MSGBOXBTN.MBB_CANCEL) == MSGBOXBTN.MBB_OK)
+                {
+                    StartCmd(false);
+                    return;
+                }
+            }
+            else
+            {
+                ((BaseBo)Bo).ResetAllValuesToDefault(VAR.MsgRestoreDTMFactorySettings.ToString());
+            }
+        }
+
+        /// <summary>
+        /// The three tag strings are set back to their default values, then all values are read
+        /// back from the device.
+        /// </summary>
+        protected override void OnCmdDone(IOLinkWriteTransactionInfo info)
+        {
+            base.OnCmdDone(info);
+            SELBERO.DTM.DataItems.DataItem<String> locationTag = ((BaseBo)Bo).GetDataItem<string>(VAR.VarLocationTag);
+            ((BaseBo)Bo).WriteGUIValue(DATASET.DATASET0, locationTag.Id, locationTag.DefaultValue);
+            locationTag = ((BaseBo)Bo).GetDataItem<string>(VAR.VarFunctionTag);
+            ((BaseBo)Bo).WriteGUIValue(DATASET.DATASET0, locationTag.Id, locationTag.DefaultValue);
+            locationTag = ((BaseBo)Bo).GetDataItem<string>(VAR.VarApplicationTag);
+            ((BaseBo)Bo).WriteGUIValue(DATASET.DATASET0, locationTag.Id, locationTag.DefaultValue);
+            ((BaseBo)Bo).PerformUpload();
+        }
+    }
+}
