@@ -3,7 +3,6 @@ using System.Text;
 using SELBERO.DTM.BusinessObject;
 using SELBERO.PROTOCOL.IOLINK.Cmds;
 using System.Runtime.InteropServices;
-using SELBERO.PROTOCOL.UIU.Communication;
 using CWGenericBase;
 using SELBERO.DTM.General;
 using System.Globalization;

@@ -17,9 +17,6 @@ using SELBERO.PROTOCOL.IOLINK.BusinessObject;
 using SELBERO.PROTOCOL.IOLINK.Cmds;
 using SELBERO.PROTOCOL.IOLINK.Communication;
 
-using SELBEROControlLIB;
-using DevExpress.XtraCharts;
-using SDKTYPELIBLib;
 
 using System.Diagnostics.CodeAnalysis;
 

@@ -5,7 +5,6 @@ using SELBERO.DTM.DataItems;
 using SELBERO.DTM.General;
 using SELBERO.DTM.Communication;
 using SELBERO.DTM.DeviceDescription;
-using SELBERO.DTM.Service;
 using SELBERO.PROTOCOL.IOLINK.Communication;
 using SELBERO.PROTOCOL.IOLINK.DeviceDescription;
 

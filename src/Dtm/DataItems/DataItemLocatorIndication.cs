@@ -3,7 +3,6 @@ using SELBERO.DTM.BusinessObject;
 using SELBERO.DTM.DataItems;
 using SELBERO.DTM.Cmds;
 using CWGenericBase;
-using SELBERO.PF.UDCGS.Communication;
 using CWBaseDefinitions;
 
 namespace SELBERO.PF.UDCGS.Dtm.DataItems
