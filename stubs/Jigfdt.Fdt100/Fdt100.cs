@@ -103,7 +103,7 @@ namespace Jigfdt.Fdt100
         /// <summary>
         /// Modal message box; returns the index of the button pressed in the buttons list.
         /// </summary>
-        int UserDialog(string systemTag, string text, string[] buttons, int defaultButton);
+        int UserDialog(string systemTag, string caption, string text, string[] buttons, int defaultButton);
 
         /// <summary>
         /// Asks the user for a file name; null when cancelled.

@@ -39,7 +39,7 @@ namespace SELBERO.DTM
             if (container == null)
                 return defaultButton;
             string[] names = System.Array.ConvertAll(group, b => b.ToString().Substring(4));
-            int pressed = container.UserDialog(m_Dtm.SystemTag, (type == MSGBOXTYPE.MB_ERROR ? "Error: " : "") + text, names,
+            int pressed = container.UserDialog(m_Dtm.SystemTag, type == MSGBOXTYPE.MB_ERROR ? "Error" : "Question", text, names,
                 System.Array.IndexOf(group, defaultButton));
             return pressed >= 0 && pressed < group.Length ? group[pressed] : defaultButton;
         }

@@ -90,7 +90,7 @@ protected String ErrorMsgId { get; set; } = VAR.MsgCmdFail.ToString();
         errorinfo = info.CommError.ToString();
       }
       
-      msgstr = this.Bo.GetLangStringMsg(VAR.MsgCmdFail.ToString(), errorinfo);
+      msgstr = this.Bo.GetLangStringMsg(this.ErrorMsgId, errorinfo);
       this.Bo.DTMModule.Events.OnErrorMessage(msgstr);
     }
 
