@@ -124,6 +124,22 @@ namespace Tests
         }
 
         [Fact]
+        public void LoadingADataFileWhileOnlineComparesItWithTheDevice()
+        {
+            m_Container.File = System.IO.Path.GetTempFileName();
+            Connect();
+            m_Bo.WriteGUIValue(DATASET.DATASET0, (int)VAR.VarConnectUpdownload, "UPLOAD");
+            TestFrame.WaitFor(() => m_Bo.GetDataItem<int>(VAR.VarParameterSet1UpperThreshold).Value == 200, "upload");
+            m_Bo.GetDataItem<int>(VAR.VarParameterSet1UpperThreshold).Value = 150;
+            m_Bo.WriteGUIValue(DATASET.DATASET0, (int)VAR.ButtonSaveData, 1);
+            m_Container.Opened.Clear();
+
+            m_Bo.WriteGUIValue(DATASET.DATASET0, (int)VAR.ButtonLoadData, 1);
+
+            Assert.Equal(new[] { BaseDTM.FunctionCall(500) }, m_Container.Opened);
+        }
+
+        [Fact]
         public void UploadAndDownloadAllAndARefusedWrite()
         {
             Connect();

@@ -157,10 +157,14 @@ namespace Tests
             Assert.Equal("false", read.SelectSingleNode("//x:Item[@fdt:id='VarDeviceName']/@fdt:toBeWritten").Value);
 
             IDtmSingleDeviceDataAccess device = dtm;
+            string write = "<FDT xmlns=\"x-schema:DTMItemListSchema.xml\" xmlns:fdt=\"x-schema:FDTDataTypesSchema.xml\"><ItemList>"
+                + "<Item fdt:id=\"VarWeighting\" fdt:value=\"41\"/></ItemList></FDT>";
             device.ItemListRequest("1");
-            device.ReadRequest("2", selection);
+            device.WriteRequest("2", write);
+            Assert.False(device.CancelRequest("2"));
             Assert.Equal("1:" + access.GetItemList(), container.Responses[0]);
-            Assert.Equal("2:" + access.Read(selection), container.Responses[1]);
+            Assert.Equal("2:" + access.Write(write), container.Responses[1]);
+            Assert.Equal(41, dtm.Bo().GetDataItem<int>(VAR.VarWeighting).Value);
         }
 
         [Fact]
