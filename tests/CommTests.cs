@@ -97,7 +97,8 @@ namespace Tests
         public void DifferentDataAtConnectAskForTheConnectionFunctionAndItsAnswerIsCarriedOut()
         {
             Connect();
-            Assert.Equal(new[] { BaseDTM.FunctionCall(500) }, m_Container.Opened);
+            TestFrame.WaitFor(() => m_Container.Opened.Count == 1, "connection function");
+            Assert.Equal(BaseDTM.FunctionCall(500), m_Container.Opened[0]);
 
             // "" does neither.
             m_Bo.WriteGUIValue(DATASET.DATASET0, (int)VAR.VarConnectUpdownload, "");
@@ -148,6 +149,7 @@ namespace Tests
 
             m_Bo.WriteGUIValue(DATASET.DATASET0, (int)VAR.ButtonUpload, 1);
             TestFrame.WaitFor(() => m_Bo.GetDataItem<int>(VAR.VarParameterSet1UpperThreshold).Value == 90, "upload");
+            Settle();
             Assert.Equal("NS0009999", Online(VAR.VarDeviceSerial));
             Assert.Equal(10, m_Bo.GetDataItem<int>(VAR.VarParameterSet1LowerThreshold).Value);
             Assert.Equal(3, m_Bo.GetDataItem<int>(VAR.VarAverageSkipCount).Value);

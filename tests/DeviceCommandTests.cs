@@ -151,8 +151,8 @@ namespace Tests
             m_Bo.GetDataItem<string>(VAR.VarFunctionTag).Value = "Pump";
             m_Container.Answer = 0;
             Click(VAR.ButtonRestoreFactorySettings);
-            TestFrame.WaitFor(() => m_Bo.GetDataItem<int>(VAR.VarParameterSet1UpperThreshold).Value == 200, "reset and upload");
-            Assert.Equal("***", m_Bo.GetDataItem<string>(VAR.VarFunctionTag).Value);
+            TestFrame.WaitFor(() => m_Bo.GetDataItem<string>(VAR.VarFunctionTag).Value == "***", "reset and upload");
+            Assert.Equal(200, m_Bo.GetDataItem<int>(VAR.VarParameterSet1UpperThreshold).Value);
 
             // Refused while a teach-in runs: the failure text of the factory reset is shown.
             Click(VAR.ButtonTeachinStart);

@@ -4,6 +4,9 @@ using System.Threading;
 using Jigfdt.Fdt100;
 using SELBERO.PF.UDCGS.Dtm;
 
+// The pages run WinForms on the test threads, so the tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     /// <summary>

@@ -11,7 +11,6 @@ using SELBERO.BaseUI.GenericControl;
 using SELBERO.BaseUI.General;
 using SELBERO.DTM.General;
 using SELBERO.PF.BaseUi.UI.Display;
-using SELBERO.PF.BaseUi.UI.Variables;
 using SELBERO.PF.UDCGS.Dtm;
 
 namespace SELBERO.PF.UDCGS.UI.Display
@@ -700,7 +699,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
                         if (item.Value.ToString() != "##RESET##")
                         {
                             FillAnalysisHistogram(item.Value.ToString());
-                            WriteVariable(enumDataset.GenericDTM, VAR.VarTeachinDataLoad.ToString(), ("##RESET##"));
+                            WriteVariable(enumDataset.GenericDTM, VAR.VarAnalysisDataLoad.ToString(), ("##RESET##"));
                         }
                     }
                     else if (item.VariableName == VAR.ButtonAnalysisTransmitterActivate.ToString())

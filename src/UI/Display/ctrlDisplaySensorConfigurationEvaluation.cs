@@ -1,8 +1,6 @@
-using SELBERO.PF.UDCGS.UI.Command;
 using SELBERO.BaseUI.GenericControl;
 using SELBERO.PF.UDCGS.Dtm;
 using SELBERO.PF.UDCGS.UI.Controls;
-using SELBERO.PF.UDCGS.UI.Dialog;
 
 using System;
 using System.Drawing;

@@ -6,11 +6,12 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Resources;
 
+using SELBERO.BaseUI;
 using SELBERO.BaseUI.General;
 using SELBERO.BaseUI.Classes;
+using SELBERO.BaseUI.GenericControl;
 
 using SELBERO.PF.BaseUi.UI.Display;
-using SELBERO.PF.UDCGS.UI.HistoricalData;
 
 using SELBERO.PF.UDCGS.UI.Display;
 using SELBERO.PF.UDCGS.UI.Controls;

@@ -9,22 +9,18 @@ using System.Globalization;
 
 using System.Runtime.InteropServices;
 
-using SELBERO.DTM.IoLinkMaster;
 using SELBERO.DTM.General;
 using SELBERO.PF.UDCGS.Dtm; 
 
 using SELBERO.BaseUI;
 using SELBERO.BaseUI.General;
 using SELBERO.BaseUI.Classes;
-using SELBERO.BaseUI.UI.Display;
 using SELBERO.BaseUI.GenericControl;
 using SELBERO.PF.BaseUi.UI.Display;
 using SELBERO.PF.BaseUi.UI.Controls;
 using SELBERO.PF.UDCGS.UI.Controls;
 
-using SELBERO.PF.UDCGS.UI.Controls.Displays;
 
-using SELBERO.PF.UDCGS.UI.Display.Dialog;
 
 using DevExpress.XtraCharts;
 

@@ -3,12 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using SELBERO.PF.UDCGS.UI.Controls;
-using SELBERO.PF.UDCGS.Utilities;
 using SELBERO.PF.BaseUi.UI.Display;
-using SELBERO.PF.UDCGS.UI.Data;
 using SELBERO.PF.UDCGS.Dtm;
 using SELBERO.BaseUI;
-using SELBERO.BaseUI.Utilities;
 
 namespace SELBERO.PF.UDCGS.UI.Display
 {

@@ -6,10 +6,11 @@ using SELBERO.DTM.BusinessObject;
 namespace SELBERO.DTM.DataItems
 {
     /// <summary>
-    /// How an item may be edited. Set as ReadOnlyOnline it applies while connected, set as
-    /// ReadOnlyOffline it says when the item is read-only: ReadOnlyOffline (alias Online) only
+    /// How an item's value may be edited. Set as ReadOnlyOnline it applies while connected, set as
+    /// ReadOnlyOffline it says when the value is read-only: ReadOnlyOffline (alias Online) only
     /// offline, ReadOnly (aliases Key, ReadOnlyBoth, IsReadable) always. ReadWriteButNoSend stays
-    /// editable in both states.
+    /// editable in both states. A button edits no value: only "read-only offline" keeps it from
+    /// being used.
     /// </summary>
     public enum enumReadOnlyHandling
     {
