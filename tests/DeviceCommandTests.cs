@@ -53,7 +53,7 @@ namespace Tests
             Click(VAR.ButtonTeachinStart);
             Assert.False(Visible(VAR.ButtonTeachinStart));
             Assert.True(Visible(VAR.ButtonTeachinStop) && Visible(VAR.ButtonTeachinCancel));
-            TestFrame.WaitFor(() => Online(VAR.VarTeachInState) == 1, "teach-in running");
+            TestFrame.WaitFor(() => Online(VAR.VarTeachInState) == 4, "teach-in running");
 
             Sensor[0x43] = new byte[] { 60, 150 };
             Click(VAR.ButtonTeachinStop);
@@ -68,7 +68,7 @@ namespace Tests
             TestFrame.WaitFor(() => Online(VAR.VarTeachinReadIndex) == -1 && m_Bo.GetDataItem<int>(VAR.VarTeachinReadIndex).Value == -1, "finished");
 
             Click(VAR.ButtonTeachinStart);
-            TestFrame.WaitFor(() => Online(VAR.VarTeachInState) == 1, "second teach-in");
+            TestFrame.WaitFor(() => Online(VAR.VarTeachInState) == 4, "second teach-in");
             Click(VAR.ButtonTeachinCancel);
             Assert.True(Visible(VAR.ButtonTeachinStart) && !Visible(VAR.ButtonTeachinStop) && !Visible(VAR.ButtonTeachinCancel));
             TestFrame.WaitFor(() => Sensor[0x4F][0] == 0, "cancelled");
@@ -79,7 +79,7 @@ namespace Tests
         {
             Click(VAR.ButtonTeachinStart);
             Click(VAR.ButtonStartAlignmentAid);
-            TestFrame.WaitFor(() => Sensor.AlignmentAid && Sensor[0x4F][0] == 1, "running");
+            TestFrame.WaitFor(() => Sensor.AlignmentAid && Sensor[0x4F][0] == 4, "running");
             m_Container.Answer = 0;
 
             Assert.True(((IDtm2)m_Dtm).PrepareToReleaseCommunication());

@@ -204,7 +204,7 @@ namespace IoLinkMaster
 
         /// <summary>
         /// Runs a system command (index 2); returns 0 or the AdditionalCode of a refusal. Teach-in:
-        /// start (0xA7) runs it (state 1), stop (0xA8) ends it (state 3), cancel (0xAF) goes back to
+        /// start (0xA7) runs it (state 4), stop (0xA8) ends it (state 3), cancel (0xAF) goes back to
         /// idle (0). A factory reset (0x81) is refused while a teach-in runs.
         /// </summary>
         private byte SystemCommand(byte command)
@@ -213,11 +213,11 @@ namespace IoLinkMaster
             switch (command)
             {
                 case 0x81:
-                    if (teach[0] == 1)
+                    if (teach[0] == 4)
                         return 0x36;
                     ResetParameters();
                     break;
-                case 0xA7: teach[0] = 1; break;
+                case 0xA7: teach[0] = 4; break;
                 case 0xA8: teach[0] = 3; break;
                 case 0xAF: teach[0] = 0; break;
                 case 0xB0: AlignmentAid = true; break;
