@@ -21,11 +21,6 @@ namespace SELBERO.DTM.Utilities
             m_Namespaces.AddNamespace("fdt", CFDTNAMESPACE);
         }
 
-        public XmlDocument Document
-        {
-            get { return m_Document; }
-        }
-
         /// <summary>
         /// Returns the first node the XPath selects, or null.
         /// </summary>

@@ -137,12 +137,12 @@ namespace SELBERO.PROTOCOL.IOLINK.Communication
             return element.HasAttribute(attribute) ? int.Parse(element.GetAttribute(attribute)) : 0;
         }
 
-        public static string ToHex(byte[] data)
+        private static string ToHex(byte[] data)
         {
             return data == null ? "" : BitConverter.ToString(data).Replace("-", "");
         }
 
-        public static byte[] FromHex(string hex)
+        private static byte[] FromHex(string hex)
         {
             byte[] data = new byte[hex.Length / 2];
             for (int i = 0; i < data.Length; i++)
