@@ -3,6 +3,7 @@ using CWBaseDefinitions;
 using IoLinkMaster;
 using Jigfdt.Fdt100;
 using SELBERO.DTM;
+using SELBERO.DTM.Utilities;
 using SELBERO.PF.UDCGS.Dtm;
 using Xunit;
 
@@ -181,6 +182,39 @@ namespace Tests
             Assert.Equal(new ushort[] { 0x63, 0x44 }, Sensor.Written);
             Assert.Equal(70, Sensor[0x63][2]);
             Assert.Equal(70, Online(VAR.VarWeighting));
+        }
+
+        [Fact]
+        public void DeviceDataAccessReadsAndWritesTheSensor()
+        {
+            IDtmSingleDeviceDataAccess access = m_Dtm;
+            string ns = "<FDT xmlns=\"x-schema:DTMItemListSchema.xml\" xmlns:fdt=\"x-schema:FDTDataTypesSchema.xml\">";
+            string serial = ns + "<ItemSelectionList><ItemSelection fdt:id=\"VarDeviceSerial\"/></ItemSelectionList></FDT>";
+            string write = ns + "<ItemList><Item fdt:id=\"VarOutputLogic\" fdt:value=\"1\"/><Item fdt:id=\"VarParameterSet3LowerThreshold\" fdt:value=\"250\"/></ItemList></FDT>";
+
+            access.ReadRequest("1", serial);
+            access.WriteRequest("2", write);
+            Assert.Equal(new[] { "failed", "failed", "failed" }, m_Container.Responses.SelectMany(r => new XmlSeeker(r.Substring(2)).SelectNodes("//x:Item/@fdt:result").Cast<System.Xml.XmlNode>()).Select(n => n.Value));
+            Assert.Equal(0, m_Bo.GetDataItem<int>(VAR.VarOutputLogic).Value);
+
+            Connect();
+            Sensor[0x15] = System.Text.Encoding.UTF8.GetBytes("NS0009999");
+            access.ReadRequest("3", serial);
+            TestFrame.WaitFor(() => m_Container.Responses.Count == 3, "read answer");
+            access.WriteRequest("4", write);
+            TestFrame.WaitFor(() => m_Container.Responses.Count == 4, "write answer");
+            // A request cancelled before its answer gets none.
+            access.ReadRequest("5", ns + "<ItemSelectionList>" + string.Concat(m_Bo.DataItems.Select(i => "<ItemSelection fdt:id=\"" + i.Name + "\"/>")) + "</ItemSelectionList></FDT>");
+            Assert.True(access.CancelRequest("5"));
+            Assert.False(access.CancelRequest("5"));
+            Settle();
+
+            Assert.Equal("NS0009999", new XmlSeeker(m_Container.Responses[2].Substring(2)).SelectSingleNode("//x:Item[@fdt:id='VarDeviceSerial']/@fdt:value").Value);
+            XmlSeeker written = new XmlSeeker(m_Container.Responses[3].Substring(2));
+            Assert.Equal("ok", written.SelectSingleNode("//x:Item[@fdt:id='VarOutputLogic']/@fdt:result").Value);
+            Assert.Equal("refused", written.SelectSingleNode("//x:Item[@fdt:id='VarParameterSet3LowerThreshold']/@fdt:result").Value);
+            Assert.Equal(1, Sensor[0x44][0]);
+            Assert.Equal(4, m_Container.Responses.Count);
         }
 
         [Fact]

@@ -156,15 +156,8 @@ namespace Tests
             Assert.Equal("true", read.SelectSingleNode("//x:Item[@fdt:id='VarWeighting']/@fdt:toBeWritten").Value);
             Assert.Equal("false", read.SelectSingleNode("//x:Item[@fdt:id='VarDeviceName']/@fdt:toBeWritten").Value);
 
-            IDtmSingleDeviceDataAccess device = dtm;
-            string write = "<FDT xmlns=\"x-schema:DTMItemListSchema.xml\" xmlns:fdt=\"x-schema:FDTDataTypesSchema.xml\"><ItemList>"
-                + "<Item fdt:id=\"VarWeighting\" fdt:value=\"41\"/></ItemList></FDT>";
-            device.ItemListRequest("1");
-            device.WriteRequest("2", write);
-            Assert.False(device.CancelRequest("2"));
+            ((IDtmSingleDeviceDataAccess)dtm).ItemListRequest("1");
             Assert.Equal("1:" + access.GetItemList(), container.Responses[0]);
-            Assert.Equal("2:" + access.Write(write), container.Responses[1]);
-            Assert.Equal(41, dtm.Bo().GetDataItem<int>(VAR.VarWeighting).Value);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Xml;
@@ -26,6 +27,7 @@ namespace SELBERO.DTM
         public const string CITEMLISTNAMESPACE = "x-schema:DTMItemListSchema.xml";
 
         private string m_FunctionsXml = "";
+        private HashSet<string> m_OpenRequests = new HashSet<string>();
 
         protected BaseDTM()
         {
@@ -310,13 +312,18 @@ namespace SELBERO.DTM
         /// </summary>
         public string Read(string itemSelectionList)
         {
+            return ReadItems(itemSelectionList, DATASET.DATASET0);
+        }
+
+        private string ReadItems(string itemSelectionList, DATASET dataset)
+        {
             StringBuilder list = new StringBuilder();
             foreach (XmlElement selection in new XmlSeeker(itemSelectionList).SelectNodes("//x:ItemSelection"))
             {
                 DataItem item = BOModule.GetDataItem(selection.GetAttribute("id", XmlSeeker.CFDTNAMESPACE));
                 if (item != null)
                     list.AppendFormat("<Item fdt:id=\"{0}\" fdt:value=\"{1}\" fdt:toBeWritten=\"{2}\"/>",
-                        item.Name, Escape(item.FormatValue(item.GetValue(DATASET.DATASET0))), item.ToBeWritten ? "true" : "false");
+                        item.Name, Escape(item.FormatValue(item.GetValue(dataset))), item.ToBeWritten ? "true" : "false");
             }
             return ItemList(list);
         }
@@ -326,14 +333,35 @@ namespace SELBERO.DTM
         /// </summary>
         public string Write(string itemList)
         {
-            StringBuilder list = new StringBuilder();
-            foreach (XmlElement element in new XmlSeeker(itemList).SelectNodes("//x:Item"))
+            XmlNodeList elements = new XmlSeeker(itemList).SelectNodes("//x:Item");
+            List<DataItem> written = WriteValues(elements);
+            return Results(elements, i => written[i] != null ? "ok" : "refused");
+        }
+
+        /// <summary>
+        /// Takes each element's value into the offline value of its item; the items written, with
+        /// null where there is no such item or the value does not fit it.
+        /// </summary>
+        private List<DataItem> WriteValues(XmlNodeList elements)
+        {
+            List<DataItem> written = new List<DataItem>();
+            foreach (XmlElement element in elements)
             {
                 DataItem item = BOModule.GetDataItem(element.GetAttribute("id", XmlSeeker.CFDTNAMESPACE));
-                bool written = item != null && BOModule.WriteValue(item, element.GetAttribute("value", XmlSeeker.CFDTNAMESPACE));
-                list.AppendFormat("<Item fdt:id=\"{0}\" fdt:result=\"{1}\"/>",
-                    Escape(element.GetAttribute("id", XmlSeeker.CFDTNAMESPACE)), written ? "ok" : "refused");
+                written.Add(item != null && BOModule.WriteValue(item, element.GetAttribute("value", XmlSeeker.CFDTNAMESPACE)) ? item : null);
             }
+            return written;
+        }
+
+        /// <summary>
+        /// An item list with the result of each element's item.
+        /// </summary>
+        private static string Results(XmlNodeList elements, Func<int, string> result)
+        {
+            StringBuilder list = new StringBuilder();
+            for (int i = 0; i < elements.Count; i++)
+                list.AppendFormat("<Item fdt:id=\"{0}\" fdt:result=\"{1}\"/>",
+                    Escape(((XmlElement)elements[i]).GetAttribute("id", XmlSeeker.CFDTNAMESPACE)), result(i));
             return ItemList(list);
         }
 
@@ -348,11 +376,12 @@ namespace SELBERO.DTM
         }
 
         /// <summary>
-        /// Requests are answered as soon as they are made, so none is left to cancel.
+        /// Drops a request whose answer has not been sent yet; false when there is none.
         /// </summary>
         public bool CancelRequest(string invokeId)
         {
-            return false;
+            lock (m_OpenRequests)
+                return m_OpenRequests.Remove(invokeId);
         }
 
         public void ItemListRequest(string invokeId)
@@ -360,14 +389,50 @@ namespace SELBERO.DTM
             Container.OnItemListResponse(invokeId, GetItemList());
         }
 
+        /// <summary>
+        /// While online, reads the commands that hold the selected items from the device and
+        /// answers with the values it returned; offline, every item is answered as failed.
+        /// </summary>
         public void ReadRequest(string invokeId, string itemSelectionList)
         {
-            Container.OnReadResponse(invokeId, Read(itemSelectionList));
+            XmlNodeList selections = new XmlSeeker(itemSelectionList).SelectNodes("//x:ItemSelection");
+            if (!BOModule.IsCommunicationSet)
+            {
+                Container.OnReadResponse(invokeId, Results(selections, i => "failed"));
+                return;
+            }
+            List<DataItem> items = new List<DataItem>();
+            foreach (XmlElement selection in selections)
+                items.Add(BOModule.GetDataItem(selection.GetAttribute("id", XmlSeeker.CFDTNAMESPACE)));
+            lock (m_OpenRequests)
+                m_OpenRequests.Add(invokeId);
+            BOModule.ReadValues(items.FindAll(i => i != null), () =>
+            {
+                if (CancelRequest(invokeId))
+                    Container.OnReadResponse(invokeId, ReadItems(itemSelectionList, DATASET.ONLINE));
+            });
         }
 
+        /// <summary>
+        /// While online, takes the values into the data set and sends each to the device; an item
+        /// is answered ok when the device took it. Offline, every item is answered as failed.
+        /// </summary>
         public void WriteRequest(string invokeId, string itemList)
         {
-            Container.OnWriteResponse(invokeId, Write(itemList));
+            XmlNodeList elements = new XmlSeeker(itemList).SelectNodes("//x:Item");
+            if (!BOModule.IsCommunicationSet)
+            {
+                Container.OnWriteResponse(invokeId, Results(elements, i => "failed"));
+                return;
+            }
+            List<DataItem> written = WriteValues(elements);
+            lock (m_OpenRequests)
+                m_OpenRequests.Add(invokeId);
+            BOModule.DownloadValues(written.FindAll(i => i != null), () =>
+            {
+                if (CancelRequest(invokeId))
+                    Container.OnWriteResponse(invokeId, Results(elements, i => written[i] != null && !written[i].ToBeWritten ? "ok" : "refused"));
+            });
         }
         #endregion
     }

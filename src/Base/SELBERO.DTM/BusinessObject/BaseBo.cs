@@ -432,10 +432,47 @@ namespace SELBERO.DTM.BusinessObject
         /// </summary>
         public bool DownloadValue(int varId, DATASET dataset)
         {
-            BaseCmd cmd = m_Cmds.Find(c => c.Download && c.Serves(varId));
+            BaseCmd cmd = GetDownloadCmd(varId);
             if (cmd == null || !IsCommunicationSet)
                 return false;
             return DTMModule.CommModule.TransactionRequest(cmd.GetWriteTransaction(DTMModule.CommModule.CommunicationReference, dataset), this);
+        }
+
+        private BaseCmd GetDownloadCmd(int varId)
+        {
+            return m_Cmds.Find(c => c.Download && c.Serves(varId));
+        }
+
+        /// <summary>
+        /// Writes, as one block, the command that downloads each item, with the offline values;
+        /// done runs once all of them are answered.
+        /// </summary>
+        internal void DownloadValues(List<DataItem> items, Action done)
+        {
+            List<BaseTransactionInfo> infos = new List<BaseTransactionInfo>();
+            foreach (DataItem item in items)
+            {
+                BaseCmd cmd = GetDownloadCmd(item.Id);
+                if (cmd != null)
+                    infos.Add(cmd.GetWriteTransaction(DTMModule.CommModule.CommunicationReference));
+            }
+            Send(infos, done);
+        }
+
+        /// <summary>
+        /// Reads, as one block, the command that holds each item into the online values; done runs
+        /// once all of them are answered.
+        /// </summary>
+        internal void ReadValues(List<DataItem> items, Action done)
+        {
+            List<BaseCmd> cmds = new List<BaseCmd>();
+            foreach (DataItem item in items)
+            {
+                BaseCmd cmd = GetCmd(item.Id);
+                if (cmd != null && !cmds.Contains(cmd))
+                    cmds.Add(cmd);
+            }
+            SendBlock(cmds, false, done);
         }
 
         public bool TriggerVariableDownload(DataItem item)
