@@ -1,8 +1,13 @@
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using CWBaseDefinitions;
 using IoLinkMaster;
 using Jigfdt.Fdt100;
+using SELBERO.BaseUI.Container;
+using SELBERO.DTM;
 using SELBERO.PF.UDCGS.Dtm;
+using SELBERO.PF.UDCGS.UI.Display;
 using Xunit;
 
 namespace Tests
@@ -50,20 +55,36 @@ namespace Tests
         [Fact]
         public void TeachInRunsStopsAndReadsThresholdsAndHistogram()
         {
+            ctrlDisplaySensorConfigurationTeachIn page = new ctrlDisplaySensorConfigurationTeachIn { Dock = DockStyle.Fill };
+            FDTBaseContainerControl host = new FDTBaseContainerControl { Dock = DockStyle.Fill };
+            host.SetWriteMenu(VAR.ControlParameter.ToString());
+            host.Controls.Add(page);
+            Form form = new Form();
+            form.Controls.Add(host);
+            form.Show();
+            ((IDtmActiveXControl)host).Init(m_Dtm, BaseDTM.FunctionCall(100), "DTM1");
+            Label upper = (Label)typeof(ctrlDisplaySensorConfigurationTeachIn).GetField("txtUpperThreshold", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+            Label lower = (Label)typeof(ctrlDisplaySensorConfigurationTeachIn).GetField("txtLowerThreshold", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+
             Click(VAR.ButtonTeachinStart);
             Assert.False(Visible(VAR.ButtonTeachinStart));
             Assert.True(Visible(VAR.ButtonTeachinStop) && Visible(VAR.ButtonTeachinCancel));
             TestFrame.WaitFor(() => Online(VAR.VarTeachInState) == 4, "teach-in running");
+            // The next process data were produced during the teach-in.
+            object trend = m_Bo.GetDataItem(VAR.VarTrendData).GetValue(DATASET.ONLINE);
+            TestFrame.WaitFor(() => !trend.Equals(m_Bo.GetDataItem(VAR.VarTrendData).GetValue(DATASET.ONLINE)), "amplitude counted");
 
-            Sensor[0x43] = new byte[] { 60, 150 };
             Click(VAR.ButtonTeachinStop);
 
             TestFrame.WaitFor(() => m_Bo.GetDataItem<string>(VAR.VarTeachinData).Value != "", "histogram");
-            string[] values = m_Bo.GetDataItem<string>(VAR.VarTeachinData).Value.Split(';');
+            int[] values = m_Bo.GetDataItem<string>(VAR.VarTeachinData).Value.Split(';').Select(int.Parse).ToArray();
             Assert.Equal(256, values.Length);
-            Assert.Equal("1000", values[100]);
-            Assert.Equal(150, Online(VAR.VarParameterSet4UpperThreshold));
+            // The sensor learned the lowest and highest amplitude it counted.
+            Assert.Equal(Sensor[0x43][0], System.Array.FindIndex(values, n => n > 0));
+            Assert.Equal(Sensor[0x43][1], System.Array.FindLastIndex(values, n => n > 0));
+            Assert.Equal(Sensor[0x43][1], Online(VAR.VarParameterSet4UpperThreshold));
             Assert.Equal(0, m_Bo.GetDataItem<int>(VAR.VarParameterSet4UpperThreshold).Value);
+            TestFrame.WaitFor(() => upper.Text == Sensor[0x43][1].ToString() && lower.Text == Sensor[0x43][0].ToString(), "learned values on the page");
             Assert.True(Visible(VAR.ButtonTeachinStart) && !Visible(VAR.ButtonTeachinStop) && !Visible(VAR.ButtonTeachinCancel));
             TestFrame.WaitFor(() => Online(VAR.VarTeachinReadIndex) == -1 && m_Bo.GetDataItem<int>(VAR.VarTeachinReadIndex).Value == -1, "finished");
 
@@ -72,6 +93,11 @@ namespace Tests
             Click(VAR.ButtonTeachinCancel);
             Assert.True(Visible(VAR.ButtonTeachinStart) && !Visible(VAR.ButtonTeachinStop) && !Visible(VAR.ButtonTeachinCancel));
             TestFrame.WaitFor(() => Sensor[0x4F][0] == 0, "cancelled");
+
+            // Offline the labels show the DTM's values.
+            Assert.True(((IDtm2)m_Dtm).ReleaseCommunication());
+            Assert.Equal(new[] { "0", "0" }, new[] { upper.Text, lower.Text });
+            form.Dispose();
         }
 
         [Fact]
@@ -119,6 +145,11 @@ namespace Tests
         public void TransmitterSwitchesProcessDataBitAndIndex104()
         {
             m_Bo.GetDataItem<int>(VAR.VarCSCSensorControl).Value = 0;
+            // Bit 0 read at connect shows one button, and the transmitter that was never switched
+            // off is not switched on before a release.
+            TestFrame.WaitFor(() => !Visible(VAR.ButtonAnalysisTransmitterActivate) && Visible(VAR.ButtonAnalysisTransmitterDeactivate), "one button");
+            Assert.True(((IDtm2)m_Dtm).PrepareToReleaseCommunication());
+            Assert.DoesNotContain((ushort)0x68, Sensor.Written);
 
             Click(VAR.ButtonAnalysisTransmitterDeactivate);
             TestFrame.WaitFor(() => Sensor[0x68][0] == 1, "deactivated");

@@ -19,6 +19,7 @@ namespace IoLinkMaster
         private HashSet<ushort> m_Texts = new HashSet<ushort> { 0x10, 0x12, 0x13, 0x14, 0x15, 0x16, 0x17, 0x18, 0x19, 0x1A, 0x1B };
         private DateTime m_Start = DateTime.Now;
         private int m_Block;
+        private int[] m_Histogram = new int[256];
         private DateTime m_Armed;
 
         /// <summary>
@@ -98,7 +99,8 @@ namespace IoLinkMaster
         /// <summary>
         /// Amplitude (a triangle over 10 s between 20 and 235) and, in byte 1, the output band the
         /// amplitude lies in (bit 0 below the lower threshold, bit 2 above the upper, else bit 1)
-        /// and the selected parameter set in bits 4..5.
+        /// and the selected parameter set in bits 4..5. While a teach-in runs, each amplitude
+        /// produced is counted into the histogram.
         /// </summary>
         public byte[] InputProcessData
         {
@@ -109,6 +111,8 @@ namespace IoLinkMaster
                 int set = m_Parameters[0x50][0] & 3;
                 byte[] thresholds = m_Parameters[(ushort)(0x40 + set)];
                 int output = amplitude < thresholds[0] ? 1 : amplitude > thresholds[1] ? 4 : 2;
+                if (m_Parameters[0x4F][0] == 4)
+                    m_Histogram[amplitude]++;
                 return new byte[] { (byte)amplitude, (byte)(output | set << 4) };
             }
         }
@@ -169,15 +173,15 @@ namespace IoLinkMaster
         }
 
         /// <summary>
-        /// The next 16 words of the 256-value teach-in histogram (a peak at bin 100); a write to
-        /// 0x67 starts again at the first block.
+        /// The next 16 words of the 256-value teach-in histogram (the count of each amplitude); a
+        /// write to 0x67 starts again at the first block.
         /// </summary>
         private byte[] HistogramBlock()
         {
             byte[] block = new byte[32];
             for (int i = 0; i < 16; i++)
             {
-                int value = Math.Max(0, 1000 - 10 * Math.Abs(m_Block * 16 + i - 100));
+                int value = Math.Min(0xFFFF, m_Histogram[m_Block * 16 + i]);
                 block[2 * i] = (byte)(value >> 8);
                 block[2 * i + 1] = (byte)value;
             }
@@ -204,8 +208,9 @@ namespace IoLinkMaster
 
         /// <summary>
         /// Runs a system command (index 2); returns 0 or the AdditionalCode of a refusal. Teach-in:
-        /// start (0xA7) runs it (state 4), stop (0xA8) ends it (state 3), cancel (0xAF) goes back to
-        /// idle (0). A factory reset (0x81) is refused while a teach-in runs.
+        /// start (0xA7) clears the histogram and runs it (state 4), stop (0xA8) ends it (state 3) and
+        /// sets set 4's thresholds to the lowest and highest amplitude counted, cancel (0xAF) goes
+        /// back to idle (0). A factory reset (0x81) is refused while a teach-in runs.
         /// </summary>
         private byte SystemCommand(byte command)
         {
@@ -217,8 +222,16 @@ namespace IoLinkMaster
                         return 0x36;
                     ResetParameters();
                     break;
-                case 0xA7: teach[0] = 4; break;
-                case 0xA8: teach[0] = 3; break;
+                case 0xA7:
+                    m_Histogram = new int[256];
+                    teach[0] = 4;
+                    break;
+                case 0xA8:
+                    teach[0] = 3;
+                    int lower = Array.FindIndex(m_Histogram, n => n > 0), upper = Array.FindLastIndex(m_Histogram, n => n > 0);
+                    if (lower >= 0)
+                        m_Parameters[0x43] = new byte[] { (byte)lower, (byte)upper };
+                    break;
                 case 0xAF: teach[0] = 0; break;
                 case 0xB0: AlignmentAid = true; break;
                 case 0xB1: AlignmentAid = false; break;

@@ -74,6 +74,7 @@ namespace SELBERO.BaseUI.GenericControl
     /// <summary>
     /// A label showing the label text of VariableName or, for the value types of LabelType, the
     /// value of its item in Dataset (the text of its choice, if any), following its visibility.
+    /// Without a Dataset it shows the device's value while connected and the DTM's offline.
     /// </summary>
     public class BaseLabel : Label, IBoundControl
     {
@@ -92,15 +93,19 @@ namespace SELBERO.BaseUI.GenericControl
         void IBoundControl.Connect(DisplayManager manager)
         {
             Text = manager.GetLabel(VariableName, Text);
-            if (LabelType >= EnumBaseLabelType.Value)
-                manager.Bind(this, VariableName, Dataset, item =>
+            if (LabelType < EnumBaseLabelType.Value)
+                return;
+            Action<DataItem> refresh = item =>
+            {
+                if (item != null)
                 {
-                    if (item != null)
-                    {
-                        Visible = item.IsVisible;
-                        Text = manager.Format(item, Dataset);
-                    }
-                });
+                    Visible = item.IsVisible;
+                    Text = manager.Format(item, Dataset == enumDataset.Offline && manager.Bo.IsCommunicationSet ? enumDataset.Online : Dataset);
+                }
+            };
+            manager.Bind(this, VariableName, Dataset, refresh);
+            if (Dataset == enumDataset.Offline)
+                manager.Bind(this, VariableName, enumDataset.Online, refresh);
         }
     }
 

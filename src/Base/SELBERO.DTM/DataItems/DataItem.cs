@@ -230,6 +230,7 @@ namespace SELBERO.DTM.DataItems
     {
         private T m_Value;
         private T m_ValueOnline;
+        private bool m_OnlineRead;
 
         public DataItem(Enum id)
             : this(id, default(T), false)
@@ -282,7 +283,7 @@ namespace SELBERO.DTM.DataItems
         {
             T converted = ConvertValue(value);
             if (dataset == DATASET.ONLINE)
-                SetOnline(converted);
+                SetOnline(converted, true);
             else
                 SetOffline(converted, false);
         }
@@ -290,7 +291,7 @@ namespace SELBERO.DTM.DataItems
         internal override void Reset(DATASET dataset)
         {
             if (dataset == DATASET.ONLINE)
-                SetOnline(DefaultValue);
+                SetOnline(DefaultValue, false);
             else
                 SetOffline(DefaultValue, false);
         }
@@ -315,9 +316,15 @@ namespace SELBERO.DTM.DataItems
             RaiseValueChanged(DATASET.DATASET0);
         }
 
-        private void SetOnline(T value)
+        /// <summary>
+        /// read: a value read from the device. Until the first one, and again after a reset, the
+        /// online value counts as not yet read, so the first read is always a change.
+        /// </summary>
+        private void SetOnline(T value, bool read)
         {
-            if (Equals(m_ValueOnline, value))
+            bool first = read && !m_OnlineRead;
+            m_OnlineRead = read;
+            if (!first && Equals(m_ValueOnline, value))
                 return;
             m_ValueOnline = value;
             OnOnlineItemChanged();
