@@ -267,7 +267,14 @@ namespace Tests
 
             Type(F<BaseTextBox>(page, "txtUpperSet2"), "120");
             Choose(F<ctrlDTMVariableControl>(page, "ctrlVarSelectedParameterSet"), 1);
+            // Hysteresis has no choices: it is typed, and a text that is no number is refused.
+            TextBox hysteresis = F<ctrlDTMVariableControl>(page, "ctrlVarOutputHysterese").Controls.OfType<TextBox>().Single();
+            Type(hysteresis, "7");
+            Type(hysteresis, "abc");
 
+            Assert.Equal(7, Value(VAR.VarOutputHysterese));
+            Assert.Equal("7", hysteresis.Text);
+            Assert.Equal((int)VAR.VarOutputHysterese, Value(VAR.VarWriteValue));
             Assert.Equal(120, Value(VAR.VarParameterSet2UpperThreshold));
             Assert.Equal(1, Value(VAR.VarSelectedParameterSet));
             Assert.True(F<BaseLabel>(page, "lblSet2").Font.Bold);

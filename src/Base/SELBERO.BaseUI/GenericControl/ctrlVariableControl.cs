@@ -11,7 +11,8 @@ namespace SELBERO.BaseUI.GenericControl
     /// <summary>
     /// A caption (the label of LabelVariableName or VariableName) and an editor of an item's value
     /// in Dataset: read-only text, a link, an edit box or a list of the item's choices (and of its
-    /// value when that is none of them), with the unit when UnitsVisible. The control follows the
+    /// value when that is none of them; an edit box for a device variable without choices), with
+    /// the unit when UnitsVisible. The control follows the
     /// item's visibility and read-only state; an edit writes the value and then, when
     /// WriteVariableName is set, the item's id to that item.
     /// </summary>
@@ -111,6 +112,10 @@ namespace SELBERO.BaseUI.GenericControl
                     box.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) commit(s, e); };
                     return box;
                 default:
+                    // A device variable without choices is edited as a number.
+                    DataItem item = m_Manager.Bo.GetDataItem(VariableName ?? "");
+                    if (m_Choices.Count == 0 && item != null && item.IsDeviceVariable)
+                        goto case enumVariableControlType.eEditBox;
                     ComboBox list = new ComboBox { DropDownStyle = DropDownStyle };
                     list.SelectedIndexChanged += (s, e) => { if (list.SelectedItem != null) Commit(((EnumItem)list.SelectedItem).Id); };
                     return list;
