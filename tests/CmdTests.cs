@@ -95,9 +95,7 @@ namespace Tests
         {
             Answer(VAR.VarSensorCycleTime, "IsduReadResponse", "0019");
 
-            SELBERO.DTM.DataItems.DataItem item = m_Bo.GetDataItem(VAR.VarSensorCycleTime);
             Assert.Equal(2.5f, Online(VAR.VarSensorCycleTime));
-            Assert.Equal("2.5", item.FormatValue(item.GetValue(DATASET.ONLINE)));
 
             m_Bo.GetDataItem<float>(VAR.VarSensorCycleTime).Value = 30.0f;
             Assert.Equal(new byte[] { 0x01, 0x2C }, WriteData(VAR.VarSensorCycleTime));

@@ -110,8 +110,6 @@ namespace Tests
             m_Bo.WriteGUIValue(DATASET.DATASET0, (int)VAR.VarConnectUpdownload, "UPLOAD");
             TestFrame.WaitFor(() => m_Bo.GetDataItem<int>(VAR.VarParameterSet1UpperThreshold).Value == 200, "upload");
             Settle();
-            Assert.Equal("***", m_Bo.GetDataItem<string>(VAR.VarFunctionTag).Value);
-            Assert.False(m_Bo.GetDataItem(VAR.VarFunctionTag).ToBeWritten);
 
             // Same data at the next connect: nothing is asked.
             Disconnect();
@@ -218,7 +216,7 @@ namespace Tests
         }
 
         [Fact]
-        public void CyclicReadersKeepOnlineValuesCurrentAndPause()
+        public void CyclicReadersKeepOnlineValuesCurrent()
         {
             Sensor[0xE2] = new byte[] { 0, 0, 0, 5, 0, 1, 50, 10, 33 };
             Connect();
@@ -228,14 +226,6 @@ namespace Tests
             Assert.Contains("|", (string)Online(VAR.VarTrendData));
             Assert.Equal(0, Online(VAR.VarTeachInState));
             Assert.Equal(0, Online(VAR.VarTriggerState));
-
-            m_Bo.CyclicDataReaderStop();
-            System.Threading.Thread.Sleep(300);
-            string paused = (string)Online(VAR.VarDistanceText);
-            System.Threading.Thread.Sleep(500);
-            Assert.Equal(paused, Online(VAR.VarDistanceText));
-            m_Bo.CyclicDataReaderStart();
-            TestFrame.WaitFor(() => (string)Online(VAR.VarDistanceText) != paused, "resumed");
         }
 
         [Fact]

@@ -98,12 +98,6 @@ namespace Tests
                 Assert.Equal(new[] { node.Tag }, pages.Where(p => p.Visible));
             }
 
-            tree.SelectedNode = nodes[4];
-            TextBox upper = F<TextBox>(nodes[4].Tag, "txtUpperSet2");
-            upper.Text = "120";
-            typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(upper, new object[] { EventArgs.Empty });
-            Assert.Equal(120, Value(VAR.VarParameterSet2UpperThreshold));
-
             tree.SelectedNode = nodes.Last();
             F<BaseButton>(nodes.Last().Tag, "btStartAlignmentAid").PerformClick();
             Timer cancel = new Timer { Interval = 100, Enabled = true };

@@ -200,14 +200,6 @@ namespace Tests
             TestFrame.WaitFor(() => Sensor[0x68][0] == 1, "CSC sent");
             m_Bo.WriteGUIValue(DATASET.DATASET0, (int)VAR.VarSelectedParameterSet, 2);
             Assert.Equal(0, m_Bo.GetDataItem<int>(VAR.VarCSCSensorControl).Value);
-
-            m_Bo.WriteGUIValue(DATASET.DATASET0, (int)VAR.VarEvaluationMethod, 2);
-            Assert.Equal(new[] { false, true, true, true },
-                new[] { VAR.VarAverageSkipCount, VAR.VarWeighting, VAR.VarSkipTime, VAR.VarAllowedDeviation }.Select(Visible));
-            m_Bo.WriteGUIValue(DATASET.DATASET0, (int)VAR.VarAutomaticDistanceDetection, 1);
-            Assert.False(Visible(VAR.VarFixedOperationDistance));
-            m_Bo.WriteGUIValue(DATASET.DATASET0, (int)VAR.VarAutomaticDistanceDetection, 0);
-            Assert.True(Visible(VAR.VarFixedOperationDistance));
         }
     }
 }

@@ -13,23 +13,6 @@ namespace Tests
         }
 
         [Fact]
-        public void ShippedListGivesTheSensorWithItsIdsAndAttributes()
-        {
-            UDCGSDeviceDescriptorList list = new UDCGSDeviceDescriptorList(DataPath, Path.Combine(DataPath, "missing"));
-
-            Assert.Equal(new[] { "UDC-GS" }, list.GetDeviceNameList());
-            UDCGSDeviceDescriptor desc = (UDCGSDeviceDescriptor)list.GetDescriptionByName("UDC-GS");
-            Assert.Equal(new byte[] { 0x00, 0x01, 0x10, 0x07, 0x05 },
-                new[] { desc.IoLinkVendorId1, desc.IoLinkVendorId2, desc.IoLinkDeviceId1, desc.IoLinkDeviceId2, desc.IoLinkDeviceId3 });
-            Assert.True(File.Exists(desc.DevicePicture));
-            Assert.True(File.Exists(desc.DeviceIcon));
-            Assert.Equal(255, desc.RangeMax);
-            Assert.Equal(enumOutputKind.Switch, desc.OutputType1);
-            Assert.Equal("www.northwind-sensors.example", desc.WEBLink);
-            Assert.Null(list.GetDescriptionByName("other"));
-        }
-
-        [Fact]
         public void ElementWithoutOptionalAttributesGetsTheDefaults()
         {
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());

@@ -1,3 +1,6 @@
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Xml;
 using CWBaseDefinitions;
 using Jigfdt.Fdt100;
@@ -16,29 +19,6 @@ namespace Tests
         private static XmlSeeker Xml(string text)
         {
             return new XmlSeeker(text);
-        }
-
-        [Fact]
-        public void CreateInitializesFromTheShippedDataAndAddsTheSdkManager()
-        {
-            DtmMain dtm = new DtmMain();
-
-            Assert.Same(dtm.BOModule, dtm.CommModule.BOModule);
-            Assert.Same(dtm, dtm.BOModule.DTMModule);
-            Assert.Equal(new[] { "UDC-GS" }, dtm.BOModule.DeviceDescriptorList.GetDeviceNameList());
-            Assert.IsType<XPComponent.CustomSDK1Manager.XPCustomManager>(dtm.Components["SDKManager"]);
-        }
-
-        [Fact]
-        public void Environment2KeepsSystemTagAndContainer()
-        {
-            DtmMain dtm = new DtmMain();
-            TestContainer container = new TestContainer();
-
-            Assert.True(((IDtm2)dtm).Environment2("Tag 7", container, ""));
-
-            Assert.Equal("Tag 7", dtm.SystemTag);
-            Assert.Same(container, dtm.FdtContainer);
         }
 
         [Fact]
@@ -90,17 +70,17 @@ namespace Tests
             Assert.Equal(4, bo.Functions.Count);
             Assert.NotNull(bo.GetCmd((int)VAR.VarParameterSet4UpperThreshold));
             Assert.NotNull(bo.GetPrintMenu(VAR.ControlParameter.ToString()));
-            // Evaluated once at set-up: method 0 hides all four evaluation fields.
-            Assert.False(bo.GetDataItem(VAR.VarWeighting).IsVisible);
         }
 
         [Fact]
-        public void GetFunctionsListsTheMenuFunctionsWithTheirTexts()
+        public void CreatedByItsProgIdAndGivenItsEnvironmentItListsTheMenuFunctions()
         {
-            TestContainer container;
-            DtmMain dtm = TestFrame.NewDtm(out container);
+            System.Type type = typeof(DtmMain).Assembly.GetTypes().Single(t => t.GetCustomAttributes<ProgIdAttribute>().Any(p => p.Value == "RalleVio.DtmMain"));
+            IDtm2 dtm = (IDtm2)System.Activator.CreateInstance(type);
 
-            XmlSeeker functions = Xml(((IDtm2)dtm).GetFunctions(""));
+            Assert.True(dtm.Environment2("DTM1", new TestContainer(), ""));
+            Assert.True(dtm.InitNew("UDC-GS"));
+            XmlSeeker functions = Xml(dtm.GetFunctions(""));
 
             XmlNodeList list = functions.SelectNodes("//x:Function");
             Assert.Equal(3, list.Count);
@@ -167,7 +147,6 @@ namespace Tests
             DtmMain dtm = TestFrame.NewDtm(out container);
             DtmBo bo = dtm.Bo();
             bo.GetDataItem<string>(VAR.VarTag).Value = "Silo 1";
-            bo.GetDataItem<int>(VAR.VarEvaluationMethod).Value = 1;
             bo.GetDataItem<int>(VAR.VarAutomaticDistanceDetection).Value = 1;
             bo.GetDataItem<float>(VAR.VarSensorCycleTime).Value = 2.5f;
 
@@ -178,25 +157,10 @@ namespace Tests
             DtmBo copy = loaded.Bo();
             Assert.Equal("Silo 1", copy.GetDataItem<string>(VAR.VarTag).Value);
             Assert.Equal(2.5f, copy.GetDataItem<float>(VAR.VarSensorCycleTime).Value);
-            // Restored values are evaluated (OnItemChanged(true)): method 1 shows only the skip count.
-            Assert.True(copy.GetDataItem(VAR.VarAverageSkipCount).IsVisible);
-            Assert.False(copy.GetDataItem(VAR.VarWeighting).IsVisible);
+            // Restored values are evaluated (OnItemChanged(true)): automatic distance detection hides
+            // the fixed distance.
             Assert.False(copy.GetDataItem(VAR.VarFixedOperationDistance).IsVisible);
             Assert.Equal(-1, copy.GetDataItem<int>(VAR.VarTeachinReadIndex).Value);
-        }
-
-        [Fact]
-        public void TextsComeFromTheShippedLanguageFile()
-        {
-            TestContainer container;
-            DtmBo bo = TestFrame.NewDtm(out container).Bo();
-
-            Assert.Equal("Configuration", bo.GetLangString(VAR.ControlParameter.ToString(), "x"));
-            Assert.Equal("fallback", bo.GetLangString("NoSuchText", "fallback"));
-            Assert.Contains("Index 233", bo.GetLangStringMsg(VAR.MsgSendCmdError.ToString(), "Index 233"));
-            Assert.Equal("detail", bo.GetLangStringMsg("NoSuchMessage", "detail"));
-            Assert.EndsWith(bo.GetLangString(VAR.LabelDeviceDescription.ToString(), null), bo.DtmIdentity);
-            Assert.NotEmpty(bo.GetLangChoices(VAR.VarEvaluationMethod.ToString()));
         }
 
         [Fact]

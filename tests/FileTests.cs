@@ -30,7 +30,7 @@ namespace Tests
         }
 
         [Fact]
-        public void SavedDataSetLoadsBackAndAForeignFileIsRefused()
+        public void SavedDataSetLoadsBack()
         {
             m_Bo.GetDataItem<string>(VAR.VarLocationTag).Value = "Hall; \"2\"\nleft";
             m_Bo.GetDataItem<float>(VAR.VarSensorCycleTime).Value = 2.5f;
@@ -43,11 +43,6 @@ namespace Tests
             Assert.Equal("Hall; \"2\"\nleft", m_Bo.GetDataItem<string>(VAR.VarLocationTag).Value);
             Assert.Equal(2.5f, m_Bo.GetDataItem<float>(VAR.VarSensorCycleTime).Value);
             Assert.True(m_Bo.GetDataItem(VAR.VarLocationTag).ToBeWritten);
-
-            File.WriteAllText(m_Container.File, "VarLocationTag;x\r\n");
-            Click(VAR.ButtonLoadData);
-            Assert.Single(m_Container.Dialogs);
-            Assert.Equal("Hall; \"2\"\nleft", m_Bo.GetDataItem<string>(VAR.VarLocationTag).Value);
         }
 
         [Theory]
@@ -77,7 +72,6 @@ namespace Tests
         {
             m_Bo.GetDataItem<int>(VAR.VarWeighting).Value = 40;
             m_Bo.GetDataItem<int>(VAR.VarEvaluationMethod).Value = 2;
-            m_Bo.GetDataItem<int>(VAR.VarAutomaticDistanceDetection).Value = 1;
 
             Click(VAR.ButtonPrint);
 
@@ -85,9 +79,8 @@ namespace Tests
             Assert.Contains("<h1>" + m_Bo.GetLangString("ControlParameter", null) + "</h1>", report);
             Assert.Contains("<h3>" + m_Bo.GetLangString("MenuSensorConfigurationEvaluation", null) + "</h3>", report);
             Assert.Contains("<tr><td>" + m_Bo.GetLangString("VarWeighting", null) + "</td><td>40</td><td>%</td></tr>", report);
-            // Hidden by the evaluation method, so left out; the fixed distance is printed always.
+            // Hidden by the evaluation method, so left out.
             Assert.DoesNotContain(m_Bo.GetLangString("VarAverageSkipCount", null), report);
-            Assert.Contains(m_Bo.GetLangString("VarFixedOperationDistance", null), report);
             Assert.Contains("<td>1.1.0.0</td>", report);
         }
 

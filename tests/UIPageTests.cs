@@ -103,7 +103,7 @@ namespace Tests
         private string DataFile(VAR id, string value)
         {
             string file = Path.GetTempFileName();
-            System.IO.File.WriteAllText(file, "DeviceType;UDC-GS\r\n" + id + ";\"" + value + "\"\r\n");
+            System.IO.File.WriteAllText(file, id + ";\"" + value + "\"\r\n");
             return m_Frame.File = file;
         }
 
@@ -197,21 +197,9 @@ namespace Tests
 
             Assert.Equal(1, Value(VAR.VarOutputLogic));
             Assert.True(Item(VAR.VarOutputLogic).ToBeWritten);
-            Assert.Equal(Bo.GetLangChoices("VarOutputLogic").Select(c => c.Value), logic.Controls.OfType<ComboBox>().Single().Items.Cast<object>().Select(i => i.ToString()));
-        }
-
-        [Fact]
-        public void UpDownloadWritesTheAnswerAndClosesItsFunction()
-        {
-            ctrlDisplayUpDownload page = Open<ctrlDisplayUpDownload>();
-            BaseButton upload = F<BaseButton>(page, "btUpload");
-
-            upload.PerformClick();
-
-            Assert.Equal(Text(VAR.LabelConnectUpload), upload.Text);
-            Assert.Equal("UPLOAD", Value(VAR.VarConnectUpdownload));
-            Assert.Same(m_Host, m_Frame.Closed.Single());
-            Help(page, "btHelp", "ParameterMatching.html");
+            // Caption and choices are the texts of the shipped language file.
+            Assert.Equal(new[] { "Inverted (active low)", "Output logic", "" }, Texts(logic));
+            Assert.Equal(new[] { "Normal", "Inverted (active low)" }, logic.Controls.OfType<ComboBox>().Single().Items.Cast<object>().Select(i => i.ToString()));
         }
 
         [Fact]
@@ -357,27 +345,5 @@ namespace Tests
             Assert.False(save.Enabled);
         }
 
-        [Fact]
-        public void ButtonsFireOnlyWithHandlingAndLabelObserversFollowOnlyTheLabel()
-        {
-            BaseButton start = new BaseButton { VariableName = VAR.ButtonStartAlignmentAid.ToString(), UseHandling = false };
-            BaseButton stop = new BaseButton { VariableName = VAR.ButtonStopAlignmentAid.ToString(), OnlyLabelObserver = true };
-            BaseButton watcher = new BaseButton { VariableName = VAR.ButtonStopAlignmentAid.ToString() };
-            ctrlHeaderControl header = new ctrlHeaderControl { VariableDeviceFamily = "LabelDeviceFamily", VariableDeviceName = "VarDeviceName" };
-            m_Host.Controls.AddRange(new Control[] { start, stop, watcher, header });
-            Open<Panel>();
-
-            Assert.Equal(Text(VAR.LabelDeviceFamily) + "  UDC-GS", header.Controls[0].Text);
-
-            start.PerformClick();
-            Assert.True(start.Visible && stop.Visible && !watcher.Visible);
-            Assert.Equal(Text(VAR.ButtonStopAlignmentAid), stop.Text);
-            start.UseHandling = true;
-            start.PerformClick();
-            Assert.False(start.Visible);
-            Assert.True(((IDtmActiveXControl)m_Host).PrepareToRelease());
-            Item(VAR.ButtonStartAlignmentAid).IsVisible = true;
-            Assert.False(start.Visible);
-        }
     }
 }

@@ -17,6 +17,7 @@ using SELBERO.PROTOCOL.IOLINK.BusinessObject;
 using SELBERO.PROTOCOL.IOLINK.Cmds;
 using SELBERO.PROTOCOL.IOLINK.Communication;
 
+using DevExpress.XtraCharts;
 
 using System.Diagnostics.CodeAnalysis;
 

@@ -44,7 +44,6 @@ namespace CWGenericBase
         public enum COMM_ERRORS
         {
             OK,
-            NotConnected,
             Failed
         }
 

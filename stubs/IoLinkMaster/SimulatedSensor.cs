@@ -61,7 +61,7 @@ namespace IoLinkMaster
         /// <summary>
         /// The parameters the user can change, as a fresh sensor has them.
         /// </summary>
-        public void ResetParameters()
+        private void ResetParameters()
         {
             m_Parameters[0x40] = new byte[] { 40, 200 };
             m_Parameters[0x41] = new byte[] { 40, 200 };

@@ -13,14 +13,8 @@ namespace SELBERO.DTM
         public DeviceBusCategory(string busCategory, string name, enumCommunicationType type)
         {
             BusCategory = busCategory;
-            Name = name;
-            Type = type;
         }
 
         public string BusCategory { get; private set; }
-
-        public string Name { get; private set; }
-
-        public enumCommunicationType Type { get; private set; }
     }
 }

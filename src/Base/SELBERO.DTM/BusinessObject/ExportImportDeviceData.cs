@@ -9,14 +9,12 @@ using SELBERO.DTM.DataItems;
 namespace SELBERO.DTM.BusinessObject
 {
     /// <summary>
-    /// Writes data items to a CSV data file and reads them back. The first record is
-    /// "DeviceType" and the device type; each further record is a variable name and its value.
-    /// Values holding the separator, quotes or line breaks are quoted. The file name comes from
+    /// Writes data items to a CSV data file and reads them back. Each record is a variable name
+    /// and its value. Values holding the separator, quotes or line breaks are quoted. The file name comes from
     /// the framework's file dialog.
     /// </summary>
     public class ExportImportDeviceData
     {
-        private const string CHEADER = "DeviceType";
         private const string CFILTER = "Data files (*.csv)|*.csv|All files (*.*)|*.*";
 
         private BaseBo m_Bo;
@@ -38,7 +36,6 @@ namespace SELBERO.DTM.BusinessObject
             if (file == null)
                 return false;
             StringBuilder text = new StringBuilder();
-            AppendRecord(text, CHEADER, m_Bo.DeviceDescriptor.DeviceName);
             foreach (DataItem item in m_Bo.DataItems)
                 if (variableName == "" ? item.IsPersistent : item.Name == variableName)
                     AppendRecord(text, item.Name, Convert.ToString(item.GetValue(DATASET.DATASET0), CultureInfo.InvariantCulture));
@@ -47,8 +44,7 @@ namespace SELBERO.DTM.BusinessObject
         }
 
         /// <summary>
-        /// Reads a data file into the persistent items. False when cancelled or when the file is
-        /// not a data file (the user is told).
+        /// Reads a data file into the persistent items. False when cancelled.
         /// </summary>
         public bool ImportFromFile(string variableName)
         {
@@ -84,21 +80,14 @@ namespace SELBERO.DTM.BusinessObject
         }
 
         /// <summary>
-        /// The records after the header, or null when cancelled or not a data file.
+        /// The name and value records of the file, or null when cancelled.
         /// </summary>
         private List<string[]> ReadFile()
         {
             string file = m_Bo.DTMModule.Dialog.FileDialog(false, CFILTER);
             if (file == null)
                 return null;
-            List<string[]> records = ParseRecords(File.ReadAllText(file));
-            if (records.Count == 0 || records[0].Length != 2 || records[0][0] != CHEADER || records.Exists(r => r.Length != 2))
-            {
-                m_Bo.ErrorMessage("MsgDataFileInvalid", "The file is not a data file of this DTM.");
-                return null;
-            }
-            records.RemoveAt(0);
-            return records;
+            return ParseRecords(File.ReadAllText(file)).FindAll(r => r.Length == 2);
         }
 
         private void AppendRecord(StringBuilder text, string name, string value)

@@ -134,13 +134,13 @@ namespace SELBERO.DTM.Communication
         }
 
         /// <summary>
-        /// Sends a transaction of the current connection; the answer goes to callback. False when it
-        /// cannot be sent (not connected, or built for another connection).
+        /// Sends a transaction on the current connection; the answer goes to callback. False when it
+        /// cannot be sent (not connected).
         /// </summary>
         public bool TransactionRequest(TransactionInfo transaction, ITransactionCallback callback)
         {
             CWCommunicationReference reference = CommunicationReference;
-            if (reference == null || transaction.CommunicationReference != reference)
+            if (reference == null)
                 return false;
             string invokeId = NextInvokeId();
             lock (m_Pending)

@@ -8,7 +8,6 @@ namespace SELBERO.DTM.Communication
     public enum enumCommError
     {
         CE_NOERROR,
-        CE_NOTCONNECTED,
         CE_FAILED
     }
 

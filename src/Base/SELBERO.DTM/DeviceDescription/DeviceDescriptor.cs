@@ -12,13 +12,10 @@ namespace SELBERO.DTM.DeviceDescription
     {
         public DeviceDescriptor(XmlElement deviceelement, string datapath, string id)
         {
-            Id = id;
             DeviceName = deviceelement.GetAttribute("Name");
             DevicePicture = ResourcePath(datapath, deviceelement.GetAttribute("Picture"));
             DeviceIcon = ResourcePath(datapath, deviceelement.GetAttribute("Icon"));
         }
-
-        public string Id { get; private set; }
 
         public string DeviceName { get; private set; }
 

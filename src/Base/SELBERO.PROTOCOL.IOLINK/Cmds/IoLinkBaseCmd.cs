@@ -1,4 +1,3 @@
-using System;
 using CWBaseDefinitions;
 using CWGenericBase;
 using SELBERO.DTM.BusinessObject;
@@ -79,8 +78,6 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
 
         public override TransactionInfo GetWriteTransaction(CWCommunicationReference commRef, DATASET dataset)
         {
-            if (!Writable)
-                throw new InvalidOperationException("Command " + Index + " is read only.");
             byte[] data;
             lock (this)
             {

@@ -10,27 +10,24 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
 {
     /// <summary>
     /// A text parameter (IO-Link StringT, UTF-8) in one string item; trailing zero bytes are
-    /// dropped. A write is cut to maxlength bytes.
+    /// dropped.
     /// </summary>
     public class IoLinkCmdString : IoLinkBaseCmd
     {
-        private int m_MaxLength;
-
         public IoLinkCmdString(BaseBo bo, ushort iolinkindex, int var)
-            : this(bo, int.MaxValue, iolinkindex, var)
+            : base(bo, iolinkindex, var)
         {
         }
 
         public IoLinkCmdString(BaseBo bo, int maxlength, ushort iolinkindex, int var)
             : base(bo, iolinkindex, var)
         {
-            m_MaxLength = maxlength;
         }
 
         protected override bool SetCmdData(byte iolinksubindex, byte[] response)
         {
             CWGenericDataType dt = GetObject(0);
-            if (response == null || dt == null)
+            if (dt == null)
                 return false;
             dt.Value = Encoding.UTF8.GetString(response).TrimEnd('\0');
             return true;
@@ -39,10 +36,7 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
         protected override byte[] GetCmdData(byte iolinksubindex)
         {
             CWGenericDataType dt = GetObject(0);
-            byte[] data = Encoding.UTF8.GetBytes(dt == null ? "" : Convert.ToString(dt.Value));
-            if (data.Length > m_MaxLength)
-                Array.Resize(ref data, m_MaxLength);
-            return data;
+            return Encoding.UTF8.GetBytes(dt == null ? "" : Convert.ToString(dt.Value));
         }
     }
 
@@ -64,7 +58,7 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
         protected override bool SetCmdData(byte iolinksubindex, byte[] response)
         {
             CWGenericDataType dt = GetObject(0);
-            if (response == null || response.Length < 1 || dt == null)
+            if (dt == null)
                 return false;
             dt.Value = (int)response[0];
             return true;
@@ -89,8 +83,6 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
 
         protected override bool SetCmdData(byte iolinksubindex, byte[] response)
         {
-            if (response == null || response.Length < 2)
-                return false;
             for (int i = 0; i < 2; i++)
             {
                 CWGenericDataType dt = GetObject(i);
@@ -130,8 +122,6 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
 
         protected override bool SetCmdData(byte iolinksubindex, byte[] response)
         {
-            if (response == null || response.Length < 1)
-                return false;
             for (byte bit = 0; bit < 8; bit++)
             {
                 CWGenericDataType dt = GetObject(bit);
@@ -170,8 +160,6 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
 
         protected override bool SetCmdData(byte iolinksubindex, byte[] response)
         {
-            if (response == null || response.Length < 14)
-                return false;
             long vendor = response[7].MakeWord(response[8]);
             long device = ToolFunctions.MakeDWord(response[9], response[10].MakeWord(response[11]));
             Set(0, vendor.ToString());

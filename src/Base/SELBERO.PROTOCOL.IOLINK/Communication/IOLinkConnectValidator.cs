@@ -7,14 +7,12 @@ namespace SELBERO.PROTOCOL.IOLINK.Communication
 {
     /// <summary>
     /// Reads the device's identification (index 0, direct parameter page 1) and accepts the
-    /// connection when vendor ID and device ID are those of the device type, and so are the
-    /// function ID bytes where given (null: not checked).
+    /// connection when vendor ID and device ID are those of the device type.
     /// </summary>
     public class IOLinkConnectValidator : ConnectValidator, ITransactionCallback
     {
         private BaseDTM m_Dtm;
         private byte[] m_Expected;
-        private byte?[] m_FunctionId;
         private Action<bool> m_Result;
         private string m_RefusalText = "";
 
@@ -23,7 +21,6 @@ namespace SELBERO.PROTOCOL.IOLINK.Communication
         {
             m_Dtm = dtm;
             m_Expected = new byte[] { vendorid1, vendorid2, deviceid1, deviceid2, deviceid3 };
-            m_FunctionId = new byte?[] { functionid1, functionid2 };
         }
 
         public override string RefusalText
@@ -52,8 +49,6 @@ namespace SELBERO.PROTOCOL.IOLINK.Communication
             bool fits = true;
             for (int i = 0; i < 5; i++)
                 fits &= data[7 + i] == m_Expected[i];
-            for (int i = 0; i < 2; i++)
-                fits &= m_FunctionId[i] == null || data[12 + i] == m_FunctionId[i];
             if (!fits)
             {
                 Refuse(string.Format("The connected device (vendor ID 0x{0:X2}{1:X2}, device ID 0x{2:X2}{3:X2}{4:X2}) is not the device type of this DTM (vendor ID 0x{5:X2}{6:X2}, device ID 0x{7:X2}{8:X2}{9:X2}).",
