@@ -91,15 +91,21 @@ namespace SELBERO.DTM
             foreach (BaseFunction function in BOModule.Functions)
             {
                 if (!function.IsVisible || (function.FunctionType == enumFunctionType.Connection && !withConnectionFunctions))
+                {
                     continue;
+                }
                 XmlElement element = (XmlElement)functions.AppendChild(doc.CreateElement("Function", CFUNCTIONSNAMESPACE));
                 element.SetAttribute("functionId", XmlSeeker.CFDTNAMESPACE, function.Id.ToString());
                 element.SetAttribute("name", XmlSeeker.CFDTNAMESPACE, function.GetLabel(BOModule));
                 if (function.ProgId != null)
+                {
                     element.SetAttribute("progId", XmlSeeker.CFDTNAMESPACE, function.ProgId);
+                }
                 UIStandardFunction standard = function as UIStandardFunction;
                 if (standard != null)
+                {
                     element.SetAttribute("standardFunction", XmlSeeker.CFDTNAMESPACE, standard.StandardType.ToString());
+                }
             }
             m_FunctionsXml = doc.OuterXml;
             return true;
@@ -139,7 +145,9 @@ namespace SELBERO.DTM
         {
             BaseFunction function = GetFunction(functionCall);
             if (function == null)
+            {
                 return false;
+            }
             return function.ProgId == null ? function.Invoke() : OpenFunction(function.Id);
         }
 
@@ -229,8 +237,12 @@ namespace SELBERO.DTM
             {
                 DataItem tag = null;
                 foreach (DataItem item in BOModule.DataItems)
+                {
                     if (item.ExtensionVariable == enumExtensionVariable.deviceTag)
+                    {
                         tag = item;
+                    }
+                }
                 return tag == null ? "" : (string)tag.GetValue(DATASET.DATASET0);
             }
         }
@@ -247,7 +259,9 @@ namespace SELBERO.DTM
         {
             XmlNode device = new XmlSeeker(FdtXmlDocument).SelectSingleNode("//x:FDT/x:DtmDevice");
             if (device == null)
+            {
                 return false;
+            }
             BOModule.ImportVariables(device, false);
             return true;
         }
@@ -269,7 +283,9 @@ namespace SELBERO.DTM
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(xmlDocument);
             if (!InitNew(doc.DocumentElement.GetAttribute("deviceType")))
+            {
                 return false;
+            }
             BOModule.ImportVariables(doc.DocumentElement, true);
             return true;
         }
@@ -302,8 +318,10 @@ namespace SELBERO.DTM
         {
             StringBuilder list = new StringBuilder();
             foreach (DataItem item in BOModule.DataItems)
+            {
                 list.AppendFormat("<Item fdt:id=\"{0}\" fdt:name=\"{1}\" fdt:dataType=\"{2}\" fdt:unit=\"{3}\"/>",
                     item.Name, Escape(BOModule.GetLangString(item.Name, item.Name)), item.DefaultObject == null ? "String" : item.DefaultObject.GetType().Name, Escape(item.Unit));
+            }
             return ItemList(list);
         }
 
@@ -322,8 +340,10 @@ namespace SELBERO.DTM
             {
                 DataItem item = BOModule.GetDataItem(selection.GetAttribute("id", XmlSeeker.CFDTNAMESPACE));
                 if (item != null)
+                {
                     list.AppendFormat("<Item fdt:id=\"{0}\" fdt:value=\"{1}\" fdt:toBeWritten=\"{2}\"/>",
                         item.Name, Escape(item.FormatValue(item.GetValue(dataset))), item.ToBeWritten ? "true" : "false");
+                }
             }
             return ItemList(list);
         }
@@ -360,8 +380,10 @@ namespace SELBERO.DTM
         {
             StringBuilder list = new StringBuilder();
             for (int i = 0; i < elements.Count; i++)
+            {
                 list.AppendFormat("<Item fdt:id=\"{0}\" fdt:result=\"{1}\"/>",
                     Escape(((XmlElement)elements[i]).GetAttribute("id", XmlSeeker.CFDTNAMESPACE)), result(i));
+            }
             return ItemList(list);
         }
 
@@ -381,7 +403,9 @@ namespace SELBERO.DTM
         public bool CancelRequest(string invokeId)
         {
             lock (m_OpenRequests)
+            {
                 return m_OpenRequests.Remove(invokeId);
+            }
         }
 
         public void ItemListRequest(string invokeId)
@@ -403,13 +427,19 @@ namespace SELBERO.DTM
             }
             List<DataItem> items = new List<DataItem>();
             foreach (XmlElement selection in selections)
+            {
                 items.Add(BOModule.GetDataItem(selection.GetAttribute("id", XmlSeeker.CFDTNAMESPACE)));
+            }
             lock (m_OpenRequests)
+            {
                 m_OpenRequests.Add(invokeId);
+            }
             BOModule.ReadValues(items.FindAll(i => i != null), () =>
             {
                 if (CancelRequest(invokeId))
+                {
                     Container.OnReadResponse(invokeId, ReadItems(itemSelectionList, DATASET.ONLINE));
+                }
             });
         }
 
@@ -427,11 +457,15 @@ namespace SELBERO.DTM
             }
             List<DataItem> written = WriteValues(elements);
             lock (m_OpenRequests)
+            {
                 m_OpenRequests.Add(invokeId);
+            }
             BOModule.DownloadValues(written.FindAll(i => i != null), () =>
             {
                 if (CancelRequest(invokeId))
+                {
                     Container.OnWriteResponse(invokeId, Results(elements, i => written[i] != null && !written[i].ToBeWritten ? "ok" : "refused"));
+                }
             });
         }
         #endregion

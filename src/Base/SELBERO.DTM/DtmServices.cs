@@ -37,7 +37,9 @@ namespace SELBERO.DTM
                 : new[] { MSGBOXBTN.MBB_YES, MSGBOXBTN.MBB_NO };
             IFdtContainer container = m_Dtm.Container;
             if (container == null)
+            {
                 return defaultButton;
+            }
             string[] names = System.Array.ConvertAll(group, b => b.ToString().Substring(4));
             int pressed = container.UserDialog(m_Dtm.SystemTag, type == MSGBOXTYPE.MB_ERROR ? "Error" : "Question", text, names,
                 System.Array.IndexOf(group, defaultButton));
@@ -70,9 +72,13 @@ namespace SELBERO.DTM
         {
             IFdtContainer container = m_Dtm.Container;
             if (container != null)
+            {
                 container.OnErrorMessage(m_Dtm.SystemTag, message);
+            }
             else
+            {
                 System.Diagnostics.Trace.WriteLine(message, "DTM");
+            }
         }
     }
 }

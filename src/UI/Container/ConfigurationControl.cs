@@ -465,9 +465,13 @@ namespace SELBERO.PF.UDCGS.UI.Container
             BaseDisplayControl page = e.Node.Tag as BaseDisplayControl;
             e.Cancel = page == null || (m_Page != null && !m_Page.PrepareSetInvisible());
             if (e.Cancel)
+            {
                 return;
+            }
             if (m_Page != null)
+            {
                 m_Page.Visible = false;
+            }
             m_Page = page;
             m_Page.Visible = true;
         }

@@ -69,12 +69,24 @@ namespace SELBERO.BaseUI.Classes
                     IsVisible = item == null || item.IsVisible
                 };
                 foreach (enumVarAttribute a in attributes)
+                {
                     if (all || a == kind)
+                    {
                         callback(data, a);
+                    }
+                }
             };
             send(enumVarAttribute.Value, true);
             if (item != null)
-                Hook(item, (i, d) => { if (d == ds) send(enumVarAttribute.Value, false); }, i => send(enumVarAttribute.StatusVisibilty, false));
+            {
+                Hook(item, (i, d) =>
+                {
+                    if (d == ds)
+                    {
+                        send(enumVarAttribute.Value, false);
+                    }
+                }, i => send(enumVarAttribute.StatusVisibilty, false));
+            }
         }
 
         /// <summary>
@@ -89,16 +101,30 @@ namespace SELBERO.BaseUI.Classes
             update = () =>
             {
                 if (control.IsDisposed)
+                {
                     return;
+                }
                 if (control.InvokeRequired)
+                {
                     control.BeginInvoke(update);
+                }
                 else
+                {
                     refresh(item);
+                }
             };
             update();
             OnCommunication(online => update());
             if (item != null)
-                Hook(item, (i, d) => { if (d == (DATASET)dataset) update(); }, i => update());
+            {
+                Hook(item, (i, d) =>
+                {
+                    if (d == (DATASET)dataset)
+                    {
+                        update();
+                    }
+                }, i => update());
+            }
         }
 
         internal void OnCommunication(Action<bool> handler)
@@ -117,10 +143,14 @@ namespace SELBERO.BaseUI.Classes
         internal void Detach()
         {
             foreach (Action detach in m_Detach)
+            {
                 detach();
+            }
             m_Detach.Clear();
             if (m_ToolTip != null)
+            {
                 m_ToolTip.Dispose();
+            }
         }
 
         /// <summary>
@@ -132,9 +162,13 @@ namespace SELBERO.BaseUI.Classes
             {
                 IBoundControl bound = control as IBoundControl;
                 if (bound != null)
+                {
                     bound.Connect(this);
+                }
                 else
+                {
                     ConnectAll(control);
+                }
             }
         }
 
@@ -149,16 +183,22 @@ namespace SELBERO.BaseUI.Classes
         internal void ShowLabel(Control control, System.Drawing.Image image, string label)
         {
             if (image == null)
+            {
                 control.Text = label;
+            }
             else
+            {
                 (m_ToolTip = m_ToolTip ?? new ToolTip()).SetToolTip(control, label);
+            }
         }
 
         internal List<EnumItem> GetChoices(string name)
         {
             List<EnumItem> list = new List<EnumItem>();
             foreach (KeyValuePair<int, string> choice in Bo.GetLangChoices(name))
+            {
                 list.Add(new EnumItem(choice.Key, choice.Value));
+            }
             return list;
         }
 
@@ -169,8 +209,12 @@ namespace SELBERO.BaseUI.Classes
         {
             object value = item.GetValue((DATASET)dataset);
             foreach (EnumItem choice in GetChoices(item.Name))
+            {
                 if (value is int && choice.Id == (int)value)
+                {
                     return choice.Text;
+                }
+            }
             return item.FormatValue(value);
         }
 
@@ -204,7 +248,9 @@ namespace SELBERO.BaseUI.Classes
         {
             DataItem item = Bo.GetDataItem(name ?? "");
             if (item != null)
+            {
                 Bo.WriteGUIValue(DATASET.DATASET0, item.Id, item.GetValue(DATASET.DATASET0));
+            }
         }
 
         /// <summary>

@@ -63,9 +63,13 @@ namespace SELBERO.BaseUI.Container
         public virtual bool PrepareToRelease()
         {
             if (DisplayManager == null)
+            {
                 return true;
+            }
             if (!DisplayManager.Displays.TrueForAll(d => d.PrepareSetInvisible()))
+            {
                 return false;
+            }
             DisplayManager.Detach();
             return true;
         }
@@ -78,7 +82,9 @@ namespace SELBERO.BaseUI.Container
         protected override void Dispose(bool disposing)
         {
             if (disposing && DisplayManager != null)
+            {
                 DisplayManager.Detach();
+            }
             base.Dispose(disposing);
         }
     }

@@ -44,6 +44,7 @@ namespace SELBERO.BaseUI.GenericControl
             m_Manager = manager;
             manager.ShowLabel(this, Image, manager.GetLabel(VariableName, Text));
             if (!OnlyLabelObserver)
+            {
                 manager.Bind(this, VariableName, enumDataset.Offline, item =>
                 {
                     if (item != null)
@@ -52,13 +53,16 @@ namespace SELBERO.BaseUI.GenericControl
                         Enabled = manager.IsUsable(item);
                     }
                 });
+            }
         }
 
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);
             if (UseHandling)
+            {
                 WriteValue();
+            }
         }
 
         /// <summary>
@@ -67,7 +71,9 @@ namespace SELBERO.BaseUI.GenericControl
         public void WriteValue()
         {
             if (m_Manager != null)
+            {
                 m_Manager.Fire(VariableName);
+            }
         }
     }
 
@@ -94,7 +100,9 @@ namespace SELBERO.BaseUI.GenericControl
         {
             Text = manager.GetLabel(VariableName, Text);
             if (LabelType < EnumBaseLabelType.Value)
+            {
                 return;
+            }
             Action<DataItem> refresh = item =>
             {
                 if (item != null)
@@ -105,7 +113,9 @@ namespace SELBERO.BaseUI.GenericControl
             };
             manager.Bind(this, VariableName, Dataset, refresh);
             if (Dataset == enumDataset.Offline)
+            {
                 manager.Bind(this, VariableName, enumDataset.Online, refresh);
+            }
         }
     }
 
@@ -154,13 +164,17 @@ namespace SELBERO.BaseUI.GenericControl
         {
             base.OnKeyDown(e);
             if (e.KeyCode == Keys.Enter)
+            {
                 Commit();
+            }
         }
 
         private void Commit()
         {
             if (m_Item == null || ReadOnly || Text == m_Manager.Format(m_Item, enumDataset.Offline))
+            {
                 return;
+            }
             m_Manager.Write(enumDataset.Offline, VariableName, Text);
             Text = m_Manager.Format(m_Item, enumDataset.Offline);
         }
@@ -207,7 +221,9 @@ namespace SELBERO.BaseUI.GenericControl
         {
             base.OnCheckedChanged(e);
             if (!m_Updating && m_Manager != null)
+            {
                 m_Manager.Write(enumDataset.Offline, VariableName, Checked ? 1 : 0);
+            }
         }
     }
 
@@ -249,11 +265,15 @@ namespace SELBERO.BaseUI.GenericControl
             manager.Bind(this, VariableName, enumDataset.Offline, item =>
             {
                 if (item == null)
+                {
                     return;
+                }
                 string path = Convert.ToString(item.GetValue(DATASET.DATASET0));
                 Image = File.Exists(path) ? Image.FromStream(new MemoryStream(File.ReadAllBytes(path))) : null;
                 if (UseValidity)
+                {
                     Visible = Image != null;
+                }
             });
         }
     }

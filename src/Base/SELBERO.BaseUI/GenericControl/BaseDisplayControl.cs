@@ -41,11 +41,17 @@ namespace SELBERO.BaseUI.GenericControl
         private void ConnectionStatusChanged(bool connected)
         {
             if (IsDisposed)
+            {
                 return;
+            }
             if (InvokeRequired)
+            {
                 BeginInvoke(new Action<bool>(ConnectionStatusChanged), connected);
+            }
             else
+            {
                 OnConnectionStatusChange(connected);
+            }
         }
 
         /// <summary>
@@ -93,15 +99,21 @@ namespace SELBERO.BaseUI.GenericControl
         protected void ShowHelp(string contextId)
         {
             if (DisplayManager != null)
+            {
                 DisplayManager.ShowHelp(contextId);
+            }
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
             if (ShowBorder && !BorderColor.IsEmpty)
+            {
                 using (Pen pen = new Pen(BorderColor))
+                {
                     e.Graphics.DrawRectangle(pen, 0, 0, Width - 1, Height - 1);
+                }
+            }
         }
     }
 }

@@ -81,9 +81,13 @@ namespace SELBERO.BaseUI.GenericControl
             m_Caption.Text = manager.GetLabel(LabelVariableName ?? VariableName, Text);
             m_Caption.TextAlign = LabelTextAlign;
             if (!LabelBackColor.IsEmpty)
+            {
                 m_Caption.BackColor = LabelBackColor;
+            }
             if (LabelType == EnumBaseLabelType.LabelUp)
+            {
                 m_Caption.Dock = DockStyle.Top;
+            }
             m_Choices = manager.GetChoices(VariableName ?? "");
             m_Editor = CreateEditor();
             m_Editor.Dock = DockStyle.Fill;
@@ -106,18 +110,40 @@ namespace SELBERO.BaseUI.GenericControl
                 case enumVariableControlType.eEditBox:
                     TextBox box = new TextBox();
                     if (MaxLength > 0)
+                    {
                         box.MaxLength = MaxLength;
-                    EventHandler commit = (s, e) => { if (m_Item != null && box.Text != m_Manager.Format(m_Item, Dataset)) Commit(box.Text); };
+                    }
+                    EventHandler commit = (s, e) =>
+                    {
+                        if (m_Item != null && box.Text != m_Manager.Format(m_Item, Dataset))
+                        {
+                            Commit(box.Text);
+                        }
+                    };
                     box.Leave += commit;
-                    box.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) commit(s, e); };
+                    box.KeyDown += (s, e) =>
+                    {
+                        if (e.KeyCode == Keys.Enter)
+                        {
+                            commit(s, e);
+                        }
+                    };
                     return box;
                 default:
                     // A device variable without choices is edited as a number.
                     DataItem item = m_Manager.Bo.GetDataItem(VariableName ?? "");
                     if (m_Choices.Count == 0 && item != null && item.IsDeviceVariable)
+                    {
                         goto case enumVariableControlType.eEditBox;
+                    }
                     ComboBox list = new ComboBox { DropDownStyle = DropDownStyle };
-                    list.SelectedIndexChanged += (s, e) => { if (list.SelectedItem != null) Commit(((EnumItem)list.SelectedItem).Id); };
+                    list.SelectedIndexChanged += (s, e) =>
+                    {
+                        if (list.SelectedItem != null)
+                        {
+                            Commit(((EnumItem)list.SelectedItem).Id);
+                        }
+                    };
                     return list;
             }
         }
@@ -126,7 +152,9 @@ namespace SELBERO.BaseUI.GenericControl
         {
             m_Item = item;
             if (item == null)
+            {
                 return;
+            }
             Visible = item.IsVisible;
             m_Unit.Text = UnitsVisible ? item.Unit : "";
             m_Updating = true;
@@ -139,13 +167,17 @@ namespace SELBERO.BaseUI.GenericControl
                 list.Items.Clear();
                 list.Items.AddRange(m_Choices.ToArray());
                 if (!m_Choices.Contains(shown))
+                {
                     list.Items.Add(shown);
+                }
                 list.SelectedItem = shown;
             }
             else
             {
                 if (m_Editor is TextBox)
+                {
                     m_Editor.Enabled = m_Manager.IsEditable(item);
+                }
                 m_Editor.Text = m_Manager.Format(item, Dataset);
             }
             m_Updating = false;
@@ -154,9 +186,13 @@ namespace SELBERO.BaseUI.GenericControl
         private void Commit(object value)
         {
             if (m_Updating || m_Item == null)
+            {
                 return;
+            }
             if (m_Manager.Write(Dataset, VariableName, value) && !string.IsNullOrEmpty(WriteVariableName))
+            {
                 m_Manager.Write(enumDataset.Offline, WriteVariableName, m_Item.Id);
+            }
             Refresh(m_Item);
         }
     }

@@ -126,7 +126,9 @@ namespace SELBERO.DTM.BusinessObject
             get
             {
                 if (m_DeviceDescriptorList == null)
+                {
                     m_DeviceDescriptorList = GetDeviceDescriptorList();
+                }
                 return m_DeviceDescriptorList;
             }
         }
@@ -146,7 +148,9 @@ namespace SELBERO.DTM.BusinessObject
         {
             DeviceDescriptor devdesc = DeviceDescriptorList.GetDescriptionByName(deviceType);
             if (devdesc == null)
+            {
                 return false;
+            }
             DeviceDescriptor = devdesc;
             m_Items.Clear();
             m_ItemsById.Clear();
@@ -163,7 +167,9 @@ namespace SELBERO.DTM.BusinessObject
         private void EvaluateItems()
         {
             foreach (DataItem item in m_Items)
+            {
                 item.OnItemChanged(true);
+            }
         }
 
         public void AddDataItem(DataItem item)
@@ -281,13 +287,19 @@ namespace SELBERO.DTM.BusinessObject
         private void PollCyclicReaders(object state)
         {
             if (m_CyclicPaused || !IsCommunicationSet || Interlocked.Exchange(ref m_Polling, 1) == 1)
+            {
                 return;
+            }
             try
             {
                 DateTime now = DateTime.Now;
                 foreach (CyclicCmdReader reader in m_CyclicReaders)
+                {
                     if (!m_CyclicPaused)
+                    {
                         reader.Poll(now);
+                    }
+                }
             }
             finally
             {
@@ -322,7 +334,9 @@ namespace SELBERO.DTM.BusinessObject
         {
             string text = m_Texts.GetText(msgId);
             if (text == null)
+            {
                 return info;
+            }
             return text.Replace("{0}", info);
         }
 
@@ -358,19 +372,27 @@ namespace SELBERO.DTM.BusinessObject
         {
             Action<bool> handler = CommunicationStateChanged;
             if (handler != null)
+            {
                 handler(online);
+            }
         }
 
         internal void OnCommunicationEstablished()
         {
             m_CyclicPaused = false;
             foreach (CyclicCmdReader reader in m_CyclicReaders)
+            {
                 reader.Restart();
+            }
             if (m_CyclicTimer == null)
+            {
                 m_CyclicTimer = new Timer(PollCyclicReaders, null, 50, 50);
+            }
             RaiseCommunicationStateChanged(true);
             if (m_ReadOnConnect)
+            {
                 SendBlock(m_Cmds.FindAll(c => c.Upload), false, m_CompareOnConnect ? (Action)ValidateOnlineOfflineData : null);
+            }
         }
 
         /// <summary>
@@ -379,8 +401,12 @@ namespace SELBERO.DTM.BusinessObject
         internal bool PrepareToReleaseCommunication()
         {
             foreach (DataItem item in m_Items)
+            {
                 if (!item.PrepareToReleaseCommunication())
+                {
                     return false;
+                }
+            }
             return true;
         }
 
@@ -392,15 +418,23 @@ namespace SELBERO.DTM.BusinessObject
                 m_CyclicTimer = null;
             }
             lock (m_Blocks)
+            {
                 m_Blocks.Clear();
+            }
             foreach (DataItem item in m_Items)
+            {
                 item.OnCommunicationReleased();
+            }
             foreach (DataItem item in m_Items)
             {
                 if (item.ResetOnlineValueOnDisconnect)
+                {
                     item.Reset(DATASET.ONLINE);
+                }
                 if (item.ResetOfflineValueOnDisconnect)
+                {
                     item.Reset(DATASET.DATASET0);
+                }
             }
             RaiseCommunicationStateChanged(false);
         }
@@ -420,10 +454,14 @@ namespace SELBERO.DTM.BusinessObject
         public void PerformDownload()
         {
             if (!IsCommunicationSet)
+            {
                 return;
+            }
             List<BaseTransactionInfo> infos = new List<BaseTransactionInfo>();
             foreach (BaseCmd cmd in m_Cmds.FindAll(c => c.Download))
+            {
                 infos.Add(cmd.GetWriteTransaction(DTMModule.CommModule.CommunicationReference));
+            }
             Send(infos, null);
         }
 
@@ -434,7 +472,9 @@ namespace SELBERO.DTM.BusinessObject
         {
             BaseCmd cmd = GetDownloadCmd(varId);
             if (cmd == null || !IsCommunicationSet)
+            {
                 return false;
+            }
             return DTMModule.CommModule.TransactionRequest(cmd.GetWriteTransaction(DTMModule.CommModule.CommunicationReference, dataset), this);
         }
 
@@ -454,7 +494,9 @@ namespace SELBERO.DTM.BusinessObject
             {
                 BaseCmd cmd = GetDownloadCmd(item.Id);
                 if (cmd != null)
+                {
                     infos.Add(cmd.GetWriteTransaction(DTMModule.CommModule.CommunicationReference));
+                }
             }
             Send(infos, done);
         }
@@ -470,7 +512,9 @@ namespace SELBERO.DTM.BusinessObject
             {
                 BaseCmd cmd = GetCmd(item.Id);
                 if (cmd != null && !cmds.Contains(cmd))
+                {
                     cmds.Add(cmd);
+                }
             }
             SendBlock(cmds, false, done);
         }
@@ -487,7 +531,9 @@ namespace SELBERO.DTM.BusinessObject
         public void ValidateOnlineOfflineData()
         {
             if (!IsCommunicationSet)
+            {
                 return;
+            }
             bool differ = false;
             foreach (DataItem item in m_Items)
             {
@@ -499,13 +545,17 @@ namespace SELBERO.DTM.BusinessObject
             }
             BaseFunction connection = m_Functions.Find(f => f.FunctionType == enumFunctionType.Connection);
             if (differ && connection != null)
+            {
                 DTMModule.OpenFunction(connection.Id);
+            }
         }
 
         private void SendBlock(List<BaseCmd> cmds, bool todataset, Action done)
         {
             if (!IsCommunicationSet)
+            {
                 return;
+            }
             List<BaseTransactionInfo> infos = new List<BaseTransactionInfo>();
             foreach (BaseCmd cmd in cmds)
             {
@@ -525,14 +575,22 @@ namespace SELBERO.DTM.BusinessObject
             if (pending.Count == 0)
             {
                 if (done != null)
+                {
                     done();
+                }
                 return;
             }
             lock (m_Blocks)
+            {
                 m_Blocks.Add(new KeyValuePair<HashSet<BaseTransactionInfo>, Action>(pending, done));
+            }
             foreach (TransactionInfo info in infos)
+            {
                 if (!DTMModule.CommModule.TransactionRequest(info, this))
+                {
                     BlockAnswered(info);
+                }
+            }
         }
 
         private void BlockAnswered(BaseTransactionInfo info)
@@ -542,12 +600,16 @@ namespace SELBERO.DTM.BusinessObject
             {
                 int i = m_Blocks.FindIndex(b => b.Key.Remove(info));
                 if (i < 0 || m_Blocks[i].Key.Count > 0)
+                {
                     return;
+                }
                 done = m_Blocks[i].Value;
                 m_Blocks.RemoveAt(i);
             }
             if (done != null)
+            {
                 done();
+            }
         }
 
         /// <summary>
@@ -572,9 +634,13 @@ namespace SELBERO.DTM.BusinessObject
                 if (cmd.IsWrite(TInfo))
                 {
                     if (error != "")
+                    {
                         DTMModule.Events.OnErrorMessage(error);
+                    }
                     else
+                    {
                         CopyValues(cmd, DATASET.DATASET0, DATASET.ONLINE);
+                    }
                 }
                 else if (error == "" && cmd.SetResponse(TInfo) && cmd.UploadToDataset
                     && ((TransactionInfo)TInfo).Type == TRANSACTION_TYPE.Normal)
@@ -624,7 +690,9 @@ namespace SELBERO.DTM.BusinessObject
             }
             item.OnUIItemChanged();
             if (dataset == DATASET.ONLINE)
+            {
                 DownloadValue(id, DATASET.DATASET0);
+            }
             return true;
         }
 
@@ -632,7 +700,9 @@ namespace SELBERO.DTM.BusinessObject
         {
             DataItem item = GetDataItem(id);
             if (item != null)
+            {
                 item.SetValue(DATASET.DATASET0, name);
+            }
         }
 
         /// <summary>
@@ -650,7 +720,9 @@ namespace SELBERO.DTM.BusinessObject
                 return false;
             }
             if (item.IsDeviceVariable)
+            {
                 item.ToBeWritten = true;
+            }
             return true;
         }
 
@@ -661,10 +733,16 @@ namespace SELBERO.DTM.BusinessObject
         public void ResetAllValuesToDefault(string msgId)
         {
             if (DTMModule.Dialog.FdtMessageBox(GetLangStringMsg(msgId, ""), MSGBOXTYPE.MB_QUESTION, MSGBOXBTNGROUP.MBG_OK_CANCEL, MSGBOXBTN.MBB_CANCEL) != MSGBOXBTN.MBB_OK)
+            {
                 return;
+            }
             foreach (DataItem item in m_Items)
+            {
                 if (item.IsPersistent && item.SupportResetToDefault)
+                {
                     WriteValue(item, item.DefaultObject);
+                }
+            }
         }
 
         /// <summary>
@@ -697,14 +775,22 @@ namespace SELBERO.DTM.BusinessObject
                 XmlElement variable = node as XmlElement;
                 DataItem item = variable == null || variable.LocalName != "Variable" ? null : GetDataItem(variable.GetAttribute("name"));
                 if (item == null || !item.IsPersistent)
+                {
                     continue;
+                }
                 if (frompersistentdata)
+                {
                     item.Restore(variable.GetAttribute("value"));
+                }
                 else
+                {
                     WriteValue(item, variable.GetAttribute("value"));
+                }
             }
             if (frompersistentdata)
+            {
                 EvaluateItems();
+            }
         }
         #endregion
     }

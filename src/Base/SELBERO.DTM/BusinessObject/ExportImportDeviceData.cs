@@ -34,11 +34,17 @@ namespace SELBERO.DTM.BusinessObject
         {
             string file = m_Bo.DTMModule.Dialog.FileDialog(true, CFILTER);
             if (file == null)
+            {
                 return false;
+            }
             StringBuilder text = new StringBuilder();
             foreach (DataItem item in m_Bo.DataItems)
+            {
                 if (variableName == "" ? item.IsPersistent : item.Name == variableName)
+                {
                     AppendRecord(text, item.Name, Convert.ToString(item.GetValue(DATASET.DATASET0), CultureInfo.InvariantCulture));
+                }
+            }
             File.WriteAllText(file, text.ToString());
             return true;
         }
@@ -50,12 +56,16 @@ namespace SELBERO.DTM.BusinessObject
         {
             List<string[]> records = ReadFile();
             if (records == null)
+            {
                 return false;
+            }
             foreach (string[] record in records)
             {
                 DataItem item = m_Bo.GetDataItem(record[0]);
                 if (item != null && item.IsPersistent)
+                {
                     m_Bo.WriteValue(item, record[1]);
+                }
             }
             return true;
         }
@@ -68,7 +78,9 @@ namespace SELBERO.DTM.BusinessObject
         {
             List<string[]> records = ReadFile();
             if (records == null)
+            {
                 return false;
+            }
             string[] record = records.Find(r => r[0] == fileVariableName);
             if (record == null)
             {
@@ -86,7 +98,9 @@ namespace SELBERO.DTM.BusinessObject
         {
             string file = m_Bo.DTMModule.Dialog.FileDialog(false, CFILTER);
             if (file == null)
+            {
                 return null;
+            }
             return ParseRecords(File.ReadAllText(file)).FindAll(r => r.Length == 2);
         }
 
@@ -98,7 +112,9 @@ namespace SELBERO.DTM.BusinessObject
         private string Quote(string field)
         {
             if (field.Contains(CSVSeparator) || field.Contains("\"") || field.Contains("\n") || field.Contains("\r"))
+            {
                 return "\"" + field.Replace("\"", "\"\"") + "\"";
+            }
             return field;
         }
 
@@ -114,14 +130,22 @@ namespace SELBERO.DTM.BusinessObject
                 if (quoted)
                 {
                     if (c != '"')
+                    {
                         field.Append(c);
+                    }
                     else if (i + 1 < text.Length && text[i + 1] == '"')
+                    {
                         field.Append(text[++i]);
+                    }
                     else
+                    {
                         quoted = false;
+                    }
                 }
                 else if (c == '"')
+                {
                     quoted = true;
+                }
                 else if (string.CompareOrdinal(text, i, CSVSeparator, 0, CSVSeparator.Length) == 0)
                 {
                     fields.Add(field.ToString());
@@ -131,14 +155,18 @@ namespace SELBERO.DTM.BusinessObject
                 else if (c == '\n' || c == '\r')
                 {
                     if (c == '\r' && i + 1 < text.Length && text[i + 1] == '\n')
+                    {
                         i++;
+                    }
                     fields.Add(field.ToString());
                     field.Clear();
                     records.Add(fields.ToArray());
                     fields.Clear();
                 }
                 else
+                {
                     field.Append(c);
+                }
             }
             if (field.Length > 0 || fields.Count > 0)
             {

@@ -26,13 +26,17 @@ namespace SELBERO.DTM.Cmds
         internal void Poll(DateTime now)
         {
             if (m_Busy || now < m_Due)
+            {
                 return;
+            }
             m_Due = now + m_Period;
             TransactionInfo info = m_Cmd.GetReadTransaction(m_Dtm.CommModule.CommunicationReference);
             info.Type = TRANSACTION_TYPE.ReadOnly;
             m_Busy = true;
             if (!m_Dtm.CommModule.TransactionRequest(info, this))
+            {
                 m_Busy = false;
+            }
         }
 
         internal void Restart()

@@ -61,10 +61,14 @@ namespace SELBERO.DTM.Communication
         public bool Connect()
         {
             if (m_Channel == null || CommunicationReference != null)
+            {
                 return false;
+            }
             GetCommunicationHelpers(out m_Converter, out m_Validator);
             if (m_Channel.ConnectRequest(this, NextInvokeId(), BOModule.BusCategory, m_Converter.GetConnectRequest()))
+            {
                 return true;
+            }
             ConnectFailed("The channel refused the connect request.");
             return false;
         }
@@ -73,7 +77,9 @@ namespace SELBERO.DTM.Communication
         {
             BaseXMLConverter converter = m_Converter as BaseXMLConverter;
             if (converter != null)
+            {
                 converter.ConnectRequestFailed(reason);
+            }
         }
 
         public void OnConnectResponse(string invokeId, string response)
@@ -109,7 +115,9 @@ namespace SELBERO.DTM.Communication
             m_Online = false;
             CommunicationReference = null;
             if (reference == null)
+            {
                 return;
+            }
             m_Channel.DisconnectRequest(NextInvokeId(), reference.Reference);
             FailPending();
         }
@@ -141,14 +149,22 @@ namespace SELBERO.DTM.Communication
         {
             CWCommunicationReference reference = CommunicationReference;
             if (reference == null)
+            {
                 return false;
+            }
             string invokeId = NextInvokeId();
             lock (m_Pending)
+            {
                 m_Pending[invokeId] = new KeyValuePair<TransactionInfo, ITransactionCallback>(transaction, callback);
+            }
             if (m_Channel.TransactionRequest(invokeId, reference.Reference, m_Converter.GetTransactionRequest(transaction)))
+            {
                 return true;
+            }
             lock (m_Pending)
+            {
                 return !m_Pending.Remove(invokeId);
+            }
         }
 
         public void OnTransactionResponse(string invokeId, string response)
@@ -157,7 +173,9 @@ namespace SELBERO.DTM.Communication
             lock (m_Pending)
             {
                 if (!m_Pending.TryGetValue(invokeId, out request))
+                {
                     return;
+                }
                 m_Pending.Remove(invokeId);
             }
             m_Converter.ParseTransactionResponse(request.Key, response);

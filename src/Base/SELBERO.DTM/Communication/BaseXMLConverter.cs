@@ -24,7 +24,9 @@ namespace SELBERO.DTM.Communication
         {
             DelegateOnConnectRequestFailed handler = OnConnectRequestFailed;
             if (handler != null)
+            {
                 handler(reason);
+            }
         }
     }
 

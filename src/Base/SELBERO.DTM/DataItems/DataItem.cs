@@ -139,9 +139,13 @@ namespace SELBERO.DTM.DataItems
         public bool IsReadOnly(bool online)
         {
             if (ReadOnlyOffline == enumReadOnlyHandling.ReadOnly)
+            {
                 return true;
+            }
             if (online)
+            {
                 return ReadOnlyOnline == enumReadOnlyHandling.ReadOnly;
+            }
             return ReadOnlyOffline == enumReadOnlyHandling.ReadOnlyOffline;
         }
 
@@ -181,14 +185,18 @@ namespace SELBERO.DTM.DataItems
         {
             Action<DataItem, DATASET> handler = ValueChanged;
             if (handler != null)
+            {
                 handler(this, dataset);
+            }
         }
 
         protected void RaiseStateChanged()
         {
             Action<DataItem> handler = StateChanged;
             if (handler != null)
+            {
                 handler(this);
+            }
         }
 
         /// <summary>
@@ -283,17 +291,25 @@ namespace SELBERO.DTM.DataItems
         {
             T converted = ConvertValue(value);
             if (dataset == DATASET.ONLINE)
+            {
                 SetOnline(converted, true);
+            }
             else
+            {
                 SetOffline(converted, false);
+            }
         }
 
         internal override void Reset(DATASET dataset)
         {
             if (dataset == DATASET.ONLINE)
+            {
                 SetOnline(DefaultValue, false);
+            }
             else
+            {
                 SetOffline(DefaultValue, false);
+            }
         }
 
         internal override void Restore(object value)
@@ -310,7 +326,9 @@ namespace SELBERO.DTM.DataItems
         private void SetOffline(T value, bool frompersistentdata)
         {
             if (Equals(m_Value, value))
+            {
                 return;
+            }
             m_Value = value;
             OnItemChanged(frompersistentdata);
             RaiseValueChanged(DATASET.DATASET0);
@@ -325,7 +343,9 @@ namespace SELBERO.DTM.DataItems
             bool first = read && !m_OnlineRead;
             m_OnlineRead = read;
             if (!first && Equals(m_ValueOnline, value))
+            {
                 return;
+            }
             m_ValueOnline = value;
             OnOnlineItemChanged();
             RaiseValueChanged(DATASET.ONLINE);
@@ -334,12 +354,18 @@ namespace SELBERO.DTM.DataItems
         private static T ConvertValue(object value)
         {
             if (value is T)
+            {
                 return (T)value;
+            }
             if (typeof(T) == typeof(string))
+            {
                 return (T)(object)Convert.ToString(value, CultureInfo.InvariantCulture);
+            }
             string text = value as string;
             if (text != null)
+            {
                 value = text.Trim().Replace(',', '.');
+            }
             return (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture);
         }
 

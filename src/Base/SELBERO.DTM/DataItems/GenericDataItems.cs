@@ -75,9 +75,13 @@ namespace SELBERO.DTM.DataItems
         {
             base.OnUIItemChanged();
             if (Value == "UPLOAD")
+            {
                 m_Bo.PerformUpload();
+            }
             else if (Value == "DOWNLOAD")
+            {
                 m_Bo.PerformDownload();
+            }
         }
     }
 

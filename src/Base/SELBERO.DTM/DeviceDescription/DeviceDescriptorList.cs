@@ -19,10 +19,14 @@ namespace SELBERO.DTM.DeviceDescription
         {
             string dir = devicelistdir;
             if (!File.Exists(Path.Combine(dir, CFILENAME)) && searchalternatepath)
+            {
                 dir = alternatepath;
+            }
             string file = Path.Combine(dir, CFILENAME);
             if (!File.Exists(file))
+            {
                 return;
+            }
 
             XmlDocument doc = new XmlDocument();
             doc.Load(file);
@@ -31,7 +35,9 @@ namespace SELBERO.DTM.DeviceDescription
             {
                 XmlElement element = node as XmlElement;
                 if (element != null && element.LocalName == "Device")
+                {
                     m_Descriptors.Add(NewDeviceDescriptor(element, dir, (id++).ToString()));
+                }
             }
         }
 
@@ -43,7 +49,9 @@ namespace SELBERO.DTM.DeviceDescription
         public string[] GetDeviceNameList()
         {
             if (m_Descriptors.Count == 0)
+            {
                 return null;
+            }
             return m_Descriptors.ConvertAll(d => d.DeviceName).ToArray();
         }
 

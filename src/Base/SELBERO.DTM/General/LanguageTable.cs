@@ -17,7 +17,9 @@ namespace SELBERO.DTM.General
         public LanguageTable(string file)
         {
             if (!File.Exists(file))
+            {
                 return;
+            }
             XmlDocument doc = new XmlDocument();
             doc.Load(file);
             foreach (XmlElement text in doc.DocumentElement.SelectNodes("Text"))
@@ -29,7 +31,9 @@ namespace SELBERO.DTM.General
                 {
                     List<KeyValuePair<int, string>> list = new List<KeyValuePair<int, string>>();
                     foreach (XmlElement choice in choices)
+                    {
                         list.Add(new KeyValuePair<int, string>(ToolFunctions.ToInt(choice.GetAttribute("value")), choice.GetAttribute("text")));
+                    }
                     m_Choices[id] = list;
                 }
             }

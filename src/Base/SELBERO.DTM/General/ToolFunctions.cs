@@ -56,9 +56,13 @@ namespace SELBERO.DTM.General
         public static void PutBit(ref byte target, byte bitNo, byte bitValue)
         {
             if (bitValue != 0)
+            {
                 target = (byte)(target | (1 << bitNo));
+            }
             else
+            {
                 target = (byte)(target & ~(1 << bitNo));
+            }
         }
 
         /// <summary>
@@ -67,7 +71,9 @@ namespace SELBERO.DTM.General
         public static int ToInt(object value)
         {
             if (value == null)
+            {
                 return 0;
+            }
             if (value is IConvertible && !(value is string))
             {
                 try
@@ -82,7 +88,9 @@ namespace SELBERO.DTM.General
             double result;
             if (double.TryParse(value.ToString().Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out result)
                 && result >= int.MinValue && result <= int.MaxValue)
+            {
                 return (int)result;
+            }
             return 0;
         }
 
@@ -93,7 +101,9 @@ namespace SELBERO.DTM.General
         {
             T result;
             if (text != null && Enum.TryParse(text.Trim(), out result) && Enum.IsDefined(typeof(T), result))
+            {
                 return result;
+            }
             return defaultValue;
         }
     }

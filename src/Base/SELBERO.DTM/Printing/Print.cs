@@ -53,12 +53,20 @@ namespace SELBERO.DTM.Printing
             Tracer.TraceIn();
             html.AppendFormat("<h{0}>{1}</h{0}>\n<table>\n", level, Html(bo.GetLangString(Title, Title)));
             foreach (PrintNode node in m_SubNodes)
+            {
                 if (node is PrintVariable)
+                {
                     node.Write(html, bo, level);
+                }
+            }
             html.Append("</table>\n");
             foreach (PrintNode node in m_SubNodes)
+            {
                 if (!(node is PrintVariable))
+                {
                     node.Write(html, bo, level + 1);
+                }
+            }
             Tracer.TraceOut();
         }
     }
@@ -113,12 +121,18 @@ namespace SELBERO.DTM.Printing
         {
             DataItem item = bo.GetDataItem(m_VarName);
             if (item == null || (!item.IsVisible && !m_PrintAlways))
+            {
                 return;
+            }
             object value = item.GetValue(m_Dataset);
             string text = item.FormatValue(value);
             foreach (KeyValuePair<int, string> choice in bo.GetLangChoices(m_VarName))
+            {
                 if (choice.Key.ToString() == text)
+                {
                     text = choice.Value;
+                }
+            }
             html.AppendFormat("<tr><td>{0}</td><td>{1}</td><td>{2}</td></tr>\n",
                 Html(m_Text != "" ? m_Text : bo.GetLangString(m_VarName, m_VarName)), Html(text), Html(item.Unit));
         }

@@ -102,7 +102,9 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
             byte[] data = info is IOLinkReadProcessDataInfo ? ((IOLinkReadProcessDataInfo)info).DataResponse
                 : ((IOLinkReadTransactionInfo)info).DataResponse;
             lock (this)
+            {
                 return SetCmdData(0, data);
+            }
         }
     }
 }

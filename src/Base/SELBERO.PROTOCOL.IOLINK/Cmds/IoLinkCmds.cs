@@ -28,7 +28,9 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
         {
             CWGenericDataType dt = GetObject(0);
             if (dt == null)
+            {
                 return false;
+            }
             dt.Value = Encoding.UTF8.GetString(response).TrimEnd('\0');
             return true;
         }
@@ -59,7 +61,9 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
         {
             CWGenericDataType dt = GetObject(0);
             if (dt == null)
+            {
                 return false;
+            }
             dt.Value = (int)response[0];
             return true;
         }
@@ -87,7 +91,9 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
             {
                 CWGenericDataType dt = GetObject(i);
                 if (dt != null)
+                {
                     dt.Value = (int)response[i];
+                }
             }
             return true;
         }
@@ -99,7 +105,9 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
             {
                 CWGenericDataType dt = GetObject(i);
                 if (dt != null)
+                {
                     data[i] = (byte)dt.Int;
+                }
             }
             return data;
         }
@@ -126,7 +134,9 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
             {
                 CWGenericDataType dt = GetObject(bit);
                 if (dt != null)
+                {
                     dt.Value = ToolFunctions.GetBit(response[0], bit) ^ (m_Inverted ? 1 : 0);
+                }
             }
             return true;
         }
@@ -138,7 +148,9 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
             {
                 CWGenericDataType dt = GetObject(bit);
                 if (dt != null)
+                {
                     ToolFunctions.PutBit(ref value, bit, (byte)((dt.Int != 0) ^ m_Inverted ? 1 : 0));
+                }
             }
             return new byte[] { value };
         }
@@ -179,7 +191,9 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
         {
             CWGenericDataType dt = GetObject(position);
             if (dt != null)
+            {
                 dt.Value = text;
+            }
         }
 
         /// <summary>

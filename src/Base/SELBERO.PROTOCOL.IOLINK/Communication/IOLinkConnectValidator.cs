@@ -33,7 +33,9 @@ namespace SELBERO.PROTOCOL.IOLINK.Communication
             m_Dtm.Tracer.TraceIn();
             m_Result = result;
             if (!comm.TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(comm.CommunicationReference, 0, 0, true), this))
+            {
                 Refuse("The device identification could not be read.");
+            }
             m_Dtm.Tracer.TraceOut();
         }
 
@@ -48,7 +50,9 @@ namespace SELBERO.PROTOCOL.IOLINK.Communication
             }
             bool fits = true;
             for (int i = 0; i < 5; i++)
+            {
                 fits &= data[7 + i] == m_Expected[i];
+            }
             if (!fits)
             {
                 Refuse(string.Format("The connected device (vendor ID 0x{0:X2}{1:X2}, device ID 0x{2:X2}{3:X2}{4:X2}) is not the device type of this DTM (vendor ID 0x{5:X2}{6:X2}, device ID 0x{7:X2}{8:X2}{9:X2}).",

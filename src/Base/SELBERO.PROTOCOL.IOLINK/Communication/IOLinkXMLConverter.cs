@@ -39,13 +39,19 @@ namespace SELBERO.PROTOCOL.IOLINK.Communication
         {
             IOLinkWriteTransactionInfo write = info as IOLinkWriteTransactionInfo;
             if (write != null)
+            {
                 return Document("<IsduWriteRequest index=\"" + write.WriteIndex + "\" subindex=\"" + write.SubIndex + "\" data=\"" + ToHex(write.DataRequest) + "\"/>");
+            }
             IOLinkReadTransactionInfo read = info as IOLinkReadTransactionInfo;
             if (read != null)
+            {
                 return Document("<IsduReadRequest index=\"" + read.ReadIndex + "\" subindex=\"" + read.SubIndex + "\" isdu=\"" + (read.Isdu ? "true" : "false") + "\"/>");
+            }
             IOLinkReadProcessDataInfo pdread = info as IOLinkReadProcessDataInfo;
             if (pdread != null)
+            {
                 return Document("<ProcessDataReadRequest direction=\"" + pdread.Direction + "\"/>");
+            }
             IOLinkWriteOutputProcessDataInfo pdwrite = (IOLinkWriteOutputProcessDataInfo)info;
             return Document("<ProcessDataWriteRequest valid=\"" + (pdwrite.Valid ? "true" : "false") + "\" data=\"" + ToHex(pdwrite.DataRequest) + "\"/>");
         }
@@ -63,21 +69,33 @@ namespace SELBERO.PROTOCOL.IOLINK.Communication
             iolink.IoLinkAdditionalCode = (byte)Number(answer, "additionalCode");
             byte[] data = FromHex(answer.GetAttribute("data"));
             if (info is IOLinkReadTransactionInfo)
+            {
                 ((IOLinkReadTransactionInfo)info).DataResponse = data;
+            }
             else if (info is IOLinkReadProcessDataInfo)
+            {
                 ((IOLinkReadProcessDataInfo)info).DataResponse = data;
+            }
         }
 
         public override void SetTransactionFailed(TransactionInfo info)
         {
             if (info is IOLinkWriteTransactionInfo)
+            {
                 ((IOLinkWriteTransactionInfo)info).CommError = enumCommError.CE_FAILED;
+            }
             else if (info is IOLinkReadTransactionInfo)
+            {
                 ((IOLinkReadTransactionInfo)info).CommError = enumCommError.CE_FAILED;
+            }
             else if (info is IOLinkReadProcessDataInfo)
+            {
                 ((IOLinkReadProcessDataInfo)info).CommError = CWCommunicationReference.COMM_ERRORS.Failed;
+            }
             else
+            {
                 ((IOLinkWriteOutputProcessDataInfo)info).CommError = CWCommunicationReference.COMM_ERRORS.Failed;
+            }
         }
 
         /// <summary>
@@ -88,7 +106,9 @@ namespace SELBERO.PROTOCOL.IOLINK.Communication
         {
             IOLinkTransactionInfo iolink = info as IOLinkTransactionInfo;
             if (iolink == null)
+            {
                 return "";
+            }
             string name;
             string commerror;
             if (info is IOLinkWriteTransactionInfo)
@@ -111,9 +131,13 @@ namespace SELBERO.PROTOCOL.IOLINK.Communication
                 commerror = error == CWCommunicationReference.COMM_ERRORS.OK ? null : error.ToString();
             }
             if (commerror != null)
+            {
                 return name + ": " + commerror;
+            }
             if (iolink.IoLinkErrorCode != 0)
+            {
                 return name + ": ErrorCode 0x" + iolink.IoLinkErrorCode.ToString("X2") + " AdditionalCode 0x" + iolink.IoLinkAdditionalCode.ToString("X2");
+            }
             return "";
         }
 
@@ -127,8 +151,12 @@ namespace SELBERO.PROTOCOL.IOLINK.Communication
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(response);
             foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+            {
                 if (node is XmlElement)
+                {
                     return (XmlElement)node;
+                }
+            }
             return doc.DocumentElement;
         }
 
@@ -146,7 +174,9 @@ namespace SELBERO.PROTOCOL.IOLINK.Communication
         {
             byte[] data = new byte[hex.Length / 2];
             for (int i = 0; i < data.Length; i++)
+            {
                 data[i] = Convert.ToByte(hex.Substring(2 * i, 2), 16);
+            }
             return data;
         }
     }

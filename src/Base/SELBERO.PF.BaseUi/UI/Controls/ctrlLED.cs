@@ -36,7 +36,9 @@ namespace SELBERO.PF.BaseUi.UI.Controls
             manager.Bind(this, VariableName, Dataset, item =>
             {
                 if (item != null)
+                {
                     Value = ToolFunctions.ToInt(item.GetValue((CWBaseDefinitions.DATASET)Dataset));
+                }
             });
         }
 
@@ -45,12 +47,20 @@ namespace SELBERO.PF.BaseUi.UI.Controls
             base.OnPaint(e);
             Rectangle lamp = new Rectangle(2, 2, Width - 5, Height - 5);
             using (Brush brush = new SolidBrush(Value != 0 ? Color.LimeGreen : Color.Gainsboro))
+            {
                 if (Rectangular)
+                {
                     e.Graphics.FillRectangle(brush, lamp);
+                }
                 else
+                {
                     e.Graphics.FillEllipse(brush, lamp);
+                }
+            }
             if (ShowBorder)
+            {
                 e.Graphics.DrawRectangle(Pens.Gray, lamp);
+            }
         }
     }
 }
