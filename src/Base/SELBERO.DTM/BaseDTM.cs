@@ -398,9 +398,18 @@ namespace SELBERO.DTM
         }
 
         /// <summary>
-        /// Drops a request whose answer has not been sent yet; false when there is none.
+        /// Drops a request whose answer has not been sent yet, so it gets none; false when there is
+        /// none.
         /// </summary>
         public bool CancelRequest(string invokeId)
+        {
+            return CloseRequest(invokeId);
+        }
+
+        /// <summary>
+        /// Takes a request off the open ones; false when it is not open (answered or cancelled).
+        /// </summary>
+        private bool CloseRequest(string invokeId)
         {
             lock (m_OpenRequests)
             {
@@ -436,7 +445,7 @@ namespace SELBERO.DTM
             }
             BOModule.ReadValues(items.FindAll(i => i != null), () =>
             {
-                if (CancelRequest(invokeId))
+                if (CloseRequest(invokeId))
                 {
                     Container.OnReadResponse(invokeId, ReadItems(itemSelectionList, DATASET.ONLINE));
                 }
@@ -462,7 +471,7 @@ namespace SELBERO.DTM
             }
             BOModule.DownloadValues(written.FindAll(i => i != null), () =>
             {
-                if (CancelRequest(invokeId))
+                if (CloseRequest(invokeId))
                 {
                     Container.OnWriteResponse(invokeId, Results(elements, i => written[i] != null && !written[i].ToBeWritten ? "ok" : "refused"));
                 }

@@ -12,9 +12,9 @@ namespace SELBERO.BaseUI.GenericControl
     /// A caption (the label of LabelVariableName or VariableName) and an editor of an item's value
     /// in Dataset: read-only text, a link, an edit box or a list of the item's choices (and of its
     /// value when that is none of them; an edit box for a device variable without choices), with
-    /// the unit when UnitsVisible. The control follows the
-    /// item's visibility and read-only state; an edit writes the value and then, when
-    /// WriteVariableName is set, the item's id to that item.
+    /// the unit when UnitsVisible. The control follows the item's visibility and read-only state;
+    /// an edit writes the value and then, when WriteVariableName is set, the item's id to that
+    /// item.
     /// </summary>
     public class ctrlVariableControl : UserControl, IBoundControl
     {

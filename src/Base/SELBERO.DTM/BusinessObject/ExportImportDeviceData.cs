@@ -10,8 +10,8 @@ namespace SELBERO.DTM.BusinessObject
 {
     /// <summary>
     /// Writes data items to a CSV data file and reads them back. Each record is a variable name
-    /// and its value. Values holding the separator, quotes or line breaks are quoted. The file name comes from
-    /// the framework's file dialog.
+    /// and its value. Values holding the separator, quotes or line breaks are quoted. The file
+    /// name comes from the framework's file dialog.
     /// </summary>
     public class ExportImportDeviceData
     {
