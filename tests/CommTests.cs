@@ -152,6 +152,7 @@ namespace Tests
             Assert.Equal("NS0009999", Online(VAR.VarDeviceSerial));
             Assert.Equal(10, m_Bo.GetDataItem<int>(VAR.VarParameterSet1LowerThreshold).Value);
             Assert.Equal(3, m_Bo.GetDataItem<int>(VAR.VarAverageSkipCount).Value);
+            Assert.Equal(0, m_Bo.GetDataItem<int>(VAR.VarTeachInState).Value);
 
             m_Bo.GetDataItem<int>(VAR.VarParameterSet2UpperThreshold).Value = 120;
             m_Bo.GetDataItem<int>(VAR.VarParameterSet3LowerThreshold).Value = 250;

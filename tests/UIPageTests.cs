@@ -240,6 +240,10 @@ namespace Tests
             Assert.Equal(11, drawn.Length);
             Assert.Equal(drawn, loaded);
             Assert.Equal(drawn, Ys(chart, "Amplitude"));
+            bins[40] = "0";
+            bins[255] = "7";
+            ((DataItem<string>)Item(VAR.VarTeachinData)).Value = string.Join(";", bins);
+            Assert.Equal(7, Ys(chart, "Amplitude").Max());
             Assert.Equal(Text(VAR.LabelTeachInXAxis), ((XYDiagram)chart.Diagram).AxisX.Title.Text);
             F<BaseButton>(page, "btStartTeachIn").PerformClick();
             Assert.True(F<BaseButton>(page, "btStopTeachIn").Visible && !F<BaseButton>(page, "btStartTeachIn").Visible);

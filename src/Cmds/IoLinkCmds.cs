@@ -29,8 +29,6 @@ namespace SELBERO.PF.UDCGS.Cmds
         /// <param name="response">Buffer containing the response data</param>
         protected override bool SetCmdData(byte iolinksubindex, byte[] response)
         {
-            // Stays false on every path, so callers always see a failed result even after the
-            // state was stored.
             bool b = false;
 
             if (response != null)
@@ -45,6 +43,7 @@ namespace SELBERO.PF.UDCGS.Cmds
                         // that byte.
                         cg.Value = response[0].GetBitRange(0, 3);
                     }
+                    b = true;
                 }
             }
 

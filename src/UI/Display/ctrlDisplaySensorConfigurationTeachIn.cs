@@ -460,10 +460,9 @@ namespace SELBERO.PF.UDCGS.UI.Display
                 int last = 0;
                 int last2 = 0;
 
-                // The last element is never read as data, because a value ending in ';' splits
-                // into an empty final element. For "0;3;5;0;" this reads indices 0..3, giving
-                // first = 1 and last = 3.
-                for (int i = 0; i < values.Length - 1; i++)
+                // Every element is read as data, the last bin too. For "0;3;5;0" this reads
+                // indices 0..3, giving first = 1 and last = 3.
+                for (int i = 0; i < values.Length; i++)
                 {
                     int v = SELBERO.DTM.General.ToolFunctions.ToInt(values[i]);
                     if (v > maxValue)

@@ -616,10 +616,12 @@ namespace SELBERO.PF.UDCGS.UI.Display
                 // returns to the normal font when the selection moves.
                 for (int j = 0; j < m_LblSetList.Count; j++)
                 {
+                    System.Drawing.Font old = m_LblSetList[j].Font;
                     if (j == i)
                         m_LblSetList[j].Font = new System.Drawing.Font(Font, System.Drawing.FontStyle.Bold);
                     else
                         m_LblSetList[j].Font = Font;                
+                    if (old != Font) old.Dispose();
                 }
         
 

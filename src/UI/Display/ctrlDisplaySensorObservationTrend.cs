@@ -1032,7 +1032,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
                         m_TimeIntervall = 30 * 60 * 1000;
                         break;
                     case 9:
-                        m_TimeIntervall = 3200 * 1000;
+                        m_TimeIntervall = 3600 * 1000;
                         break;
                     default:
                         m_TimeIntervall = 0;

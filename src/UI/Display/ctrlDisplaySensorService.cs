@@ -160,7 +160,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             base.OnInitialised();
             // The prompt text and caption come from these two items. Both fields stay null until
             // the first update arrives, and the handler stores item.Label for both.
-            DisplayManager.AddUIDataItem(enumDataset.DatasetPreferredDevice, VAR.MsgStopAlignmentAid.ToString(), UIDatatItem_Update, new enumVarAttribute[] { enumVarAttribute.VariableValue });
+            DisplayManager.AddUIDataItem(enumDataset.DatasetPreferredDevice, VAR.MsgStopAlignmentAid.ToString(), UIDatatItem_Update, new enumVarAttribute[] { enumVarAttribute.Label });
             DisplayManager.AddUIDataItem(enumDataset.DatasetPreferredDevice, VAR.VarDeviceName.ToString(), UIDatatItem_Update, new enumVarAttribute[] { enumVarAttribute.Label });
         }
 
