@@ -235,11 +235,11 @@ namespace SELBERO.PF.UDCGS.Dtm
 			// measuring range.
 			base.AddDataItem(new DataItem<int>(VAR.VarRangeMax, udcDevDesc.RangeMax, false));
 
-			base.AddDataItem(new DataItem<string>(VAR.VarDeviceName, devdesc.DeviceName, false) { ReadOnlyOnline = enumReadOnlyHandling.Key });
+			base.AddDataItem(new DataItem<string>(VAR.VarDeviceName, devdesc.DeviceName, false) { ReadOnlyOnline = enumReadOnlyHandling.ReadOnly });
             base.AddDataItem(new DataItemWriteValue(VAR.VarWriteValue, this));
 
-			base.AddDataItem(new DataItemUpload(VAR.ButtonUpload, this) { ReadOnlyOffline = enumReadOnlyHandling.Online });
-			base.AddDataItem(new DataItemDownload(VAR.ButtonDownload, this) { ReadOnlyOffline = enumReadOnlyHandling.Online });
+			base.AddDataItem(new DataItemUpload(VAR.ButtonUpload, this) { ReadOnlyOffline = enumReadOnlyHandling.ReadOnlyOffline });
+			base.AddDataItem(new DataItemDownload(VAR.ButtonDownload, this) { ReadOnlyOffline = enumReadOnlyHandling.ReadOnlyOffline });
 			base.AddDataItem(new DataItemOnlineValidation(VAR.VarConnectUpdownload, this));
 
             base.AddDataItem(new DataItem<string>(VAR.PictureDeviceLogo, devdesc.DevicePicture, false));
@@ -250,10 +250,10 @@ namespace SELBERO.PF.UDCGS.Dtm
 			base.AddDataItem(new DataItemPrint(VAR.ButtonPrint, this, 100));
 			base.AddDataItem(new DataItemHelp(VAR.ButtonHelp, this, VAR.VarHelpFile));
 
-			base.AddDataItem(new DataItem<string>(VAR.VarDeviceManufacturer, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.Key, ReadOnlyOffline = enumReadOnlyHandling.Key });
-			base.AddDataItem(new DataItem<string>(VAR.VarDeviceFamily, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.Key, ReadOnlyOffline = enumReadOnlyHandling.Key });
-			base.AddDataItem(new DataItem<string>(VAR.VarDevicePartNumber, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.Key, ReadOnlyOffline = enumReadOnlyHandling.Key });
-			base.AddDataItem(new DataItem<string>(VAR.VarDeviceSerial, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.Key, ReadOnlyOffline = enumReadOnlyHandling.Key });
+			base.AddDataItem(new DataItem<string>(VAR.VarDeviceManufacturer, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly });
+			base.AddDataItem(new DataItem<string>(VAR.VarDeviceFamily, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly });
+			base.AddDataItem(new DataItem<string>(VAR.VarDevicePartNumber, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly });
+			base.AddDataItem(new DataItem<string>(VAR.VarDeviceSerial, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly });
 
             base.AddDataItem(new DataItem<string>(VAR.VarFunctionTag, "", true) { IsDeviceVariable = true });
 			base.AddDataItem(new DataItem<string>(VAR.VarLocationTag, "", true) { IsDeviceVariable = true });
@@ -343,33 +343,33 @@ namespace SELBERO.PF.UDCGS.Dtm
 
 			base.AddDataItem(new DataItemLocatorIndication(VAR.VarLocatorIndication, this));
 
-			base.AddDataItem(new DataItem<string>(VAR.VarHardwareRevision, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.Key, ReadOnlyOffline = enumReadOnlyHandling.Key });
-			base.AddDataItem(new DataItem<string>(VAR.VarFirmwareRevision, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.Key, ReadOnlyOffline = enumReadOnlyHandling.Key });
-			// The product link comes from the device description and is readable online, unlike
-			// the read-only identity fields around it.
-			base.AddDataItem(new DataItem<string>(VAR.VarProductDetails, udcDevDesc.WEBLink, false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.IsReadable });
+			base.AddDataItem(new DataItem<string>(VAR.VarHardwareRevision, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly });
+			base.AddDataItem(new DataItem<string>(VAR.VarFirmwareRevision, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly });
+			// The product link comes from the device description and is read-only only while
+			// connected, unlike the identity fields around it, which are read-only in both states.
+			base.AddDataItem(new DataItem<string>(VAR.VarProductDetails, udcDevDesc.WEBLink, false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly });
 
-			base.AddDataItem(new DataItem<string>(VAR.VarOperationHours, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.Key, ReadOnlyOffline = enumReadOnlyHandling.Key });
-			base.AddDataItem(new DataItem<string>(VAR.VarCurrentSenorTemperature, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.Key, ReadOnlyOffline = enumReadOnlyHandling.Key });
+			base.AddDataItem(new DataItem<string>(VAR.VarOperationHours, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly });
+			base.AddDataItem(new DataItem<string>(VAR.VarCurrentSenorTemperature, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly });
 			// The temperature indicator starts at -1, which stands apart from every value read
 			// from the device, so the UI can tell a missing reading from a real one.
-			base.AddDataItem(new DataItem<int>(VAR.VarTemperatureIndicator, (int)-1, false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.Key, ReadOnlyOffline = enumReadOnlyHandling.Key });
-			base.AddDataItem(new DataItem<string>(VAR.VarOverTemperatureOperationHours, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.Key, ReadOnlyOffline = enumReadOnlyHandling.Key });
-			base.AddDataItem(new DataItem<string>(VAR.VarMaxTemperatureExceededCounter, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.Key, ReadOnlyOffline = enumReadOnlyHandling.Key });
-			base.AddDataItem(new DataItem<string>(VAR.VarMaxTemperatureSeen, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.Key, ReadOnlyOffline = enumReadOnlyHandling.Key });
-			base.AddDataItem(new DataItem<string>(VAR.VarMinTemperatureSeen, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.Key, ReadOnlyOffline = enumReadOnlyHandling.Key });
+			base.AddDataItem(new DataItem<int>(VAR.VarTemperatureIndicator, (int)-1, false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly });
+			base.AddDataItem(new DataItem<string>(VAR.VarOverTemperatureOperationHours, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly });
+			base.AddDataItem(new DataItem<string>(VAR.VarMaxTemperatureExceededCounter, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly });
+			base.AddDataItem(new DataItem<string>(VAR.VarMaxTemperatureSeen, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly });
+			base.AddDataItem(new DataItem<string>(VAR.VarMinTemperatureSeen, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly });
 
-			base.AddDataItem(new DataItem<string>(VAR.VarIOLinkVendorId, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.Key, ReadOnlyOffline = enumReadOnlyHandling.Key, Unit = "dec" });
-			base.AddDataItem(new DataItem<string>(VAR.VarIOLinkVendorIdHex, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.Key, ReadOnlyOffline = enumReadOnlyHandling.Key, Unit = "hex" });
-			base.AddDataItem(new DataItem<string>(VAR.VarIOLinkDeviceId, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.Key, ReadOnlyOffline = enumReadOnlyHandling.Key, Unit = "dec" });
-			base.AddDataItem(new DataItem<string>(VAR.VarIOLinkDeviceIdHex, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.Key, ReadOnlyOffline = enumReadOnlyHandling.Key, Unit = "hex" });
-			base.AddDataItem(new DataItem<string>(VAR.VarIOLinkProtocolVersion, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.Key, ReadOnlyOffline = enumReadOnlyHandling.Key });
-			base.AddDataItem(new DataItem<string>(VAR.VarIOLinkSIOSupport, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.Key, ReadOnlyOffline = enumReadOnlyHandling.Key });
-			base.AddDataItem(new DataItem<string>(VAR.VarIOLinkMinCylceTime, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.Key, ReadOnlyOffline = enumReadOnlyHandling.Key, Unit = "ms" });
-			base.AddDataItem(new DataItem<string>(VAR.VarIOLinkMasterCylceTime, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.Key, ReadOnlyOffline = enumReadOnlyHandling.Key, Unit = "ms" });
+			base.AddDataItem(new DataItem<string>(VAR.VarIOLinkVendorId, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly, Unit = "dec" });
+			base.AddDataItem(new DataItem<string>(VAR.VarIOLinkVendorIdHex, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly, Unit = "hex" });
+			base.AddDataItem(new DataItem<string>(VAR.VarIOLinkDeviceId, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly, Unit = "dec" });
+			base.AddDataItem(new DataItem<string>(VAR.VarIOLinkDeviceIdHex, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly, Unit = "hex" });
+			base.AddDataItem(new DataItem<string>(VAR.VarIOLinkProtocolVersion, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly });
+			base.AddDataItem(new DataItem<string>(VAR.VarIOLinkSIOSupport, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly });
+			base.AddDataItem(new DataItem<string>(VAR.VarIOLinkMinCylceTime, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly, Unit = "ms" });
+			base.AddDataItem(new DataItem<string>(VAR.VarIOLinkMasterCylceTime, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly, Unit = "ms" });
 
-			base.AddDataItem(new DataItem<string>(VAR.VarIOLinkDataInput, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.Key, ReadOnlyOffline = enumReadOnlyHandling.Key, Unit = "bit" });
-			base.AddDataItem(new DataItem<string>(VAR.VarIOLinkDataOutput, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.Key, ReadOnlyOffline = enumReadOnlyHandling.Key, Unit = "bit" });
+			base.AddDataItem(new DataItem<string>(VAR.VarIOLinkDataInput, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly, Unit = "bit" });
+			base.AddDataItem(new DataItem<string>(VAR.VarIOLinkDataOutput, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly, Unit = "bit" });
 			
 			base.AddDataItem(new DataItem<string>(VAR.VarDtmInformation, "UDC-series", false));
 			base.AddDataItem(new DataItem<string>(VAR.VarDtmVersion, "1.1.0.0", false));

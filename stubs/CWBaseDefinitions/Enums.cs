@@ -8,7 +8,6 @@ namespace CWBaseDefinitions
     public enum DATASET
     {
         DATASET0 = 0,
-        dsDeviceTag = DATASET0,
         ONLINE = 1
     }
 

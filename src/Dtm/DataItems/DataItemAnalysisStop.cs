@@ -20,7 +20,7 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
             this.IsVisible = false;
             // This item is read-only offline, so analysis can only be stopped while the device is
             // connected.
-            ReadOnlyOffline = enumReadOnlyHandling.ROHReadOnlyOfflineDVOffline;
+            ReadOnlyOffline = enumReadOnlyHandling.ReadOnlyOffline;
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
 
         public DataItemTeachinOpen(System.Enum variable, DtmBo bo) : base(variable)
         {
-            ReadOnlyOffline = enumReadOnlyHandling.ReadOnlyBoth;
+            ReadOnlyOffline = enumReadOnlyHandling.ReadOnly;
             m_Bo = bo;
         }
 

@@ -14,7 +14,7 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
 
         public DataItemTrendOpen(System.Enum variable, DtmBo bo) : base(variable)
         {
-            ReadOnlyOffline = enumReadOnlyHandling.ReadOnlyBoth;
+            ReadOnlyOffline = enumReadOnlyHandling.ReadOnly;
             m_Bo = bo;
         }
 

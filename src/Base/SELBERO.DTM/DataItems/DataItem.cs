@@ -7,21 +7,15 @@ namespace SELBERO.DTM.DataItems
 {
     /// <summary>
     /// How an item's value may be edited. Set as ReadOnlyOnline it applies while connected, set as
-    /// ReadOnlyOffline it says when the value is read-only: ReadOnlyOffline (alias Online) only
-    /// offline, ReadOnly (aliases Key, ReadOnlyBoth, IsReadable) always. ReadWriteButNoSend stays
-    /// editable in both states. A button edits no value: only "read-only offline" keeps it from
-    /// being used.
+    /// ReadOnlyOffline it says when the value is read-only: ReadOnlyOffline only offline, ReadOnly
+    /// always. ReadWriteButNoSend stays editable in both states. A button edits no value: only
+    /// "read-only offline" keeps it from being used.
     /// </summary>
     public enum enumReadOnlyHandling
     {
         ReadWrite = 0,
         ReadOnly = 1,
-        Key = ReadOnly,
-        ReadOnlyBoth = ReadOnly,
-        IsReadable = ReadOnly,
         ReadOnlyOffline = 2,
-        Online = ReadOnlyOffline,
-        ROHReadOnlyOfflineDVOffline = ReadOnlyOffline,
         ReadWriteButNoSend = 3
     }
 
