@@ -1,23 +1,13 @@
 namespace SELBERO.BaseUI
 {
     /// <summary>
-    /// The data set a control or a registration reads and writes, under the several names the
-    /// pages use: each name is the DATASET its callers read (0 = DATASET0, the DTM's own values;
-    /// 1 = ONLINE, the values read from the device).
+    /// The data set a control or a registration reads and writes: Offline is DATASET0, the DTM's
+    /// own values; Online is ONLINE, the values read from the device.
     /// </summary>
     public enum enumDataset
     {
         Offline = 0,
-        Display = Offline,
-        GenericDTM = Offline,
-        OnlineData = Offline,
-        Online = 1,
-        dsDevice = Online,
-        DatasetPreferredDevice = Online,
-        Value = Online,
-        ParameterSet = Online,
-        SpecificDTM = Online,
-        DTM = Online
+        Online = 1
     }
 
     /// <summary>
@@ -31,10 +21,7 @@ namespace SELBERO.BaseUI
         SDK,
         e_WriteAfterCycleAndUpdate,
         wvmNone,
-        Immediate,
-        ImmediatelyOnChange = Immediate,
-        Direct = Immediate,
-        ValueChanged = Immediate
+        Immediate
     }
 
     /// <summary>
@@ -43,12 +30,10 @@ namespace SELBERO.BaseUI
     public enum enumLabelUsage
     {
         LabelText,
-        eShowText = LabelText,
         Button,
         Inherit,
         ImageLeft,
         ToolTip,
-        AlternateText = ToolTip,
         OnlyLabel,
         luOnlyNecessaryItems,
         e_Dynamic
@@ -64,9 +49,6 @@ namespace SELBERO.BaseUI.GenericControl
     {
         Always,
         Hide,
-        Hidden = Hide,
-        Invisible = Hide,
-        svNever = Hide,
         rwVisible,
         LeftBar,
         PIN,
@@ -80,15 +62,9 @@ namespace SELBERO.BaseUI.GenericControl
     public enum enumVariableControlType
     {
         Text,
-        dcbSTRING_RO = Text,
         HyperlinkLabel,
         eEditBox,
         ComboBox,
-        Dropdown = ComboBox,
-        DropDownList = ComboBox,
-        e_Dropdownlist = ComboBox,
-        dcbENUM = ComboBox,
-        VarComboBoxControl = ComboBox,
         LAE,
         eMultiLineRadioBtn2Lines
     }
@@ -120,8 +96,7 @@ namespace SELBERO.BaseUI.GenericControl
         Value,
         Transparent,
         Full,
-        EnumText,
-        e_LocalizedTexts = EnumText
+        EnumText
     }
 }
 
@@ -134,15 +109,9 @@ namespace SELBERO.BaseUI.Classes
     public enum enumVarAttribute
     {
         Value,
-        VariableValue = Value,
-        ApiDisplayValue = Value,
-        e_Value = Value,
         Label,
-        e_Label = Label,
         EnumList,
-        e_EnumItemList = EnumList,
-        StatusVisibilty,
-        e_IsVisible = StatusVisibilty,
+        IsVisible,
         WriteMode
     }
 }

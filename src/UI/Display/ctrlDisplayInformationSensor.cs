@@ -92,7 +92,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarMinTemperatureSeen = new ctrlDTMVariableControl();
             this.ctrlVarProductDetails = new ctrlDTMVariableControl();
             this.SuspendLayout();
-            this.ctrlVarHardwareRevision.Dataset = enumDataset.Value;
+            this.ctrlVarHardwareRevision.Dataset = enumDataset.Online;
             this.ctrlVarHardwareRevision.DropDownStyle = ComboBoxStyle.DropDownList;
             this.ctrlVarHardwareRevision.Font = new System.Drawing.Font("Arial", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.ctrlVarHardwareRevision.LabelTextAlign = ContentAlignment.MiddleCenter;
@@ -108,8 +108,8 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarHardwareRevision.Text = "#HardwareRevision#";
             this.ctrlVarHardwareRevision.VariableControlType = enumVariableControlType.Text;
             this.ctrlVarHardwareRevision.Visible = false;
-            this.ctrlVarHardwareRevision.WriteValueMode = enumWriteValueMode.Direct;
-            this.ctrlVarFirmwareRevision.Dataset = enumDataset.Value;
+            this.ctrlVarHardwareRevision.WriteValueMode = enumWriteValueMode.Immediate;
+            this.ctrlVarFirmwareRevision.Dataset = enumDataset.Online;
             this.ctrlVarFirmwareRevision.DropDownStyle = ComboBoxStyle.DropDownList;
             this.ctrlVarFirmwareRevision.Font = new System.Drawing.Font("Arial", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.ctrlVarFirmwareRevision.LabelTextAlign = ContentAlignment.MiddleCenter;
@@ -125,7 +125,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarFirmwareRevision.Text = "#FirmwareRevision#";
             this.ctrlVarFirmwareRevision.VariableControlType = enumVariableControlType.Text;
             this.ctrlVarFirmwareRevision.Visible = false;
-            this.ctrlVarFirmwareRevision.WriteValueMode = enumWriteValueMode.Direct;
+            this.ctrlVarFirmwareRevision.WriteValueMode = enumWriteValueMode.Immediate;
             this.btHelp.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.btHelp.Image = (Image) resources.GetObject("btHelp.Image");
             this.btHelp.LabelUsage = enumLabelUsage.LabelText;
@@ -137,7 +137,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.btHelp.TabIndex = 0x9e;
             this.btHelp.TabStop = false;
             this.btHelp.ValueColor = SystemColors.Control;
-            this.ctrlVarOperationHours.Dataset = enumDataset.Value;
+            this.ctrlVarOperationHours.Dataset = enumDataset.Online;
             this.ctrlVarOperationHours.DropDownStyle = ComboBoxStyle.DropDownList;
             this.ctrlVarOperationHours.Font = new System.Drawing.Font("Arial", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.ctrlVarOperationHours.LabelTextAlign = ContentAlignment.MiddleCenter;
@@ -153,7 +153,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarOperationHours.Text = "#OperationHours#";
             this.ctrlVarOperationHours.VariableControlType = enumVariableControlType.Text;
             this.ctrlVarOperationHours.Visible = false;
-            this.ctrlVarOperationHours.WriteValueMode = enumWriteValueMode.Direct;
+            this.ctrlVarOperationHours.WriteValueMode = enumWriteValueMode.Immediate;
             this.lblTemperatureMonitor.Font = new System.Drawing.Font("Arial", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.lblTemperatureMonitor.Location = new Point(0x1b, 0x97);
             this.lblTemperatureMonitor.Name = "lblTemperatureMonitor";
@@ -162,8 +162,8 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.lblTemperatureMonitor.Text = "#TemperatureMonitor#";
             this.lblTemperatureMonitor.TextAlign = ContentAlignment.MiddleLeft;
             this.lblTemperatureMonitor.UseMnemonic = false;
-            this.lblTemperatureMonitor.WriteValueMode = enumWriteValueMode.Direct;
-            this.ctrlVarCurrentSenorTemperature.Dataset = enumDataset.Value;
+            this.lblTemperatureMonitor.WriteValueMode = enumWriteValueMode.Immediate;
+            this.ctrlVarCurrentSenorTemperature.Dataset = enumDataset.Online;
             this.ctrlVarCurrentSenorTemperature.DropDownStyle = ComboBoxStyle.DropDownList;
             this.ctrlVarCurrentSenorTemperature.Font = new System.Drawing.Font("Arial", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.ctrlVarCurrentSenorTemperature.LabelTextAlign = ContentAlignment.MiddleCenter;
@@ -179,8 +179,8 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarCurrentSenorTemperature.Text = "#CurrentSenorTemperature#";
             this.ctrlVarCurrentSenorTemperature.VariableControlType = enumVariableControlType.Text;
             this.ctrlVarCurrentSenorTemperature.Visible = false;
-            this.ctrlVarCurrentSenorTemperature.WriteValueMode = enumWriteValueMode.Direct;
-            this.ctrlVarTemperatureIndicator.Dataset = enumDataset.Value;
+            this.ctrlVarCurrentSenorTemperature.WriteValueMode = enumWriteValueMode.Immediate;
+            this.ctrlVarTemperatureIndicator.Dataset = enumDataset.Online;
             this.ctrlVarTemperatureIndicator.DropDownStyle = ComboBoxStyle.DropDownList;
             this.ctrlVarTemperatureIndicator.Font = new System.Drawing.Font("Arial", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.ctrlVarTemperatureIndicator.LabelTextAlign = ContentAlignment.MiddleCenter;
@@ -197,8 +197,8 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarTemperatureIndicator.Text = "#TemperatureIndicator#";
             this.ctrlVarTemperatureIndicator.VariableControlType = enumVariableControlType.Text;
             this.ctrlVarTemperatureIndicator.Visible = false;
-            this.ctrlVarTemperatureIndicator.WriteValueMode = enumWriteValueMode.Direct;
-            this.ctrlVarOverTemperatureOperationHours.Dataset = enumDataset.Value;
+            this.ctrlVarTemperatureIndicator.WriteValueMode = enumWriteValueMode.Immediate;
+            this.ctrlVarOverTemperatureOperationHours.Dataset = enumDataset.Online;
             this.ctrlVarOverTemperatureOperationHours.DropDownStyle = ComboBoxStyle.DropDownList;
             this.ctrlVarOverTemperatureOperationHours.Font = new System.Drawing.Font("Arial", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.ctrlVarOverTemperatureOperationHours.LabelTextAlign = ContentAlignment.MiddleCenter;
@@ -214,8 +214,8 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarOverTemperatureOperationHours.Text = "#OverTemperatureOperationHours#";
             this.ctrlVarOverTemperatureOperationHours.VariableControlType = enumVariableControlType.Text;
             this.ctrlVarOverTemperatureOperationHours.Visible = false;
-            this.ctrlVarOverTemperatureOperationHours.WriteValueMode = enumWriteValueMode.Direct;
-            this.ctrlVarMaxTemperatureExceededCounter.Dataset = enumDataset.Value;
+            this.ctrlVarOverTemperatureOperationHours.WriteValueMode = enumWriteValueMode.Immediate;
+            this.ctrlVarMaxTemperatureExceededCounter.Dataset = enumDataset.Online;
             this.ctrlVarMaxTemperatureExceededCounter.DropDownStyle = ComboBoxStyle.DropDownList;
             this.ctrlVarMaxTemperatureExceededCounter.Font = new System.Drawing.Font("Arial", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.ctrlVarMaxTemperatureExceededCounter.LabelTextAlign = ContentAlignment.MiddleCenter;
@@ -231,8 +231,8 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarMaxTemperatureExceededCounter.Text = "#MaxTemperatureExceededCounter#";
             this.ctrlVarMaxTemperatureExceededCounter.VariableControlType = enumVariableControlType.Text;
             this.ctrlVarMaxTemperatureExceededCounter.Visible = false;
-            this.ctrlVarMaxTemperatureExceededCounter.WriteValueMode = enumWriteValueMode.Direct;
-            this.ctrlVarMaxTemperatureSeen.Dataset = enumDataset.Value;
+            this.ctrlVarMaxTemperatureExceededCounter.WriteValueMode = enumWriteValueMode.Immediate;
+            this.ctrlVarMaxTemperatureSeen.Dataset = enumDataset.Online;
             this.ctrlVarMaxTemperatureSeen.DropDownStyle = ComboBoxStyle.DropDownList;
             this.ctrlVarMaxTemperatureSeen.Font = new System.Drawing.Font("Arial", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.ctrlVarMaxTemperatureSeen.LabelTextAlign = ContentAlignment.MiddleCenter;
@@ -248,8 +248,8 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarMaxTemperatureSeen.Text = "#MaxTemperatureSeen#";
             this.ctrlVarMaxTemperatureSeen.VariableControlType = enumVariableControlType.Text;
             this.ctrlVarMaxTemperatureSeen.Visible = false;
-            this.ctrlVarMaxTemperatureSeen.WriteValueMode = enumWriteValueMode.Direct;
-            this.ctrlVarMinTemperatureSeen.Dataset = enumDataset.Value;
+            this.ctrlVarMaxTemperatureSeen.WriteValueMode = enumWriteValueMode.Immediate;
+            this.ctrlVarMinTemperatureSeen.Dataset = enumDataset.Online;
             this.ctrlVarMinTemperatureSeen.DropDownStyle = ComboBoxStyle.DropDownList;
             this.ctrlVarMinTemperatureSeen.Font = new System.Drawing.Font("Arial", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.ctrlVarMinTemperatureSeen.LabelTextAlign = ContentAlignment.MiddleCenter;
@@ -265,8 +265,8 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarMinTemperatureSeen.Text = "#MinTemperatureSeen#";
             this.ctrlVarMinTemperatureSeen.VariableControlType = enumVariableControlType.Text;
             this.ctrlVarMinTemperatureSeen.Visible = false;
-            this.ctrlVarMinTemperatureSeen.WriteValueMode = enumWriteValueMode.Direct;
-            this.ctrlVarProductDetails.Dataset = enumDataset.Value;
+            this.ctrlVarMinTemperatureSeen.WriteValueMode = enumWriteValueMode.Immediate;
+            this.ctrlVarProductDetails.Dataset = enumDataset.Online;
             this.ctrlVarProductDetails.DropDownStyle = ComboBoxStyle.DropDownList;
             this.ctrlVarProductDetails.Font = new System.Drawing.Font("Arial", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.ctrlVarProductDetails.LabelBackColor = Color.Transparent;
@@ -281,7 +281,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarProductDetails.TabIndex = 0;
             this.ctrlVarProductDetails.Text = "#ProductDetails (web link)#";
             this.ctrlVarProductDetails.VariableControlType = enumVariableControlType.HyperlinkLabel;
-            this.ctrlVarProductDetails.WriteValueMode = enumWriteValueMode.Direct;
+            this.ctrlVarProductDetails.WriteValueMode = enumWriteValueMode.Immediate;
             base.AutoScaleDimensions = new SizeF(96f, 96f);
             base.AutoScroll = true;
             base.Controls.Add(this.ctrlVarProductDetails);

@@ -176,7 +176,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarTriggerMode.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.e_OnlyWhenWriteMode;
             this.ctrlVarTriggerMode.TabIndex = 0;
             this.ctrlVarTriggerMode.Text = "#Trigger Mode#";
-            this.ctrlVarTriggerMode.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.e_Dropdownlist;
+            this.ctrlVarTriggerMode.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.ComboBox;
             this.ctrlVarTriggerMode.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.e_WriteAfterCycleAndUpdate;
             // 
             // btLoadFile
@@ -210,9 +210,9 @@ namespace SELBERO.PF.UDCGS.UI.Display
             // lblTriggerState
             // 
             this.lblTriggerState.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.lblTriggerState.Dataset = SELBERO.BaseUI.enumDataset.SpecificDTM;
+            this.lblTriggerState.Dataset = SELBERO.BaseUI.enumDataset.Online;
             this.lblTriggerState.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblTriggerState.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.e_LocalizedTexts;
+            this.lblTriggerState.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.EnumText;
             this.lblTriggerState.Location = new System.Drawing.Point(183, 45);
             this.lblTriggerState.Name = "lblTriggerState";
             this.lblTriggerState.Size = new System.Drawing.Size(312, 23);
@@ -578,20 +578,20 @@ namespace SELBERO.PF.UDCGS.UI.Display
 
             // Each registration routes updates of one variable attribute to UIDatatItem_Update,
             // and they are registered only after a device has been initialised.
-            DisplayManager.AddUIDataItem(enumDataset.GenericDTM, VAR.VarAnalysisData.ToString(), UIDatatItem_Update, enumVarAttribute.e_Value);
-            DisplayManager.AddUIDataItem(enumDataset.GenericDTM, VAR.LabelAnalysisXAxis.ToString(), UIDatatItem_Update, enumVarAttribute.e_Label);
-            DisplayManager.AddUIDataItem(enumDataset.GenericDTM, VAR.LabelAnalysisYAxis.ToString(), UIDatatItem_Update, enumVarAttribute.e_Label);
-            DisplayManager.AddUIDataItem(enumDataset.GenericDTM, VAR.LabelAnalysisRawAmplitude.ToString(), UIDatatItem_Update, enumVarAttribute.e_Label);
-            DisplayManager.AddUIDataItem(enumDataset.GenericDTM, VAR.LabelAnalysisEvalAmplitude.ToString(), UIDatatItem_Update, enumVarAttribute.e_Label);
-            DisplayManager.AddUIDataItem(enumDataset.GenericDTM, VAR.LabelAnalysisUpperThreshold.ToString(), UIDatatItem_Update, enumVarAttribute.e_Label);
-            DisplayManager.AddUIDataItem(enumDataset.GenericDTM, VAR.LabelAnalysisLowerThreshold.ToString(), UIDatatItem_Update, enumVarAttribute.e_Label);
+            DisplayManager.AddUIDataItem(enumDataset.Offline, VAR.VarAnalysisData.ToString(), UIDatatItem_Update, enumVarAttribute.Value);
+            DisplayManager.AddUIDataItem(enumDataset.Offline, VAR.LabelAnalysisXAxis.ToString(), UIDatatItem_Update, enumVarAttribute.Label);
+            DisplayManager.AddUIDataItem(enumDataset.Offline, VAR.LabelAnalysisYAxis.ToString(), UIDatatItem_Update, enumVarAttribute.Label);
+            DisplayManager.AddUIDataItem(enumDataset.Offline, VAR.LabelAnalysisRawAmplitude.ToString(), UIDatatItem_Update, enumVarAttribute.Label);
+            DisplayManager.AddUIDataItem(enumDataset.Offline, VAR.LabelAnalysisEvalAmplitude.ToString(), UIDatatItem_Update, enumVarAttribute.Label);
+            DisplayManager.AddUIDataItem(enumDataset.Offline, VAR.LabelAnalysisUpperThreshold.ToString(), UIDatatItem_Update, enumVarAttribute.Label);
+            DisplayManager.AddUIDataItem(enumDataset.Offline, VAR.LabelAnalysisLowerThreshold.ToString(), UIDatatItem_Update, enumVarAttribute.Label);
             // State is registered for both its label and its enum item list, and the handler tells
             // the two apart by attribute.
-            DisplayManager.AddUIDataItem(enumDataset.GenericDTM, VAR.LabelAnalysisState.ToString(), UIDatatItem_Update, enumVarAttribute.e_Label, enumVarAttribute.e_EnumItemList);
-            DisplayManager.AddUIDataItem(enumDataset.GenericDTM, VAR.VarAnalysisDataLoad.ToString(), UIDatatItem_Update, enumVarAttribute.e_Value);
+            DisplayManager.AddUIDataItem(enumDataset.Offline, VAR.LabelAnalysisState.ToString(), UIDatatItem_Update, enumVarAttribute.Label, enumVarAttribute.EnumList);
+            DisplayManager.AddUIDataItem(enumDataset.Offline, VAR.VarAnalysisDataLoad.ToString(), UIDatatItem_Update, enumVarAttribute.Value);
             // Visibility of the activate-transmitter button is tracked so that
             // m_TransmitterDeactivated follows the device state.
-            DisplayManager.AddUIDataItem(enumDataset.GenericDTM, VAR.ButtonAnalysisTransmitterActivate.ToString(), UIDatatItem_Update, enumVarAttribute.e_IsVisible);
+            DisplayManager.AddUIDataItem(enumDataset.Offline, VAR.ButtonAnalysisTransmitterActivate.ToString(), UIDatatItem_Update, enumVarAttribute.IsVisible);
         }
 
         /// <summary>
@@ -633,14 +633,14 @@ namespace SELBERO.PF.UDCGS.UI.Display
                     // branches below apply the label for whatever attribute triggered the update.
                     if (item.VariableName == VAR.LabelAnalysisXAxis.ToString())
                     {
-                        if (attribute == enumVarAttribute.e_Label)
+                        if (attribute == enumVarAttribute.Label)
                         {
                             ((XYDiagram)this.chartData.Diagram).AxisX.Title.Text = item.Label;
                         }
                     }
                     else if (item.VariableName == VAR.LabelAnalysisYAxis.ToString())
                     {
-                        if (attribute == enumVarAttribute.e_Label)
+                        if (attribute == enumVarAttribute.Label)
                         {
                             ((XYDiagram)this.chartData.Diagram).AxisY.Title.Text = item.Label;
                         }
@@ -663,11 +663,11 @@ namespace SELBERO.PF.UDCGS.UI.Display
                     }
                     else if (item.VariableName == VAR.LabelAnalysisState.ToString())
                     {
-                        if (attribute == enumVarAttribute.e_Label)
+                        if (attribute == enumVarAttribute.Label)
                         {
                             this.chartData.Series["State"].LegendText = item.Label;
                         }
-                        else if (attribute == enumVarAttribute.e_EnumItemList)
+                        else if (attribute == enumVarAttribute.EnumList)
                         {
                             // The State series is drawn on the secondary axis named "State", whose
                             // custom labels sit at 0, 1 and 2.
@@ -699,7 +699,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
                         if (item.Value.ToString() != "##RESET##")
                         {
                             FillAnalysisHistogram(item.Value.ToString());
-                            WriteVariable(enumDataset.GenericDTM, VAR.VarAnalysisDataLoad.ToString(), ("##RESET##"));
+                            WriteVariable(enumDataset.Offline, VAR.VarAnalysisDataLoad.ToString(), ("##RESET##"));
                         }
                     }
                     else if (item.VariableName == VAR.ButtonAnalysisTransmitterActivate.ToString())

@@ -236,7 +236,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
 			// btHelp
 			this.btHelp.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
 			this.btHelp.Image = ((System.Drawing.Image)(resources.GetObject("btHelp.Image")));
-			this.btHelp.LabelUsage = SELBERO.BaseUI.enumLabelUsage.eShowText;
+			this.btHelp.LabelUsage = SELBERO.BaseUI.enumLabelUsage.LabelText;
 			this.btHelp.Location = new System.Drawing.Point(700, 2);
 			this.btHelp.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
 			this.btHelp.Name = "btHelp";
@@ -249,7 +249,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
 			// btHelp2
 			this.btHelp2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
 			this.btHelp2.Image = ((System.Drawing.Image)(resources.GetObject("btHelp2.Image")));
-			this.btHelp2.LabelUsage = SELBERO.BaseUI.enumLabelUsage.eShowText;
+			this.btHelp2.LabelUsage = SELBERO.BaseUI.enumLabelUsage.LabelText;
 			this.btHelp2.Location = new System.Drawing.Point(700, 105);
 			this.btHelp2.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
 			this.btHelp2.Name = "btHelp2";

@@ -81,7 +81,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             // 
             // ctrlVarProgrammingButton2
             // 
-            this.ctrlVarProgrammingButton2.Dataset = SELBERO.BaseUI.enumDataset.DTM;
+            this.ctrlVarProgrammingButton2.Dataset = SELBERO.BaseUI.enumDataset.Online;
             this.ctrlVarProgrammingButton2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.ctrlVarProgrammingButton2.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.ctrlVarProgrammingButton2.LabelTextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -95,12 +95,12 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarProgrammingButton2.TabIndex = 142;
             this.ctrlVarProgrammingButton2.TabStop = false;
             this.ctrlVarProgrammingButton2.Text = "#ProgrammingButton2#";
-            this.ctrlVarProgrammingButton2.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.Dropdown;
+            this.ctrlVarProgrammingButton2.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.ComboBox;
             this.ctrlVarProgrammingButton2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Classic;
             // 
             // ctrlVarProgrammingButton1
             // 
-            this.ctrlVarProgrammingButton1.Dataset = SELBERO.BaseUI.enumDataset.DTM;
+            this.ctrlVarProgrammingButton1.Dataset = SELBERO.BaseUI.enumDataset.Online;
             this.ctrlVarProgrammingButton1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.ctrlVarProgrammingButton1.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.ctrlVarProgrammingButton1.LabelTextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -114,7 +114,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarProgrammingButton1.TabIndex = 143;
             this.ctrlVarProgrammingButton1.TabStop = false;
             this.ctrlVarProgrammingButton1.Text = "#ProgrammingButton1#";
-            this.ctrlVarProgrammingButton1.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.Dropdown;
+            this.ctrlVarProgrammingButton1.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.ComboBox;
             this.ctrlVarProgrammingButton1.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Classic;
             // 
             // btHelp

@@ -139,7 +139,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             // lblTeachInState
             // 
             this.lblTeachInState.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.lblTeachInState.Dataset = SELBERO.BaseUI.enumDataset.ParameterSet;
+            this.lblTeachInState.Dataset = SELBERO.BaseUI.enumDataset.Online;
             this.lblTeachInState.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.EnumText;
             this.lblTeachInState.Location = new System.Drawing.Point(326, 71);
             this.lblTeachInState.Name = "lblTeachInState";
@@ -343,7 +343,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarTeachInThresholdDistance.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.All;
             this.ctrlVarTeachInThresholdDistance.ShowToBeWrittenState = false;
             this.ctrlVarTeachInThresholdDistance.Size = new System.Drawing.Size(382, 26);
-            this.ctrlVarTeachInThresholdDistance.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.Hidden;
+            this.ctrlVarTeachInThresholdDistance.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.Hide;
             this.ctrlVarTeachInThresholdDistance.TabIndex = 1;
             this.ctrlVarTeachInThresholdDistance.Text = "#TeachInThresholdDistance#";
             this.ctrlVarTeachInThresholdDistance.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.ComboBox;
@@ -358,7 +358,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarTeachInMode.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.All;
             this.ctrlVarTeachInMode.ShowToBeWrittenState = false;
             this.ctrlVarTeachInMode.Size = new System.Drawing.Size(382, 26);
-            this.ctrlVarTeachInMode.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.Hidden;
+            this.ctrlVarTeachInMode.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.Hide;
             this.ctrlVarTeachInMode.TabIndex = 0;
             this.ctrlVarTeachInMode.Text = "#TeachInMode#";
             this.ctrlVarTeachInMode.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.ComboBox;
@@ -564,22 +564,22 @@ namespace SELBERO.PF.UDCGS.UI.Display
         protected override void OnInitialised()
         {
             base.OnInitialised();
-            // Teach-in state is read from the parameter set, while the data, texts and stop-button
-            // visibility come from online data. Each item must be registered under the dataset it
-            // lives in.
-            DisplayManager.AddUIDataItem(SELBERO.BaseUI.enumDataset.ParameterSet, SELBERO.PF.UDCGS.Dtm.VAR.VarTeachInState.ToString(), UIDatatItem_Update, SELBERO.BaseUI.Classes.enumVarAttribute.Value);
+            // Teach-in state is read from the device's values, while the data, texts and
+            // stop-button visibility come from the DTM's own. Each item must be registered under
+            // the dataset it lives in.
+            DisplayManager.AddUIDataItem(SELBERO.BaseUI.enumDataset.Online, SELBERO.PF.UDCGS.Dtm.VAR.VarTeachInState.ToString(), UIDatatItem_Update, SELBERO.BaseUI.Classes.enumVarAttribute.Value);
 
 
 
-            DisplayManager.AddUIDataItem(SELBERO.BaseUI.enumDataset.OnlineData, SELBERO.PF.UDCGS.Dtm.VAR.VarTeachinData.ToString(), UIDatatItem_Update, SELBERO.BaseUI.Classes.enumVarAttribute.Value);
-            DisplayManager.AddUIDataItem(SELBERO.BaseUI.enumDataset.OnlineData, SELBERO.PF.UDCGS.Dtm.VAR.LabelTeachInXAxis.ToString(), UIDatatItem_Update, SELBERO.BaseUI.Classes.enumVarAttribute.WriteMode);
-            DisplayManager.AddUIDataItem(SELBERO.BaseUI.enumDataset.OnlineData, SELBERO.PF.UDCGS.Dtm.VAR.LabelTeachInYAxis.ToString(), UIDatatItem_Update, SELBERO.BaseUI.Classes.enumVarAttribute.WriteMode);
-            DisplayManager.AddUIDataItem(SELBERO.BaseUI.enumDataset.OnlineData, SELBERO.PF.UDCGS.Dtm.VAR.MsgTeachInActive.ToString(), UIDatatItem_Update, SELBERO.BaseUI.Classes.enumVarAttribute.WriteMode);
-            DisplayManager.AddUIDataItem(SELBERO.BaseUI.enumDataset.OnlineData, SELBERO.PF.UDCGS.Dtm.VAR.VarDeviceName.ToString(), UIDatatItem_Update, SELBERO.BaseUI.Classes.enumVarAttribute.Value);
-            DisplayManager.AddUIDataItem(SELBERO.BaseUI.enumDataset.OnlineData, SELBERO.PF.UDCGS.Dtm.VAR.VarTeachinDataLoad.ToString(), UIDatatItem_Update, SELBERO.BaseUI.Classes.enumVarAttribute.Value);
+            DisplayManager.AddUIDataItem(SELBERO.BaseUI.enumDataset.Offline, SELBERO.PF.UDCGS.Dtm.VAR.VarTeachinData.ToString(), UIDatatItem_Update, SELBERO.BaseUI.Classes.enumVarAttribute.Value);
+            DisplayManager.AddUIDataItem(SELBERO.BaseUI.enumDataset.Offline, SELBERO.PF.UDCGS.Dtm.VAR.LabelTeachInXAxis.ToString(), UIDatatItem_Update, SELBERO.BaseUI.Classes.enumVarAttribute.WriteMode);
+            DisplayManager.AddUIDataItem(SELBERO.BaseUI.enumDataset.Offline, SELBERO.PF.UDCGS.Dtm.VAR.LabelTeachInYAxis.ToString(), UIDatatItem_Update, SELBERO.BaseUI.Classes.enumVarAttribute.WriteMode);
+            DisplayManager.AddUIDataItem(SELBERO.BaseUI.enumDataset.Offline, SELBERO.PF.UDCGS.Dtm.VAR.MsgTeachInActive.ToString(), UIDatatItem_Update, SELBERO.BaseUI.Classes.enumVarAttribute.WriteMode);
+            DisplayManager.AddUIDataItem(SELBERO.BaseUI.enumDataset.Offline, SELBERO.PF.UDCGS.Dtm.VAR.VarDeviceName.ToString(), UIDatatItem_Update, SELBERO.BaseUI.Classes.enumVarAttribute.Value);
+            DisplayManager.AddUIDataItem(SELBERO.BaseUI.enumDataset.Offline, SELBERO.PF.UDCGS.Dtm.VAR.VarTeachinDataLoad.ToString(), UIDatatItem_Update, SELBERO.BaseUI.Classes.enumVarAttribute.Value);
             // The stop button is registered for its visibility rather than its value, because its
             // visibility is what drives m_TeachinActive.
-            DisplayManager.AddUIDataItem(SELBERO.BaseUI.enumDataset.OnlineData, SELBERO.PF.UDCGS.Dtm.VAR.ButtonTeachinStop.ToString(), UIDatatItem_Update, SELBERO.BaseUI.Classes.enumVarAttribute.StatusVisibilty);
+            DisplayManager.AddUIDataItem(SELBERO.BaseUI.enumDataset.Offline, SELBERO.PF.UDCGS.Dtm.VAR.ButtonTeachinStop.ToString(), UIDatatItem_Update, SELBERO.BaseUI.Classes.enumVarAttribute.IsVisible);
 
 
         }
@@ -685,7 +685,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
                         {
                             FillTeachinHistogram(item.Value.ToString());
 
-                            base.WriteVariable(SELBERO.BaseUI.enumDataset.OnlineData, SELBERO.PF.UDCGS.Dtm.VAR.VarTeachinDataLoad.ToString(), "##RESET##");
+                            base.WriteVariable(SELBERO.BaseUI.enumDataset.Offline, SELBERO.PF.UDCGS.Dtm.VAR.VarTeachinDataLoad.ToString(), "##RESET##");
                         }
                     }
                     else if (item.VariableName == SELBERO.PF.UDCGS.Dtm.VAR.ButtonTeachinStop.ToString())

@@ -195,7 +195,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarSelectedParameterSet.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.Description;
             this.ctrlVarSelectedParameterSet.ShowToBeWrittenState = false;
             this.ctrlVarSelectedParameterSet.Size = new System.Drawing.Size(492, 26);
-            this.ctrlVarSelectedParameterSet.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.Invisible;
+            this.ctrlVarSelectedParameterSet.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.Hide;
             this.ctrlVarSelectedParameterSet.TabIndex = 0;
             this.ctrlVarSelectedParameterSet.Text = "#SelectedParameterSet#";
             this.ctrlVarSelectedParameterSet.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.ComboBox;
@@ -211,7 +211,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarInputFunction.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.Description;
             this.ctrlVarInputFunction.ShowToBeWrittenState = false;
             this.ctrlVarInputFunction.Size = new System.Drawing.Size(492, 26);
-            this.ctrlVarInputFunction.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.Invisible;
+            this.ctrlVarInputFunction.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.Hide;
             this.ctrlVarInputFunction.TabIndex = 1;
             this.ctrlVarInputFunction.Text = "#InputFunction#";
             this.ctrlVarInputFunction.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.ComboBox;
@@ -221,7 +221,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             // 
             this.btHelp.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btHelp.Image = ((System.Drawing.Image)(resources.GetObject("btHelp.Image")));
-            this.btHelp.LabelUsage = SELBERO.BaseUI.enumLabelUsage.AlternateText;
+            this.btHelp.LabelUsage = SELBERO.BaseUI.enumLabelUsage.ToolTip;
             this.btHelp.Location = new System.Drawing.Point(525, 2);
             this.btHelp.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.btHelp.Name = "btHelp";
@@ -251,7 +251,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarOutputHysterese.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.Description;
             this.ctrlVarOutputHysterese.ShowToBeWrittenState = false;
             this.ctrlVarOutputHysterese.Size = new System.Drawing.Size(492, 26);
-            this.ctrlVarOutputHysterese.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.Invisible;
+            this.ctrlVarOutputHysterese.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.Hide;
             this.ctrlVarOutputHysterese.TabIndex = 10;
             this.ctrlVarOutputHysterese.Text = "#ThresholdHysteresis#";
             this.ctrlVarOutputHysterese.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.ComboBox;
@@ -378,7 +378,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             // 
             this.btHelp2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btHelp2.Image = ((System.Drawing.Image)(resources.GetObject("btHelp2.Image")));
-            this.btHelp2.LabelUsage = SELBERO.BaseUI.enumLabelUsage.AlternateText;
+            this.btHelp2.LabelUsage = SELBERO.BaseUI.enumLabelUsage.ToolTip;
             this.btHelp2.Location = new System.Drawing.Point(525, 65);
             this.btHelp2.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.btHelp2.Name = "btHelp2";
@@ -562,8 +562,8 @@ namespace SELBERO.PF.UDCGS.UI.Display
 
             //if variables are changed in SDK and this form is the current.Reload form
 
-            AddUIDataItem(enumDataset.Display, VAR.VarSelectedParameterSet.ToString(), "GLOBAL", UIDatatItem_Update);
-            AddUIDataItem(enumDataset.Display, VAR.VarInputFunction.ToString(), "GLOBAL", UIDatatItem_Update);
+            AddUIDataItem(enumDataset.Offline, VAR.VarSelectedParameterSet.ToString(), "GLOBAL", UIDatatItem_Update);
+            AddUIDataItem(enumDataset.Offline, VAR.VarInputFunction.ToString(), "GLOBAL", UIDatatItem_Update);
 
 
         }

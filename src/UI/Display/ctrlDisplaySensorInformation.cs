@@ -40,19 +40,19 @@ namespace SELBERO.PF.UDCGS.UI.Display
 			// The five identity fields read from the device dataset. The three tags below set no
 			// Dataset and keep the control's default.
 			ctrlVarVendor.VariableName = VAR.VarDeviceManufacturer.ToString();
-            ctrlVarVendor.Dataset = enumDataset.dsDevice;
+            ctrlVarVendor.Dataset = enumDataset.Online;
 			
 			ctrlVarDeviceName.VariableName = VAR.VarDeviceName.ToString();
-            ctrlVarDeviceName.Dataset = enumDataset.dsDevice;
+            ctrlVarDeviceName.Dataset = enumDataset.Online;
 
             ctrlVarFamily.VariableName = VAR.VarDeviceFamily.ToString();
-            ctrlVarFamily.Dataset = enumDataset.dsDevice;
+            ctrlVarFamily.Dataset = enumDataset.Online;
 
             ctrlVarOrderNumber.VariableName = VAR.VarDevicePartNumber.ToString();
-            ctrlVarOrderNumber.Dataset = enumDataset.dsDevice;
+            ctrlVarOrderNumber.Dataset = enumDataset.Online;
 
             ctrlVarSerialNumber.VariableName = VAR.VarDeviceSerial.ToString();
-            ctrlVarSerialNumber.Dataset = enumDataset.dsDevice;
+            ctrlVarSerialNumber.Dataset = enumDataset.Online;
 
 			ctrlVarTag.VariableName = VAR.VarLocationTag.ToString();
 			// The location, application and function tags are all capped at 32 characters.
@@ -112,11 +112,11 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarVendor.Name = "ctrlVarVendor";
             this.ctrlVarVendor.ShowToBeWrittenState = false;
             this.ctrlVarVendor.Size = new System.Drawing.Size(472, 24);
-            this.ctrlVarVendor.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.svNever;
+            this.ctrlVarVendor.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.Hide;
             this.ctrlVarVendor.TabIndex = 138;
             this.ctrlVarVendor.TabStop = false;
             this.ctrlVarVendor.Text = "#Vendor#";
-            this.ctrlVarVendor.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.dcbSTRING_RO;
+            this.ctrlVarVendor.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.Text;
             this.ctrlVarVendor.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.wvmNone;
             // 
             // ctrlVarDeviceName
@@ -127,11 +127,11 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarDeviceName.Name = "ctrlVarDeviceName";
             this.ctrlVarDeviceName.ShowToBeWrittenState = false;
             this.ctrlVarDeviceName.Size = new System.Drawing.Size(472, 24);
-            this.ctrlVarDeviceName.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.svNever;
+            this.ctrlVarDeviceName.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.Hide;
             this.ctrlVarDeviceName.TabIndex = 139;
             this.ctrlVarDeviceName.TabStop = false;
             this.ctrlVarDeviceName.Text = "#DeviceName#";
-            this.ctrlVarDeviceName.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.dcbSTRING_RO;
+            this.ctrlVarDeviceName.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.Text;
             this.ctrlVarDeviceName.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.wvmNone;
             // 
             // ctrlVarFamily
@@ -142,11 +142,11 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarFamily.Name = "ctrlVarFamily";
             this.ctrlVarFamily.ShowToBeWrittenState = false;
             this.ctrlVarFamily.Size = new System.Drawing.Size(472, 24);
-            this.ctrlVarFamily.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.svNever;
+            this.ctrlVarFamily.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.Hide;
             this.ctrlVarFamily.TabIndex = 140;
             this.ctrlVarFamily.TabStop = false;
             this.ctrlVarFamily.Text = "#DeviceFamily#";
-            this.ctrlVarFamily.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.dcbSTRING_RO;
+            this.ctrlVarFamily.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.Text;
             this.ctrlVarFamily.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.wvmNone;
             // 
             // ctrlVarOrderNumber
@@ -157,11 +157,11 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarOrderNumber.Name = "ctrlVarOrderNumber";
             this.ctrlVarOrderNumber.ShowToBeWrittenState = false;
             this.ctrlVarOrderNumber.Size = new System.Drawing.Size(472, 24);
-            this.ctrlVarOrderNumber.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.svNever;
+            this.ctrlVarOrderNumber.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.Hide;
             this.ctrlVarOrderNumber.TabIndex = 141;
             this.ctrlVarOrderNumber.TabStop = false;
             this.ctrlVarOrderNumber.Text = "#OrderNumber#";
-            this.ctrlVarOrderNumber.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.dcbSTRING_RO;
+            this.ctrlVarOrderNumber.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.Text;
             this.ctrlVarOrderNumber.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.wvmNone;
             // 
             // ctrlVarSerialNumber
@@ -172,11 +172,11 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarSerialNumber.Name = "ctrlVarSerialNumber";
             this.ctrlVarSerialNumber.ShowToBeWrittenState = false;
             this.ctrlVarSerialNumber.Size = new System.Drawing.Size(472, 24);
-            this.ctrlVarSerialNumber.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.svNever;
+            this.ctrlVarSerialNumber.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.Hide;
             this.ctrlVarSerialNumber.TabIndex = 142;
             this.ctrlVarSerialNumber.TabStop = false;
             this.ctrlVarSerialNumber.Text = "#SerialNumber#";
-            this.ctrlVarSerialNumber.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.dcbSTRING_RO;
+            this.ctrlVarSerialNumber.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.Text;
             this.ctrlVarSerialNumber.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.wvmNone;
             // 
             // ctrlVarAppTag
@@ -187,10 +187,10 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarAppTag.Name = "ctrlVarAppTag";
             this.ctrlVarAppTag.ShowToBeWrittenState = false;
             this.ctrlVarAppTag.Size = new System.Drawing.Size(472, 24);
-            this.ctrlVarAppTag.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.svNever;
+            this.ctrlVarAppTag.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.Hide;
             this.ctrlVarAppTag.TabIndex = 2;
             this.ctrlVarAppTag.Text = "#ApplicationSpecificTag#";
-            this.ctrlVarAppTag.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.dcbSTRING_RO;
+            this.ctrlVarAppTag.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.Text;
             this.ctrlVarAppTag.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.wvmNone;
             // 
             // ctrlVarTag
@@ -201,10 +201,10 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarTag.Name = "ctrlVarTag";
             this.ctrlVarTag.ShowToBeWrittenState = false;
             this.ctrlVarTag.Size = new System.Drawing.Size(472, 24);
-            this.ctrlVarTag.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.svNever;
+            this.ctrlVarTag.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.Hide;
             this.ctrlVarTag.TabIndex = 1;
             this.ctrlVarTag.Text = "#LocationTag#";
-            this.ctrlVarTag.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.dcbSTRING_RO;
+            this.ctrlVarTag.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.Text;
             this.ctrlVarTag.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.wvmNone;
             // 
             // btHelp
@@ -229,10 +229,10 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarFunctionTag.Name = "ctrlVarFunctionTag";
             this.ctrlVarFunctionTag.ShowToBeWrittenState = false;
             this.ctrlVarFunctionTag.Size = new System.Drawing.Size(472, 24);
-            this.ctrlVarFunctionTag.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.svNever;
+            this.ctrlVarFunctionTag.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.Hide;
             this.ctrlVarFunctionTag.TabIndex = 0;
             this.ctrlVarFunctionTag.Text = "#FunctionTag#";
-            this.ctrlVarFunctionTag.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.dcbSTRING_RO;
+            this.ctrlVarFunctionTag.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.Text;
             this.ctrlVarFunctionTag.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.wvmNone;
             // 
             // ctrlDisplaySensorInformation

@@ -52,11 +52,11 @@ namespace SELBERO.PF.UDCGS.UI.Display
             btOpen.VariableName = VAR.ButtonTrendOpen.ToString();
 
             chkFollowMode.VariableName = VAR.VarTrendFollowMode.ToString();
-            chkFollowMode.WriteValueMode = enumWriteValueMode.ValueChanged;
+            chkFollowMode.WriteValueMode = enumWriteValueMode.Immediate;
 
             ctrlVarMeasureCycle.VariableName = VAR.VarTrendCycleTime.ToString();
             ctrlVarMeasureCycle.ShowEnumItems = enumSDKShowEnumItems.Labelliste;
-            ctrlVarMeasureCycle.WriteValueMode = enumWriteValueMode.ValueChanged;
+            ctrlVarMeasureCycle.WriteValueMode = enumWriteValueMode.Immediate;
 
             lblDistance.VariableName = VAR.VarDistanceText.ToString();
 
@@ -237,7 +237,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.lblDistance.TabIndex = 0;
             this.lblDistance.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblDistance.UseMnemonic = false;
-            this.lblDistance.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.ValueChanged;
+            this.lblDistance.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Immediate;
             // 
             // panelButtons
             // 
@@ -274,8 +274,8 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarMeasureCycle.TabIndex = 0;
             this.ctrlVarMeasureCycle.Text = "#MeasureCycle#";
             this.ctrlVarMeasureCycle.UnitsValue = "Units";
-            this.ctrlVarMeasureCycle.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.DropDownList;
-            this.ctrlVarMeasureCycle.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.ValueChanged;
+            this.ctrlVarMeasureCycle.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.ComboBox;
+            this.ctrlVarMeasureCycle.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Immediate;
             // 
             // btDelete
             // 
@@ -307,7 +307,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.chkTrendMeasurementValue.Text = "Amplitude";
             this.chkTrendMeasurementValue.UncheckedBackColor = System.Drawing.Color.Empty;
             this.chkTrendMeasurementValue.UseVisualStyleBackColor = false;
-            this.chkTrendMeasurementValue.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.ValueChanged;
+            this.chkTrendMeasurementValue.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Immediate;
             // 
             // btOpen
             // 
@@ -351,7 +351,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.chkTrendParameterSet.Text = "Parameter set";
             this.chkTrendParameterSet.UncheckedBackColor = System.Drawing.Color.Empty;
             this.chkTrendParameterSet.UseVisualStyleBackColor = false;
-            this.chkTrendParameterSet.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.ValueChanged;
+            this.chkTrendParameterSet.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Immediate;
             // 
             // chkFollowMode
             // 
@@ -382,7 +382,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.chkTrendState.Text = "State";
             this.chkTrendState.UncheckedBackColor = System.Drawing.Color.Empty;
             this.chkTrendState.UseVisualStyleBackColor = false;
-            this.chkTrendState.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.ValueChanged;
+            this.chkTrendState.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Immediate;
             // 
             // btHelp
             // 
@@ -473,7 +473,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.lblLoggingActiveHint.UseMnemonic = false;
             this.lblLoggingActiveHint.UseValidity = false;
             this.lblLoggingActiveHint.Visible = false;
-            this.lblLoggingActiveHint.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.ValueChanged;
+            this.lblLoggingActiveHint.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Immediate;
             // 
             // timerLoggingStop
             // 
@@ -908,13 +908,13 @@ namespace SELBERO.PF.UDCGS.UI.Display
         protected override void OnInitialised()
         {
             base.OnInitialised();
-            DisplayManager.AddUIDataItem(enumDataset.Offline, VAR.VarTrendAmplitude.ToString(), UIDatatItem_Update, enumVarAttribute.ApiDisplayValue, enumVarAttribute.Label);
-            DisplayManager.AddUIDataItem(enumDataset.Offline, VAR.VarTrendState.ToString(), UIDatatItem_Update, enumVarAttribute.ApiDisplayValue, enumVarAttribute.Label, enumVarAttribute.EnumList);
-            DisplayManager.AddUIDataItem(enumDataset.Offline, VAR.VarTrendParameterSet.ToString(), UIDatatItem_Update, enumVarAttribute.ApiDisplayValue, enumVarAttribute.Label, enumVarAttribute.EnumList);
-            DisplayManager.AddUIDataItem(enumDataset.Offline, VAR.VarTrendCycleTime.ToString(), UIDatatItem_Update, enumVarAttribute.ApiDisplayValue);
-            DisplayManager.AddUIDataItem(enumDataset.Online, VAR.VarTrendData.ToString(), UIDatatItem_Update, enumVarAttribute.ApiDisplayValue);
-            DisplayManager.AddUIDataItem(enumDataset.Offline, VAR.VarTrendDataLoad.ToString(), UIDatatItem_Update, enumVarAttribute.ApiDisplayValue);
-            DisplayManager.AddUIDataItem(enumDataset.Offline, VAR.VarRangeMax.ToString(), UIDatatItem_Update, enumVarAttribute.ApiDisplayValue);
+            DisplayManager.AddUIDataItem(enumDataset.Offline, VAR.VarTrendAmplitude.ToString(), UIDatatItem_Update, enumVarAttribute.Value, enumVarAttribute.Label);
+            DisplayManager.AddUIDataItem(enumDataset.Offline, VAR.VarTrendState.ToString(), UIDatatItem_Update, enumVarAttribute.Value, enumVarAttribute.Label, enumVarAttribute.EnumList);
+            DisplayManager.AddUIDataItem(enumDataset.Offline, VAR.VarTrendParameterSet.ToString(), UIDatatItem_Update, enumVarAttribute.Value, enumVarAttribute.Label, enumVarAttribute.EnumList);
+            DisplayManager.AddUIDataItem(enumDataset.Offline, VAR.VarTrendCycleTime.ToString(), UIDatatItem_Update, enumVarAttribute.Value);
+            DisplayManager.AddUIDataItem(enumDataset.Online, VAR.VarTrendData.ToString(), UIDatatItem_Update, enumVarAttribute.Value);
+            DisplayManager.AddUIDataItem(enumDataset.Offline, VAR.VarTrendDataLoad.ToString(), UIDatatItem_Update, enumVarAttribute.Value);
+            DisplayManager.AddUIDataItem(enumDataset.Offline, VAR.VarRangeMax.ToString(), UIDatatItem_Update, enumVarAttribute.Value);
         }
 
         private void UIDatatItem_Update(UIDataItem item, enumVarAttribute attribute)
@@ -933,7 +933,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             {
                 switch (attribute)
                 {
-                    case enumVarAttribute.ApiDisplayValue:
+                    case enumVarAttribute.Value:
                         int Value = ToolFunctions.ToInt(item.Value);
                         SetSeriesVisible(CCURVE_AMPLITUDE, (Value != 0));
                         UpdateYAxis(CCURVE_AMPLITUDE);
@@ -955,7 +955,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             {
                 switch (attribute)
                 {
-                    case enumVarAttribute.ApiDisplayValue:
+                    case enumVarAttribute.Value:
                         int Value = ToolFunctions.ToInt(item.Value);
                         SetSeriesVisible(CCURVE_STATE, (Value != 0));
                         UpdateYAxis(CCURVE_STATE);
@@ -978,7 +978,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             {
                 switch (attribute)
                 {
-                    case enumVarAttribute.ApiDisplayValue:
+                    case enumVarAttribute.Value:
                         int Value = ToolFunctions.ToInt(item.Value);
                         SetSeriesVisible(CCURVE_PARAMETERSET, (Value != 0));
                         UpdateYAxis(CCURVE_PARAMETERSET);

@@ -76,7 +76,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
 			this.ctrlVarOutputLogic.Size = new System.Drawing.Size(426, 26);
 			this.ctrlVarOutputLogic.TabIndex = 0;
 			this.ctrlVarOutputLogic.Text = "#OutputLogic#";
-			this.ctrlVarOutputLogic.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.dcbENUM;
+			this.ctrlVarOutputLogic.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.ComboBox;
 			this.ctrlVarOutputLogic.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.wvmNone;
 			// 
 			// ctrlVarOutputPulseExtension
@@ -90,7 +90,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
 			this.ctrlVarOutputPulseExtension.Size = new System.Drawing.Size(426, 26);
 			this.ctrlVarOutputPulseExtension.TabIndex = 1;
 			this.ctrlVarOutputPulseExtension.Text = "#OutputPulseExtension#";
-			this.ctrlVarOutputPulseExtension.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.dcbENUM;
+			this.ctrlVarOutputPulseExtension.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.ComboBox;
 			this.ctrlVarOutputPulseExtension.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.wvmNone;
 			// 
 			// btHelp

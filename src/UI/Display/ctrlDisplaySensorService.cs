@@ -74,9 +74,9 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.ctrlVarLocatorIndication.StatusVisible = SELBERO.BaseUI.GenericControl.enumStatusVisibilty.Always;
             this.ctrlVarLocatorIndication.TabIndex = 0;
             this.ctrlVarLocatorIndication.Text = "#LocatorIndication#";
-            this.ctrlVarLocatorIndication.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.VarComboBoxControl;
+            this.ctrlVarLocatorIndication.VariableControlType = SELBERO.BaseUI.GenericControl.enumVariableControlType.ComboBox;
             this.ctrlVarLocatorIndication.Visible = false;
-            this.ctrlVarLocatorIndication.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.ImmediatelyOnChange;
+            this.ctrlVarLocatorIndication.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Immediate;
             // 
             // btResetToFactoryDefaults
             // 
@@ -160,8 +160,8 @@ namespace SELBERO.PF.UDCGS.UI.Display
             base.OnInitialised();
             // The prompt text and caption come from these two items. Both fields stay null until
             // the first update arrives, and the handler stores item.Label for both.
-            DisplayManager.AddUIDataItem(enumDataset.DatasetPreferredDevice, VAR.MsgStopAlignmentAid.ToString(), UIDatatItem_Update, new enumVarAttribute[] { enumVarAttribute.Label });
-            DisplayManager.AddUIDataItem(enumDataset.DatasetPreferredDevice, VAR.VarDeviceName.ToString(), UIDatatItem_Update, new enumVarAttribute[] { enumVarAttribute.Label });
+            DisplayManager.AddUIDataItem(enumDataset.Online, VAR.MsgStopAlignmentAid.ToString(), UIDatatItem_Update, new enumVarAttribute[] { enumVarAttribute.Label });
+            DisplayManager.AddUIDataItem(enumDataset.Online, VAR.VarDeviceName.ToString(), UIDatatItem_Update, new enumVarAttribute[] { enumVarAttribute.Label });
         }
 
         public override bool PrepareSetInvisible()

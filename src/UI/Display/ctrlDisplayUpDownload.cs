@@ -123,7 +123,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             this.lblComment.Text = "#The Dtm parameter are different from the device parameters.#";
             this.lblComment.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblComment.UseMnemonic = false;
-            this.lblComment.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.ImmediatelyOnChange;
+            this.lblComment.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Immediate;
             // 
             // btDownload
             // 
@@ -193,7 +193,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             SELBERO.BaseUI.GenericControl.BaseButton button = sender as SELBERO.BaseUI.GenericControl.BaseButton;
             if (button != null && button.Tag != null)
             {
-                WriteVariable(enumDataset.DatasetPreferredDevice,
+                WriteVariable(enumDataset.Online,
                     DisplayManager.WriteMenuName, VAR.VarConnectUpdownload.ToString(), button.Tag.ToString());
                 DisplayManager.CloseUI();
             }

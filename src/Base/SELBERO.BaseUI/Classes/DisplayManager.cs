@@ -85,7 +85,7 @@ namespace SELBERO.BaseUI.Classes
                     {
                         send(enumVarAttribute.Value, false);
                     }
-                }, i => send(enumVarAttribute.StatusVisibilty, false));
+                }, i => send(enumVarAttribute.IsVisible, false));
             }
         }
 
