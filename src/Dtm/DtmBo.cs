@@ -170,7 +170,7 @@ namespace SELBERO.PF.UDCGS.Dtm
                         // The device ID is three bytes padded with a leading zero byte into a
                         // double word, so bytes 0x12, 0x34 and 0x56 export as the decimal form of
                         // 0x00123456.
-                        deviceType = ToolFunctions.MakeDWord(ToolFunctions.MakeWord((byte)0, m_IOLinkDeviceId1), ToolFunctions.MakeWord(m_IOLinkDeviceId2, m_IOLinkDeviceId3));
+                        deviceType = ToolFunctions.MakeDWord(ToolFunctions.MakeWord(DtmConsts.CDEV_VENDORID1, m_IOLinkDeviceId1), ToolFunctions.MakeWord(m_IOLinkDeviceId2, m_IOLinkDeviceId3));
                         if (element.HasAttribute("deviceTypeId"))
                             element.Attributes["deviceTypeId"].Value = deviceType.ToString();
                         else
@@ -191,12 +191,12 @@ namespace SELBERO.PF.UDCGS.Dtm
 			base.Tracer.TraceIn();
 
             //--functions---
-            base.AddFunction(new UIStandardFunction(100, "PFDDE3377UDCDtm.ConfigurationControl", enumUIStandardType.Parameter) { PrintVariable = VAR.ControlParameter });            			
-			base.AddFunction(new ActionShowHelp(190, this, VAR.MenuHelp, VAR.VarHelpFile));
-            base.AddFunction(new UIUserFunction(300, "PFDDE3377UDCDtm.AboutControl", VAR.MenuAbout));            			
+            base.AddFunction(new UIStandardFunction(DtmConsts.CFUNCID_CONFIGURATION, "PFDDE3377UDCDtm.ConfigurationControl", enumUIStandardType.Parameter) { PrintVariable = VAR.ControlParameter });            			
+			base.AddFunction(new ActionShowHelp(DtmConsts.CFUNCID_HELP, this, VAR.MenuHelp, VAR.VarHelpFile));
+            base.AddFunction(new UIUserFunction(DtmConsts.CFUNCID_ABOUT, "PFDDE3377UDCDtm.AboutControl", VAR.MenuAbout));            			
             // The up/download function stays hidden and is marked as a connection function, so it
             // is reached through the connection handling and not from the menu.
-            UIUserFunction upDownControl = new UIUserFunction(500, "PFDDE3377UDCDtm.ConnectUpDownControl", VAR.DisplayConnectUpDownload) { IsVisible = false, FunctionType = enumFunctionType.Connection };
+            UIUserFunction upDownControl = new UIUserFunction(DtmConsts.CFUNCID_CONNECTUPDOWNLOAD, "PFDDE3377UDCDtm.ConnectUpDownControl", VAR.DisplayConnectUpDownload) { IsVisible = false, FunctionType = enumFunctionType.Connection };
 			base.AddFunction(upDownControl);
 
 
@@ -220,9 +220,7 @@ namespace SELBERO.PF.UDCGS.Dtm
 			base.AddDataItem(new DataItem<string>(VAR.VarValidateVariable, "", false));
 			base.AddDataItem(new DataItem<string>(VAR.VarLastValidationFailVariable, "", false));
 			
-			// The validation variables are given by position, so adding or reordering the data
-			// items above this call would shift which items these numbers refer to.
-			base.SetValidationVariables(3, 4);
+			base.SetValidationVariables((int)VAR.VarValidateVariable, (int)VAR.VarLastValidationFailVariable);
 
 			// Items marked to reset online values on disconnect show their defaults, such as
 			// "-/-", again once the device goes offline.
@@ -247,7 +245,7 @@ namespace SELBERO.PF.UDCGS.Dtm
 			base.AddDataItem(new DataItemSaveData(VAR.ButtonSaveData, this));
 			base.AddDataItem(new DataItemLoadData(VAR.ButtonLoadData, this));
 
-			base.AddDataItem(new DataItemPrint(VAR.ButtonPrint, this, 100));
+			base.AddDataItem(new DataItemPrint(VAR.ButtonPrint, this, DtmConsts.CFUNCID_CONFIGURATION));
 			base.AddDataItem(new DataItemHelp(VAR.ButtonHelp, this, VAR.VarHelpFile));
 
 			base.AddDataItem(new DataItem<string>(VAR.VarDeviceManufacturer, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly });
@@ -377,74 +375,74 @@ namespace SELBERO.PF.UDCGS.Dtm
 
 			// Each command takes an IO-Link index followed by the data item numbers it fills; the
 			// three flags are passed on to AddCmd unchanged.
-			base.AddCmd(new IoLinkCmdString(this, (ushort)16, 34), false, false, true);
+			base.AddCmd(new IoLinkCmdString(this, DtmConsts.CINDEX_VENDOR, (int)VAR.VarDeviceManufacturer), false, false, true);
 
-			base.AddCmd(new IoLinkCmdString(this, (ushort)18, 8), false, false, true);
+			base.AddCmd(new IoLinkCmdString(this, DtmConsts.CINDEX_PRODUCTNAME, (int)VAR.VarDeviceName), false, false, true);
 
-			base.AddCmd(new IoLinkCmdString(this, (ushort)20, 33), false, false, true);
+			base.AddCmd(new IoLinkCmdString(this, DtmConsts.CINDEX_PRODUCTTEXT, (int)VAR.VarDeviceFamily), false, false, true);
 
-			base.AddCmd(new IoLinkCmdString(this, (ushort)19, 35), false, false, true);
+			base.AddCmd(new IoLinkCmdString(this, DtmConsts.CINDEX_PRODUCTID, (int)VAR.VarDevicePartNumber), false, false, true);
 
-			base.AddCmd(new IoLinkCmdString(this, (ushort)21, 36), false, false, true);
+			base.AddCmd(new IoLinkCmdString(this, DtmConsts.CINDEX_SERIALNUMBER, (int)VAR.VarDeviceSerial), false, false, true);
 
-            base.AddCmd(new IoLinkCmdByte(this, (ushort)68, 42), true, true, true);
+            base.AddCmd(new IoLinkCmdByte(this, DtmConsts.CINDEX_OUTPUTLOGIC, (int)VAR.VarOutputLogic), true, true, true);
 
             // One command at index 71 carries both hysteresis and pulse extension, so both values
             // are always read and written together.
-            base.AddCmd(new IoLinkCmd2Bytes(this, (ushort)71, VAR.VarOutputHysterese, VAR.VarOutputPulseExtension), true, true, true);
+            base.AddCmd(new IoLinkCmd2Bytes(this, DtmConsts.CINDEX_EXTENDEDCONFIG, VAR.VarOutputHysterese, VAR.VarOutputPulseExtension), true, true, true);
 
-            base.AddCmd(new IoLinkCmdByte(this, (ushort)80, 46), true, true, true);
+            base.AddCmd(new IoLinkCmdByte(this, DtmConsts.CINDEX_PARAMSETSELECT, (int)VAR.VarSelectedParameterSet), true, true, true);
 
-			base.AddCmd(new IoLinkCmdBitEnumerated1Byte(this, (ushort)104, 47, -1, -1, -1, -1, -1, -1, -1, false), true, true, true);
+			base.AddCmd(new IoLinkCmdBitEnumerated1Byte(this, DtmConsts.CINDEX_PDOOUTPUTCONFIG, (int)VAR.VarCSCSensorControl, -1, -1, -1, -1, -1, -1, -1, false), true, true, true);
 
-            base.AddCmd(new IoLinkCmdByte(this, (ushort)118, 48), true, true, true);
+            base.AddCmd(new IoLinkCmdByte(this, DtmConsts.CINDEX_INPUTFUNCTION, (int)VAR.VarInputFunction), true, true, true);
             
 
 
 			//--------Limits-----------	
 			
-            base.AddCmd(new IoLinkCmd2Bytes(this, (ushort)64, VAR.VarParameterSet1LowerThreshold, VAR.VarParameterSet1UpperThreshold), true, true, true);
-            base.AddCmd(new IoLinkCmd2Bytes(this, (ushort)65, VAR.VarParameterSet2LowerThreshold, VAR.VarParameterSet2UpperThreshold), true, true, true);
-            base.AddCmd(new IoLinkCmd2Bytes(this, (ushort)66, VAR.VarParameterSet3LowerThreshold, VAR.VarParameterSet3UpperThreshold), true, true, true);
-            base.AddCmd(new IoLinkCmd2Bytes(this, (ushort)67, VAR.VarParameterSet4LowerThreshold, VAR.VarParameterSet4UpperThreshold), true, true, true);
+            base.AddCmd(new IoLinkCmd2Bytes(this, DtmConsts.CINDEX_PARAMSET1, VAR.VarParameterSet1LowerThreshold, VAR.VarParameterSet1UpperThreshold), true, true, true);
+            base.AddCmd(new IoLinkCmd2Bytes(this, DtmConsts.CINDEX_PARAMSET2, VAR.VarParameterSet2LowerThreshold, VAR.VarParameterSet2UpperThreshold), true, true, true);
+            base.AddCmd(new IoLinkCmd2Bytes(this, DtmConsts.CINDEX_PARAMSET3, VAR.VarParameterSet3LowerThreshold, VAR.VarParameterSet3UpperThreshold), true, true, true);
+            base.AddCmd(new IoLinkCmd2Bytes(this, DtmConsts.CINDEX_PARAMSET4, VAR.VarParameterSet4LowerThreshold, VAR.VarParameterSet4UpperThreshold), true, true, true);
             // Teach-in mode and threshold distance share index 78, so changing one also rewrites
             // the other.
-            base.AddCmd(new IoLinkCmd2Bytes(this, (ushort)78, VAR.VarTeachInMode, VAR.VarTeachInThresholdDistance), true, true, true);
+            base.AddCmd(new IoLinkCmd2Bytes(this, DtmConsts.CINDEX_TEACHINCONFIG, VAR.VarTeachInMode, VAR.VarTeachInThresholdDistance), true, true, true);
 
-            base.AddCmd(new IoLinkCmdByte(this, (ushort)101, 93), true, true, true);
+            base.AddCmd(new IoLinkCmdByte(this, DtmConsts.CINDEX_SYNCHRONISATIONMODE, (int)VAR.VarSynchronizationMode), true, true, true);
 
-            base.AddCmd(new IoLinkCmd2Bytes(this, (ushort)96, VAR.VarAutomaticDistanceDetection, VAR.VarFixedOperationDistance), true, true, true);
+            base.AddCmd(new IoLinkCmd2Bytes(this, DtmConsts.CINDEX_MOUNTINGDISTANCE, VAR.VarAutomaticDistanceDetection, VAR.VarFixedOperationDistance), true, true, true);
 
 			//--------Filter-----------
 
-            base.AddCmd(new IoLinkCmdSensorCycleTime(this, 97, 88), true, true, true);
+            base.AddCmd(new IoLinkCmdSensorCycleTime(this, DtmConsts.CINDEX_CYCLETIME, (int)VAR.VarSensorCycleTime), true, true, true);
             // One filter command fills five data items from a single index, so those settings
             // always move between device and DTM as a group.
-            base.AddCmd(new IoLinkCmdFilter(this, 99, 83, 84, 85, 86, 87), true, true, true);		
+            base.AddCmd(new IoLinkCmdFilter(this, DtmConsts.CINDEX_FILTERCONFIG, (int)VAR.VarEvaluationMethod, (int)VAR.VarAverageSkipCount, (int)VAR.VarWeighting, (int)VAR.VarAllowedDeviation, (int)VAR.VarSkipTime), true, true, true);		
 
 
 			// This command is registered with its second flag false, unlike the parameter commands
 			// around it.
-			base.AddCmd(new IoLinkCmdByte(this, (ushort)127, 133), true, false, true);
+			base.AddCmd(new IoLinkCmdByte(this, DtmConsts.CINDEX_LOCATORINDICATION, (int)VAR.VarLocatorIndication), true, false, true);
 			
 			//--------Device Access-----------			
-			base.AddCmd(new IoLinkCmdOperatingHours(this, 224, 138), false, false, true);
+			base.AddCmd(new IoLinkCmdOperatingHours(this, DtmConsts.CINDEX_OPERATIONHOURS, (int)VAR.VarOperationHours), false, false, true);
 
-			base.AddCmd(new IoLinkCmdString(this, (ushort)27, 148), false, false, true);
+			base.AddCmd(new IoLinkCmdString(this, DtmConsts.CINDEX_PRODUCTDETAILS, (int)VAR.VarProductDetails), false, false, true);
 
 			// Each cyclic command is given to its reader and also registered with AddCmd, using
 			// the same instance, so cyclic reads and normal access share one command.
-			IoLinkBaseCmd cmdCurrentSensorTemperature = new IoLinkCmdByte(this, (ushort)225, 141);
+			IoLinkBaseCmd cmdCurrentSensorTemperature = new IoLinkCmdByte(this, DtmConsts.CINDEX_TEMPERATUREINDICATOR, (int)VAR.VarTemperatureIndicator);
 			// Temperature values are polled every 2000 ms, a slower rate than the process and bulk
 			// data readers.
 			base.AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmdCurrentSensorTemperature, 2 * 1000));
 			base.AddCmd(cmdCurrentSensorTemperature, true, false, true);
 
-			IoLinkBaseCmd cmdTemperaturMonitor = new IoLinkCmdTemperatureMonitor(this, 226, 142, 143, 144, 145, 140);
+			IoLinkBaseCmd cmdTemperaturMonitor = new IoLinkCmdTemperatureMonitor(this, DtmConsts.CINDEX_TEMPERATUREMONITOR, (int)VAR.VarOverTemperatureOperationHours, (int)VAR.VarMaxTemperatureExceededCounter, (int)VAR.VarMaxTemperatureSeen, (int)VAR.VarMinTemperatureSeen, (int)VAR.VarCurrentSenorTemperature);
 			base.AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmdTemperaturMonitor, 2 * 1000));
 			base.AddCmd(cmdTemperaturMonitor, true, false, true);
 
-			IoLinkBaseCmd cmdBulkData = new IoLinkCmdBulkData(this, 236, 12, 13, 121, 96, 97);
+			IoLinkBaseCmd cmdBulkData = new IoLinkCmdBulkData(this, DtmConsts.CINDEX_MEASUREMENTDATA, (int)VAR.VarDistanceText, (int)VAR.VarOutputStateAir, (int)VAR.VarTrendData, (int)VAR.VarInputParameterSelect1, (int)VAR.VarInputParameterSelect2);
 			// Bulk data and process data are polled every 200 ms so that the live distance and
 			// output states keep up with the device.
 			base.AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmdBulkData, 200));
@@ -452,36 +450,36 @@ namespace SELBERO.PF.UDCGS.Dtm
 
 			// Process data fills several data items from the input direction in one read, so the
 			// distance and the output states always come from the same cycle.
-			IoLinkBaseCmd cmdProcessData = new IoLinkCmdProcessData(this, enumIOLinkDirection.Input, 12, 13, 14, 15, 121, 42);
+			IoLinkBaseCmd cmdProcessData = new IoLinkCmdProcessData(this, enumIOLinkDirection.Input, (int)VAR.VarDistanceText, (int)VAR.VarOutputStateAir, (int)VAR.VarOutputStateSingle, (int)VAR.VarOutputStateDouble, (int)VAR.VarTrendData, (int)VAR.VarOutputLogic);
 			base.AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmdProcessData, 200));
 			base.AddCmd(cmdProcessData, true, false, true);
 
-			IoLinkBaseCmd cmdTeachInState = new IoLinkCmdTeachInState(this, 79, 71);
+			IoLinkBaseCmd cmdTeachInState = new IoLinkCmdTeachInState(this, DtmConsts.CINDEX_TEACHINRESULT, (int)VAR.VarTeachInState);
 			// Teach-in and trend state are polled every 1000 ms so the UI can follow a running
 			// operation.
 			base.AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmdTeachInState, 1000));
 			base.AddCmd(cmdTeachInState, true, false, true);
 
-			IoLinkBaseCmd cmdTrendState = new IoLinkCmdByte(this, (ushort)234, 100);
+			IoLinkBaseCmd cmdTrendState = new IoLinkCmdByte(this, DtmConsts.CINDEX_DATATRIGGERSTATE, (int)VAR.VarTriggerState);
 			base.AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmdTrendState, 1000));
 			base.AddCmd(cmdTrendState, true, false, true);
 
 			// The analysis state is tied to the output process data direction, not to a parameter
 			// index, and gets no cyclic reader.
-			IoLinkBaseCmd cmdAnalysisState = new IoLinkCmdByte(this, enumIOLinkDirection.Output, 101);
+			IoLinkBaseCmd cmdAnalysisState = new IoLinkCmdByte(this, enumIOLinkDirection.Output, (int)VAR.VarProcessOutput);
 			base.AddCmd(cmdAnalysisState, false, false, true);
 			
-			base.AddCmd(new IoLinkCmdString(this, (ushort)25, 39), true, true, true);
-			base.AddCmd(new IoLinkCmdString(this, (ushort)26, 38), true, true, true);
-			base.AddCmd(new IoLinkCmdString(this, (ushort)24, 37), true, true, true);
+			base.AddCmd(new IoLinkCmdString(this, DtmConsts.CINDEX_FUNCTIONTAG, (int)VAR.VarFunctionTag), true, true, true);
+			base.AddCmd(new IoLinkCmdString(this, DtmConsts.CINDEX_LOCATIONTAG, (int)VAR.VarLocationTag), true, true, true);
+			base.AddCmd(new IoLinkCmdString(this, DtmConsts.CINDEX_APPLICATIONSPECIFICTAG, (int)VAR.VarApplicationTag), true, true, true);
 
 			// These string commands take an extra leading argument, 7, compared with the string
 			// commands above.
-			base.AddCmd(new IoLinkCmdString(this, 7, (ushort)22, 136), false, false, true);
-			base.AddCmd(new IoLinkCmdString(this, 7, (ushort)23, 137), false, false, true);
+			base.AddCmd(new IoLinkCmdString(this, 7, DtmConsts.CINDEX_HARDWAREVERSION, (int)VAR.VarHardwareRevision), false, false, true);
+			base.AddCmd(new IoLinkCmdString(this, 7, DtmConsts.CINDEX_FIRMWAREVERSION, (int)VAR.VarFirmwareRevision), false, false, true);
 			// One command reads the identification block at index 0 and spreads it over ten data
 			// items.
-			base.AddCmd(new IoLinkCmdIdParameter(this, (ushort)0, 151, 152, 153, 154, 155, 157, 158, 160, 161, 156), false, false, true);
+			base.AddCmd(new IoLinkCmdIdParameter(this, DtmConsts.CINDEX_STANDARD, (int)VAR.VarIOLinkVendorId, (int)VAR.VarIOLinkVendorIdHex, (int)VAR.VarIOLinkDeviceId, (int)VAR.VarIOLinkDeviceIdHex, (int)VAR.VarIOLinkProtocolVersion, (int)VAR.VarIOLinkMinCylceTime, (int)VAR.VarIOLinkMasterCylceTime, (int)VAR.VarIOLinkDataInput, (int)VAR.VarIOLinkDataOutput, (int)VAR.VarIOLinkSIOSupport), false, false, true);
 
 			// The report tree is built here: the root carries the parameter control, and each
 			// submenu is a section of the printed report.

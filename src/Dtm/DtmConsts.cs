@@ -54,7 +54,7 @@ namespace SELBERO.PF.UDCGS.Dtm
 
         /// <summary>
         /// These ID bytes identify the device. CDEV_VENDORID1 is also used as the high byte of the
-        /// device type ID in GetDTMInfo and in the identification reply.
+        /// device type ID in GetDTMInfo, in the identification reply and in the export.
         /// </summary>
         public const byte CDEV_VENDORID1 = 0x00;
         public const byte CDEV_VENDORID2 = 0x01;

@@ -178,7 +178,7 @@ namespace SELBERO.PF.UDCGS.Dtm
             user_tag = seeker.SelectSingleNode("//x:FDT/x:DtmDevice/@fdt:tag");
 
             if (user_tag != null)
-                (BOModule).GetObject(DATASET.DATASET0, 7).Value = user_tag.InnerText;
+                (BOModule).GetObject(DATASET.DATASET0, (int)VAR.VarTag).Value = user_tag.InnerText;
 
             bool result = base.HandleIDtmParameter_SetParameters(parameterPath, FdtXmlDocument);
 

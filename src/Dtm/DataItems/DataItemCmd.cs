@@ -51,7 +51,7 @@ protected String ErrorMsgId { get; set; } = VAR.MsgCmdFail.ToString();
 
       // Index 2 takes a single byte holding the command number; OnTransactionResponse matches on
       // both index and byte to tell this command's response from other writes.
-      bresult = this.Bo.DTMModule.CommModule.TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(this.Bo.DTMModule.CommModule.CommunicationReference, (ushort)2, 0, bcmd), this);
+      bresult = this.Bo.DTMModule.CommModule.TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(this.Bo.DTMModule.CommModule.CommunicationReference, DtmConsts.CINDEX_SYSTEMCOMMAND, 0, bcmd), this);
 
       if (waitflag)
       {
@@ -106,7 +106,7 @@ protected String ErrorMsgId { get; set; } = VAR.MsgCmdFail.ToString();
 
         // Responses for other indexes or other command bytes sharing this callback are ignored and
         // do not set the done flag.
-        if ((info.WriteIndex == 2) && (info.DataRequest[0] == this.m_CmdNumber))
+        if ((info.WriteIndex == DtmConsts.CINDEX_SYSTEMCOMMAND) && (info.DataRequest[0] == this.m_CmdNumber))
         {
           if ((info.CommError == enumCommError.CE_NOERROR) && (info.IoLinkErrorCode == 0))
           {
@@ -137,7 +137,7 @@ protected String ErrorMsgId { get; set; } = VAR.MsgCmdFail.ToString();
   /// </summary>
   internal class DataItemCmdTeachinStart : DataItemCmd
     {
-      public DataItemCmdTeachinStart(Enum enumitem, DtmBo bo) : base(enumitem, bo, 0xa7)
+      public DataItemCmdTeachinStart(Enum enumitem, DtmBo bo) : base(enumitem, bo, DtmConsts.CCMD_TEACHINSTART)
       {
         this.ReadOnlyOffline = enumReadOnlyHandling.ReadWriteButNoSend;
       }
@@ -172,7 +172,7 @@ protected String ErrorMsgId { get; set; } = VAR.MsgCmdFail.ToString();
   /// </summary>
   internal class DataItemCmdStartAlignmentAid : DataItemCmd
     {
-      public DataItemCmdStartAlignmentAid(Enum enumitem, DtmBo bo) : base(enumitem, bo, 0xb0)
+      public DataItemCmdStartAlignmentAid(Enum enumitem, DtmBo bo) : base(enumitem, bo, DtmConsts.CCMD_ALINGMENTAIDSTART)
       {
         this.ReadOnlyOffline = enumReadOnlyHandling.ReadWriteButNoSend;
       }
@@ -227,7 +227,7 @@ protected String ErrorMsgId { get; set; } = VAR.MsgCmdFail.ToString();
       this.m_Bo.GetDataItem(VAR.ButtonAnalysisTriggerCancel).IsVisible = true;
 
       // The trigger mode is narrowed to a single byte; only its low 8 bits reach the device.
-      if (!this.m_Bo.DTMModule.CommModule.TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(this.m_Bo.DTMModule.CommModule.CommunicationReference, (ushort)0xe9, 0, this.GetBytes((byte)this.m_Bo.GetDataItem<Int32>(VAR.VarTriggerMode).Value)), this))
+      if (!this.m_Bo.DTMModule.CommModule.TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(this.m_Bo.DTMModule.CommModule.CommunicationReference, DtmConsts.CINDEX_DATATRIGGERSELECT, 0, this.GetBytes((byte)this.m_Bo.GetDataItem<Int32>(VAR.VarTriggerMode).Value)), this))
       {
         this.Finished();
       }
@@ -254,7 +254,7 @@ protected String ErrorMsgId { get; set; } = VAR.MsgCmdFail.ToString();
       {
         IOLinkWriteTransactionInfo info = TInfo as IOLinkWriteTransactionInfo;
 
-        if (info.WriteIndex == 0xe9)
+        if (info.WriteIndex == DtmConsts.CINDEX_DATATRIGGERSELECT)
         {
           if ((info.CommError != enumCommError.CE_NOERROR) || (info.IoLinkErrorCode != 0))
           {
@@ -402,9 +402,9 @@ protected String ErrorMsgId { get; set; } = VAR.MsgCmdFail.ToString();
 
         this.m_Bo.GetDataItem(VAR.ButtonAnalysisTriggerActivate).IsEnabledOffline = true;
 
-        if (!this.m_Bo.DTMModule.CommModule.TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(this.m_Bo.DTMModule.CommModule.CommunicationReference, (ushort)0xe9, 0, this.GetBytes((byte)0)), this))
+        if (!this.m_Bo.DTMModule.CommModule.TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(this.m_Bo.DTMModule.CommModule.CommunicationReference, DtmConsts.CINDEX_DATATRIGGERSELECT, 0, this.GetBytes((byte)0)), this))
         {
-          String cmdinfo = "IoLink Index: " + (UInt16)0xe9 + ": WriteTransactionrequest failed";
+          String cmdinfo = "IoLink Index: " + DtmConsts.CINDEX_DATATRIGGERSELECT + ": WriteTransactionrequest failed";
 
           String msgstr = this.m_Bo.GetLangStringMsg(VAR.MsgSendCmdError.ToString(), cmdinfo);
           
@@ -436,9 +436,9 @@ protected String ErrorMsgId { get; set; } = VAR.MsgCmdFail.ToString();
 
             this.m_Bo.GetDataItem(VAR.ButtonAnalysisTriggerActivate).IsEnabledOffline = false;
 
-            if (!this.m_Bo.DTMModule.CommModule.TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(this.m_Bo.DTMModule.CommModule.CommunicationReference, (ushort)0xeb, 0, this.GetBytes((byte)this.Value)), this))
+            if (!this.m_Bo.DTMModule.CommModule.TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(this.m_Bo.DTMModule.CommModule.CommunicationReference, DtmConsts.CINDEX_DATATTRIGGERREADSELECT, 0, this.GetBytes((byte)this.Value)), this))
             {
-              String cmdinfo = "IoLink Index: " + (UInt16)0xeb + ": WriteTransactionrequest failed";
+              String cmdinfo = "IoLink Index: " + DtmConsts.CINDEX_DATATTRIGGERREADSELECT + ": WriteTransactionrequest failed";
               String msgstr = this.m_Bo.GetLangStringMsg(VAR.MsgSendCmdError.ToString(), cmdinfo);
 
               this.m_Bo.DTMModule.Events.OnErrorMessage(msgstr);
@@ -489,13 +489,13 @@ protected String ErrorMsgId { get; set; } = VAR.MsgCmdFail.ToString();
       {
         IOLinkWriteTransactionInfo info = TInfo as IOLinkWriteTransactionInfo;
 
-        if (info.WriteIndex == 0xeb)
+        if (info.WriteIndex == DtmConsts.CINDEX_DATATTRIGGERREADSELECT)
         {
           if ((info.CommError == enumCommError.CE_NOERROR) && (info.IoLinkErrorCode == 0))
           {
-            if (!this.m_Bo.DTMModule.CommModule.TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(this.m_Bo.DTMModule.CommModule.CommunicationReference, (ushort)0xed, 0, true), this))
+            if (!this.m_Bo.DTMModule.CommModule.TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(this.m_Bo.DTMModule.CommModule.CommunicationReference, DtmConsts.CINDEX_DATATRIGGERREAD, 0, true), this))
             {
-              String cmdinfo = "IoLink Index: " + (UInt16)0xed + ": ReadTransactionrequest failed";
+              String cmdinfo = "IoLink Index: " + DtmConsts.CINDEX_DATATRIGGERREAD + ": ReadTransactionrequest failed";
 
               String msgstr = this.m_Bo.GetLangStringMsg(VAR.MsgSendCmdError.ToString(), cmdinfo);
 
@@ -516,7 +516,7 @@ protected String ErrorMsgId { get; set; } = VAR.MsgCmdFail.ToString();
       {
         IOLinkReadTransactionInfo info = TInfo as IOLinkReadTransactionInfo;
 
-        if (info.ReadIndex == 0xed)
+        if (info.ReadIndex == DtmConsts.CINDEX_DATATRIGGERREAD)
         {
           if ((info.CommError == enumCommError.CE_NOERROR) && (info.IoLinkErrorCode == 0))
           {
@@ -524,9 +524,9 @@ protected String ErrorMsgId { get; set; } = VAR.MsgCmdFail.ToString();
             // these callbacks, one transaction at a time.
             if (this.AddValue(info.DataResponse))
             {
-              if (!this.m_Bo.DTMModule.CommModule.TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(this.m_Bo.DTMModule.CommModule.CommunicationReference, (ushort)0xeb, 0, this.GetBytes((byte)this.Value)), this))
+              if (!this.m_Bo.DTMModule.CommModule.TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(this.m_Bo.DTMModule.CommModule.CommunicationReference, DtmConsts.CINDEX_DATATTRIGGERREADSELECT, 0, this.GetBytes((byte)this.Value)), this))
               {
-                String cmdinfo = "IoLink Index: " + (UInt16)0xeb + ": WriteTransactionrequest failed";
+                String cmdinfo = "IoLink Index: " + DtmConsts.CINDEX_DATATTRIGGERREADSELECT + ": WriteTransactionrequest failed";
 
                 String msgstr = this.m_Bo.GetLangStringMsg(VAR.MsgSendCmdError.ToString(), cmdinfo);
 
@@ -603,8 +603,8 @@ protected String ErrorMsgId { get; set; } = VAR.MsgCmdFail.ToString();
   }
 
   /// <summary>
-  /// When teach-in state changes into 3 or 7, command 0x3f is read once, with the response routed
-  /// to the business object. The teach-in read index is then set to 0, which starts
+  /// When teach-in state changes into 3 or 7, the parameter set 4 thresholds command is read once,
+  /// with the response routed to the business object. The teach-in read index is then set to 0, which starts
   /// DataItemTeachinRead. The first online value is only remembered.
   /// </summary>
   internal class DataItemTeachinState : DataItem<Int32>
@@ -631,7 +631,7 @@ protected String ErrorMsgId { get; set; } = VAR.MsgCmdFail.ToString();
             // The command object is looked up lazily and then cached for later state changes.
             if (this.m_Cmd == null)
             {
-              this.m_Cmd = this.m_Bo.GetCmd(0x3f);
+              this.m_Cmd = this.m_Bo.GetCmd((int)VAR.VarParameterSet4UpperThreshold);
             }
 
             TransactionInfo bti = this.m_Cmd.GetReadTransaction(this.m_Bo.DTMModule.CommModule.CommunicationReference);
@@ -752,9 +752,9 @@ protected String ErrorMsgId { get; set; } = VAR.MsgCmdFail.ToString();
 
             this.m_Bo.CyclicDataReaderStop();
 
-            if (!this.m_Bo.DTMModule.CommModule.TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(this.m_Bo.DTMModule.CommModule.CommunicationReference, (ushort)0x67, 0, new Byte[32]), this))
+            if (!this.m_Bo.DTMModule.CommModule.TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(this.m_Bo.DTMModule.CommModule.CommunicationReference, DtmConsts.CINDEX_TEACHHISTOGRAMM, 0, new Byte[32]), this))
             {
-              String cmdinfo = "IoLink Index: " + (UInt16)0x67 + ": WriteTransactionrequest failed";
+              String cmdinfo = "IoLink Index: " + DtmConsts.CINDEX_TEACHHISTOGRAMM + ": WriteTransactionrequest failed";
               String msgstr = this.m_Bo.GetLangStringMsg(VAR.MsgSendCmdError.ToString(), cmdinfo);
 
               this.m_Bo.DTMModule.Events.OnErrorMessage(msgstr);
@@ -803,11 +803,11 @@ protected String ErrorMsgId { get; set; } = VAR.MsgCmdFail.ToString();
 
         // Only the initial write triggers the first read. Later blocks are chained straight from
         // each read response.
-        if (info.WriteIndex == 0x67)
+        if (info.WriteIndex == DtmConsts.CINDEX_TEACHHISTOGRAMM)
         {
-          if (!this.m_Bo.DTMModule.CommModule.TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(this.m_Bo.DTMModule.CommModule.CommunicationReference, (ushort)0x67, 0, true), this))
+          if (!this.m_Bo.DTMModule.CommModule.TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(this.m_Bo.DTMModule.CommModule.CommunicationReference, DtmConsts.CINDEX_TEACHHISTOGRAMM, 0, true), this))
           {
-            String cmdinfo = "IoLink Index: " + (UInt16)0x67 + ": ReadTransactionrequest failed";
+            String cmdinfo = "IoLink Index: " + DtmConsts.CINDEX_TEACHHISTOGRAMM + ": ReadTransactionrequest failed";
 
             String msgstr = this.m_Bo.GetLangStringMsg(VAR.MsgSendCmdError.ToString(), cmdinfo);
 
@@ -823,13 +823,13 @@ protected String ErrorMsgId { get; set; } = VAR.MsgCmdFail.ToString();
       {
         IOLinkReadTransactionInfo info = TInfo as IOLinkReadTransactionInfo;
 
-        if (info.ReadIndex == 0x67)
+        if (info.ReadIndex == DtmConsts.CINDEX_TEACHHISTOGRAMM)
         {
           if (this.AddValue(info.DataResponse))
           {
-            if (!this.m_Bo.DTMModule.CommModule.TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(this.m_Bo.DTMModule.CommModule.CommunicationReference, (ushort)0x67, 0, true), this))
+            if (!this.m_Bo.DTMModule.CommModule.TransactionRequest(IOLinkReadTransactionInfo.MakeReadTransaction(this.m_Bo.DTMModule.CommModule.CommunicationReference, DtmConsts.CINDEX_TEACHHISTOGRAMM, 0, true), this))
             {
-              String cmdinfo = "IoLink Index: " + (UInt16)0x67 + ": ReadTransactionrequest failed";
+              String cmdinfo = "IoLink Index: " + DtmConsts.CINDEX_TEACHHISTOGRAMM + ": ReadTransactionrequest failed";
 
               String msgstr = this.m_Bo.GetLangStringMsg(VAR.MsgSendCmdError.ToString(), cmdinfo);
 
@@ -855,7 +855,7 @@ protected String ErrorMsgId { get; set; } = VAR.MsgCmdFail.ToString();
   /// </summary>
   internal class DataItemCmdTeachinStop : DataItemCmd
     {
-      public DataItemCmdTeachinStop(Enum enumitem, DtmBo bo) : base(enumitem, bo, 0xa8)
+      public DataItemCmdTeachinStop(Enum enumitem, DtmBo bo) : base(enumitem, bo, DtmConsts.CCMD_TEACHINSTOP)
       {
         this.ReadOnlyOffline = enumReadOnlyHandling.ReadWriteButNoSend;
 

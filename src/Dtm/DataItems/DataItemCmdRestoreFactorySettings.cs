@@ -9,7 +9,7 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
     internal class DataItemCmdRestoreFactorySettings : DataItemCmd
     {
         public DataItemCmdRestoreFactorySettings(System.Enum enumitem, DtmBo bo) : 
-            base(enumitem, bo, 129)
+            base(enumitem, bo, DtmConsts.CCMD_RESTOREFACTORYSETTINGS)
         {
             ErrorMsgId = VAR.MsgRestoreFactorySettingsFail.ToString();
         }

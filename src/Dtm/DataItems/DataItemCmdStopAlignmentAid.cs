@@ -11,7 +11,7 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
     /// </summary>
     internal class DataItemCmdStopAlignmentAid : DataItemCmd
     {
-        public DataItemCmdStopAlignmentAid(System.Enum enumitem, DtmBo bo) : base(enumitem, bo, 177)
+        public DataItemCmdStopAlignmentAid(System.Enum enumitem, DtmBo bo) : base(enumitem, bo, DtmConsts.CCMD_ALINGMENTAIDSTOP)
         {
             ReadOnlyOffline = enumReadOnlyHandling.ReadOnlyOffline;
             IsVisible = false;

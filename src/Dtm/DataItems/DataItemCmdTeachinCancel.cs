@@ -12,7 +12,7 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
     /// </summary>
     internal class DataItemCmdTeachinCancel : DataItemCmd
     {
-        public DataItemCmdTeachinCancel(System.Enum enumitem, DtmBo bo) : base(enumitem, bo, 175)
+        public DataItemCmdTeachinCancel(System.Enum enumitem, DtmBo bo) : base(enumitem, bo, DtmConsts.CCMD_TEACHINCANCEL)
         {
             ReadOnlyOffline = enumReadOnlyHandling.ReadOnlyOffline;
             IsVisible = false;

@@ -78,7 +78,7 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
                 {
                     if (m_Cmd == null)
                     {
-                        m_Cmd = ((BaseBo)m_Bo).GetCmd(101);
+                        m_Cmd = ((BaseBo)m_Bo).GetCmd((int)VAR.VarProcessOutput);
                     }
                     ((DtmComm)m_Bo.DTMModule.CommModule).TransactionRequest(m_Cmd.GetReadTransaction(m_Bo.DTMModule.CommModule.CommunicationReference), m_Bo);
                     // With sensor control 0, the wait ends only when the index 104 write answers.
@@ -86,7 +86,7 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
                     if (((BaseBo)m_Bo).GetDataItem<int>(VAR.VarCSCSensorControl).Value == 0)
                     {
                         ((DtmComm)m_Bo.DTMModule.CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(m_Bo.DTMModule.CommModule.CommunicationReference,
-                            (ushort)104, 0, new byte[] { 0 }), this);
+                            DtmConsts.CINDEX_PDOOUTPUTCONFIG, 0, new byte[] { 0 }), this);
                     }
                     else
                     {

@@ -51,7 +51,7 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
                 {
                     if (m_Cmd == null)
                     {
-                        m_Cmd = ((BaseBo)m_Bo).GetCmd(101);
+                        m_Cmd = ((BaseBo)m_Bo).GetCmd((int)VAR.VarProcessOutput);
                     }
                     ((DtmComm)m_Bo.DTMModule.CommModule).TransactionRequest(m_Cmd.GetReadTransaction(m_Bo.DTMModule.CommModule.CommunicationReference), m_Bo);
                     // When sensor control is 0, index 104 is also written with 1, the same value
@@ -59,7 +59,7 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
                     if (((BaseBo)m_Bo).GetDataItem<int>(VAR.VarCSCSensorControl).Value == 0)
                     {
                         ((DtmComm)m_Bo.DTMModule.CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(m_Bo.DTMModule.CommModule.CommunicationReference,
-                            (ushort)104, 0, new byte[] { 1 } ), m_Bo);
+                            DtmConsts.CINDEX_PDOOUTPUTCONFIG, 0, new byte[] { 1 } ), m_Bo);
                     }                    
                 }
             }
