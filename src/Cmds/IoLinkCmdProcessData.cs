@@ -58,7 +58,7 @@ namespace SELBERO.PF.UDCGS.Cmds
                 int valcnt = 0;
                 bool outputlogichigh = false;
 
-                dt = GetObject(default(CWBaseDefinitions.DATASET), CVAROUTPUTLOGIC);
+                dt = GetObject(CWBaseDefinitions.DATASET.DATASET0, CVAROUTPUTLOGIC);
                 if (dt != null)
                 {
                     if (dt.Int == 1)
@@ -153,7 +153,7 @@ namespace SELBERO.PF.UDCGS.Cmds
                 // The range bits 0..3 are stored as 1..4.
                 int rangeindex = ToolFunctions.GetBitRange(response[1], (byte)4, (byte)5) + 1;
                 trend.Append(rangeindex.ToString());
-                amplitude = (int)response[0];
+                amplitude = response[0];
                 dt = GetObject(CVARAMPLITUDE);
                 if (dt != null)
                 {
@@ -164,7 +164,7 @@ namespace SELBERO.PF.UDCGS.Cmds
                 if (dtT != null)
                 {
                     // Stores the StringBuilder itself, not a string.
-                    dtT.Value = (object)trend;
+                    dtT.Value = trend;
                 }
                 ret = true;
             }

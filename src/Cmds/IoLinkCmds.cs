@@ -93,8 +93,6 @@ namespace SELBERO.PF.UDCGS.Cmds
                 {
                     CWGenericDataType cg = null;
 
-                    StringBuilder sb = new StringBuilder();
-
                     // Only the two switching inputs at offsets 5 and 6 are stored here; bytes 0 to
                     // 4 are not read.
                     cg = GetObject(CVARINPUT1);

@@ -130,8 +130,7 @@ namespace SELBERO.PF.UDCGS.Dtm
         {
             // share .fdt files for all variants of DTMs via AllUser: CommonApplicationData
             string dtm_device_path = System.IO.Path.Combine(System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Dordevel+Quadalio\\DTM\\PFDDE3377UDCDtm");
-            UDCGSDeviceDescriptorList list = new UDCGSDeviceDescriptorList(base.DataPath, dtm_device_path);
-            return list;
+            return new UDCGSDeviceDescriptorList(base.DataPath, dtm_device_path);
         }
 
         /// <summary>
@@ -225,9 +224,9 @@ namespace SELBERO.PF.UDCGS.Dtm
 			// Items marked to reset online values on disconnect show their defaults, such as
 			// "-/-", again once the device goes offline.
 			base.AddDataItem(new DataItem<string>(VAR.VarDistanceText, "-/-", false) { ResetOnlineValueOnDisconnect = true });
-			base.AddDataItem(new DataItem<int>(VAR.VarOutputStateAir, (int)0, false) { ResetOnlineValueOnDisconnect = true });
-			base.AddDataItem(new DataItem<int>(VAR.VarOutputStateSingle, (int)0, false) { ResetOnlineValueOnDisconnect = true });
-			base.AddDataItem(new DataItem<int>(VAR.VarOutputStateDouble, (int)0, false) { ResetOnlineValueOnDisconnect = true });
+			base.AddDataItem(new DataItem<int>(VAR.VarOutputStateAir, 0, false) { ResetOnlineValueOnDisconnect = true });
+			base.AddDataItem(new DataItem<int>(VAR.VarOutputStateSingle, 0, false) { ResetOnlineValueOnDisconnect = true });
+			base.AddDataItem(new DataItem<int>(VAR.VarOutputStateDouble, 0, false) { ResetOnlineValueOnDisconnect = true });
 			base.AddDataItem(new DataItemHelpFileName(VAR.VarHelpFile, this));
 			// The maximum range comes from the device description, so each variant shows its own
 			// measuring range.
@@ -257,27 +256,27 @@ namespace SELBERO.PF.UDCGS.Dtm
 			base.AddDataItem(new DataItem<string>(VAR.VarLocationTag, "", true) { IsDeviceVariable = true });
 			base.AddDataItem(new DataItem<string>(VAR.VarApplicationTag, "", true) { IsDeviceVariable = true });
 
-			base.AddDataItem(new DataItem<int>(VAR.VarOutputLogic, (int)0, true) { IsDeviceVariable = true });
-			base.AddDataItem(new DataItem<int>(VAR.VarOutputPulseExtension, (int)0, true) { IsDeviceVariable = true });
+			base.AddDataItem(new DataItem<int>(VAR.VarOutputLogic, 0, true) { IsDeviceVariable = true });
+			base.AddDataItem(new DataItem<int>(VAR.VarOutputPulseExtension, 0, true) { IsDeviceVariable = true });
 
             base.AddDataItem(new DataItemSelectedParameterSet(VAR.VarSelectedParameterSet, this));
-            base.AddDataItem(new DataItem<int>(VAR.VarCSCSensorControl, (int)0, true) { IsDeviceVariable = true });
+            base.AddDataItem(new DataItem<int>(VAR.VarCSCSensorControl, 0, true) { IsDeviceVariable = true });
 			
-            base.AddDataItem(new DataItem<int>(VAR.VarOutputHysterese, (int)0, true) { IsDeviceVariable = true });
+            base.AddDataItem(new DataItem<int>(VAR.VarOutputHysterese, 0, true) { IsDeviceVariable = true });
 
-            base.AddDataItem(new DataItem<int>(VAR.VarInputFunction, (int)0, true) { IsDeviceVariable = true });
+            base.AddDataItem(new DataItem<int>(VAR.VarInputFunction, 0, true) { IsDeviceVariable = true });
 
-			base.AddDataItem(new DataItem<int>(VAR.VarParameterSet1UpperThreshold, (int)0, true) { IsDeviceVariable = true });
-			base.AddDataItem(new DataItem<int>(VAR.VarParameterSet1LowerThreshold, (int)0, true) { IsDeviceVariable = true });
-			base.AddDataItem(new DataItem<int>(VAR.VarParameterSet2UpperThreshold, (int)0, true) { IsDeviceVariable = true });
-            base.AddDataItem(new DataItem<int>(VAR.VarParameterSet2LowerThreshold, (int)0, true) { IsDeviceVariable = true });
-			base.AddDataItem(new DataItem<int>(VAR.VarParameterSet3UpperThreshold, (int)0, true) { IsDeviceVariable = true });
-            base.AddDataItem(new DataItem<int>(VAR.VarParameterSet3LowerThreshold, (int)0, true) { IsDeviceVariable = true });
-			base.AddDataItem(new DataItem<int>(VAR.VarParameterSet4UpperThreshold, (int)0, true) { IsDeviceVariable = true });
-            base.AddDataItem(new DataItem<int>(VAR.VarParameterSet4LowerThreshold, (int)0, true) { IsDeviceVariable = true });
+			base.AddDataItem(new DataItem<int>(VAR.VarParameterSet1UpperThreshold, 0, true) { IsDeviceVariable = true });
+			base.AddDataItem(new DataItem<int>(VAR.VarParameterSet1LowerThreshold, 0, true) { IsDeviceVariable = true });
+			base.AddDataItem(new DataItem<int>(VAR.VarParameterSet2UpperThreshold, 0, true) { IsDeviceVariable = true });
+            base.AddDataItem(new DataItem<int>(VAR.VarParameterSet2LowerThreshold, 0, true) { IsDeviceVariable = true });
+			base.AddDataItem(new DataItem<int>(VAR.VarParameterSet3UpperThreshold, 0, true) { IsDeviceVariable = true });
+            base.AddDataItem(new DataItem<int>(VAR.VarParameterSet3LowerThreshold, 0, true) { IsDeviceVariable = true });
+			base.AddDataItem(new DataItem<int>(VAR.VarParameterSet4UpperThreshold, 0, true) { IsDeviceVariable = true });
+            base.AddDataItem(new DataItem<int>(VAR.VarParameterSet4LowerThreshold, 0, true) { IsDeviceVariable = true });
 
-            base.AddDataItem(new DataItem<int>(VAR.VarTeachInMode, (int)0, true) { IsDeviceVariable = true });
-            base.AddDataItem(new DataItem<int>(VAR.VarTeachInThresholdDistance, (int)0, true) { IsDeviceVariable = true });
+            base.AddDataItem(new DataItem<int>(VAR.VarTeachInMode, 0, true) { IsDeviceVariable = true });
+            base.AddDataItem(new DataItem<int>(VAR.VarTeachInThresholdDistance, 0, true) { IsDeviceVariable = true });
             base.AddDataItem(new DataItemCmdTeachinStart(VAR.ButtonTeachinStart, this));
             base.AddDataItem(new DataItemCmdTeachinStop(VAR.ButtonTeachinStop, this));
             base.AddDataItem(new DataItemCmdTeachinCancel(VAR.ButtonTeachinCancel, this));
@@ -290,24 +289,24 @@ namespace SELBERO.PF.UDCGS.Dtm
 
 
             base.AddDataItem(new DataItemEvaluationMethod(VAR.VarEvaluationMethod, this));
-            base.AddDataItem(new DataItem<int>(VAR.VarAverageSkipCount, (int)0, true) { IsDeviceVariable = true });
-			base.AddDataItem(new DataItem<int>(VAR.VarWeighting, (int)0, true) { IsDeviceVariable = true, Unit = "%" });
-			base.AddDataItem(new DataItem<int>(VAR.VarSkipTime, (int)0, true) { IsDeviceVariable = true, Unit = "ms" });
-			base.AddDataItem(new DataItem<int>(VAR.VarAllowedDeviation, (int)0, true) { IsDeviceVariable = true, Unit = "%" });
+            base.AddDataItem(new DataItem<int>(VAR.VarAverageSkipCount, 0, true) { IsDeviceVariable = true });
+			base.AddDataItem(new DataItem<int>(VAR.VarWeighting, 0, true) { IsDeviceVariable = true, Unit = "%" });
+			base.AddDataItem(new DataItem<int>(VAR.VarSkipTime, 0, true) { IsDeviceVariable = true, Unit = "ms" });
+			base.AddDataItem(new DataItem<int>(VAR.VarAllowedDeviation, 0, true) { IsDeviceVariable = true, Unit = "%" });
 
 			// The cycle time is kept with a scale factor of 0.1, so a raw device value of 25 shows
 			// as 2.5 ms.
-			base.AddDataItem(new DataItem<float>(VAR.VarSensorCycleTime, (float)0.0, true) { IsDeviceVariable = true, Unit = "ms", DefaultScaleFactor = 0.1f });
+			base.AddDataItem(new DataItem<float>(VAR.VarSensorCycleTime, 0.0f, true) { IsDeviceVariable = true, Unit = "ms", DefaultScaleFactor = 0.1f });
 			base.AddDataItem(new DataItemAutomaticDistanceDetection(VAR.VarAutomaticDistanceDetection, this) { IsDeviceVariable = true });
-			base.AddDataItem(new DataItem<int>(VAR.VarFixedOperationDistance, (int)0, true) { IsDeviceVariable = true, Unit = "mm"  });
+			base.AddDataItem(new DataItem<int>(VAR.VarFixedOperationDistance, 0, true) { IsDeviceVariable = true, Unit = "mm"  });
 
-			base.AddDataItem(new DataItem<int>(VAR.VarSynchronizationMode, (int)0, true) { IsDeviceVariable = true });
+			base.AddDataItem(new DataItem<int>(VAR.VarSynchronizationMode, 0, true) { IsDeviceVariable = true });
 
             // A value of -1 stands apart from every real selection, so these inputs start out with
             // none chosen.
-            base.AddDataItem(new DataItem<int>(VAR.VarInputParameterSelect1, (int)-1, false));
-            base.AddDataItem(new DataItem<int>(VAR.VarInputParameterSelect2, (int)-1, false));
-            base.AddDataItem(new DataItem<int>(VAR.VarTriggerMode, (int)1, true));
+            base.AddDataItem(new DataItem<int>(VAR.VarInputParameterSelect1, -1, false));
+            base.AddDataItem(new DataItem<int>(VAR.VarInputParameterSelect2, -1, false));
+            base.AddDataItem(new DataItem<int>(VAR.VarTriggerMode, 1, true));
 
 			base.AddDataItem(new DataItemAnalysisRead(VAR.VarAnalysisReadIndex, this));
 			base.AddDataItem(new DataItemAnalysisState(VAR.VarTriggerState, this));
@@ -325,13 +324,13 @@ namespace SELBERO.PF.UDCGS.Dtm
             base.AddDataItem(new DataItemTrendSave(VAR.ButtonTrendSave, this));
             base.AddDataItem(new DataItemTrendOpen(VAR.ButtonTrendOpen, this));
 
-            base.AddDataItem(new DataItem<int>(VAR.VarTrendCycleTime, (int)3, true) { });
-            base.AddDataItem(new DataItem<int>(VAR.VarTrendFollowMode, (int)1, true) { });
+            base.AddDataItem(new DataItem<int>(VAR.VarTrendCycleTime, 3, true) { });
+            base.AddDataItem(new DataItem<int>(VAR.VarTrendFollowMode, 1, true) { });
             base.AddDataItem(new DataItem<string>(VAR.VarTrendData, "", false));
             base.AddDataItem(new DataItem<string>(VAR.VarTrendDataLoad, "", false));
-            base.AddDataItem(new DataItem<int>(VAR.VarTrendAmplitude, (int)1, true) { });
-            base.AddDataItem(new DataItem<int>(VAR.VarTrendState, (int)0, true) { });
-            base.AddDataItem(new DataItem<int>(VAR.VarTrendParameterSet, (int)0, true) { });
+            base.AddDataItem(new DataItem<int>(VAR.VarTrendAmplitude, 1, true) { });
+            base.AddDataItem(new DataItem<int>(VAR.VarTrendState, 0, true) { });
+            base.AddDataItem(new DataItem<int>(VAR.VarTrendParameterSet, 0, true) { });
 
                       
 
@@ -351,7 +350,7 @@ namespace SELBERO.PF.UDCGS.Dtm
 			base.AddDataItem(new DataItem<string>(VAR.VarCurrentSenorTemperature, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly });
 			// The temperature indicator starts at -1, which stands apart from every value read
 			// from the device, so the UI can tell a missing reading from a real one.
-			base.AddDataItem(new DataItem<int>(VAR.VarTemperatureIndicator, (int)-1, false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly });
+			base.AddDataItem(new DataItem<int>(VAR.VarTemperatureIndicator, -1, false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly });
 			base.AddDataItem(new DataItem<string>(VAR.VarOverTemperatureOperationHours, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly });
 			base.AddDataItem(new DataItem<string>(VAR.VarMaxTemperatureExceededCounter, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly });
 			base.AddDataItem(new DataItem<string>(VAR.VarMaxTemperatureSeen, "-/-", false) { ResetOnlineValueOnDisconnect = true, ReadOnlyOnline = enumReadOnlyHandling.ReadOnly, ReadOnlyOffline = enumReadOnlyHandling.ReadOnly });

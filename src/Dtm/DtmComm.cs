@@ -66,7 +66,7 @@ namespace SELBERO.PF.UDCGS.Dtm
 
         private void IOLinkXMLConverter_OnConnectRequestFailed(string reason)
         {
-            ((DtmBo)BOModule).ErrorMessage(VAR.MsgConnectFailed.ToString(), "");
+            BOModule.ErrorMessage(VAR.MsgConnectFailed.ToString(), "");
         }
 
         #endregion

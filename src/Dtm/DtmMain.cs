@@ -178,7 +178,7 @@ namespace SELBERO.PF.UDCGS.Dtm
             user_tag = seeker.SelectSingleNode("//x:FDT/x:DtmDevice/@fdt:tag");
 
             if (user_tag != null)
-                (BOModule).GetObject(DATASET.DATASET0, (int)VAR.VarTag).Value = user_tag.InnerText;
+                BOModule.GetObject(DATASET.DATASET0, (int)VAR.VarTag).Value = user_tag.InnerText;
 
             bool result = base.HandleIDtmParameter_SetParameters(parameterPath, FdtXmlDocument);
 
@@ -207,7 +207,7 @@ namespace SELBERO.PF.UDCGS.Dtm
 
             if (infoNode != null)
             {
-                IoLinkDeviceDescriptor devdesc = BOModule.DeviceDescriptorList.GetDescriptionByName((string)infoNode.Value)
+                IoLinkDeviceDescriptor devdesc = BOModule.DeviceDescriptorList.GetDescriptionByName(infoNode.Value)
                     as IoLinkDeviceDescriptor;
                 if (devdesc != null)
                 {

@@ -19,9 +19,9 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
             base.OnUIItemChanged();
             // Online the device is reset after a confirmation; offline only the DTM values go back
             // to their defaults.
-            if (((BaseBo)Bo).IsCommunicationSet)
+            if (Bo.IsCommunicationSet)
             {
-                string msg = ((BaseBo)Bo).GetLangStringMsg(VAR.MsgRestoreFactorySettings.ToString(), "");
+                string msg = Bo.GetLangStringMsg(VAR.MsgRestoreFactorySettings.ToString(), "");
                 if (Bo.DTMModule.Dialog.FdtMessageBox(msg, MSGBOXTYPE.MB_QUESTION, MSGBOXBTNGROUP.MBG_OK_CANCEL, MSGBOXBTN.MBB_CANCEL) == MSGBOXBTN.MBB_OK)
                 {
                     StartCmd(false);
@@ -30,7 +30,7 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
             }
             else
             {
-                ((BaseBo)Bo).ResetAllValuesToDefault(VAR.MsgRestoreDTMFactorySettings.ToString());
+                Bo.ResetAllValuesToDefault(VAR.MsgRestoreDTMFactorySettings.ToString());
             }
         }
 
@@ -41,13 +41,13 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
         protected override void OnCmdDone(IOLinkWriteTransactionInfo info)
         {
             base.OnCmdDone(info);
-            SELBERO.DTM.DataItems.DataItem<String> locationTag = ((BaseBo)Bo).GetDataItem<string>(VAR.VarLocationTag);
-            ((BaseBo)Bo).WriteGUIValue(DATASET.DATASET0, locationTag.Id, locationTag.DefaultValue);
-            locationTag = ((BaseBo)Bo).GetDataItem<string>(VAR.VarFunctionTag);
-            ((BaseBo)Bo).WriteGUIValue(DATASET.DATASET0, locationTag.Id, locationTag.DefaultValue);
-            locationTag = ((BaseBo)Bo).GetDataItem<string>(VAR.VarApplicationTag);
-            ((BaseBo)Bo).WriteGUIValue(DATASET.DATASET0, locationTag.Id, locationTag.DefaultValue);
-            ((BaseBo)Bo).PerformUpload();
+            SELBERO.DTM.DataItems.DataItem<String> tag = Bo.GetDataItem<string>(VAR.VarLocationTag);
+            Bo.WriteGUIValue(DATASET.DATASET0, tag.Id, tag.DefaultValue);
+            tag = Bo.GetDataItem<string>(VAR.VarFunctionTag);
+            Bo.WriteGUIValue(DATASET.DATASET0, tag.Id, tag.DefaultValue);
+            tag = Bo.GetDataItem<string>(VAR.VarApplicationTag);
+            Bo.WriteGUIValue(DATASET.DATASET0, tag.Id, tag.DefaultValue);
+            Bo.PerformUpload();
         }
     }
 }

@@ -21,7 +21,7 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
         {
             base.OnUIItemChanged();
             IsVisible = false;
-            ((BaseBo)Bo).GetDataItem(VAR.ButtonStartAlignmentAid).IsVisible = true;
+            Bo.GetDataItem(VAR.ButtonStartAlignmentAid).IsVisible = true;
             StartCmd(false);
         }
 
@@ -32,11 +32,11 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
             // and No keeps the connection by returning false.
             if (ret && IsVisible)
             {
-                string msg = ((BaseBo)Bo).GetLangStringMsg(VAR.MsgStopAlignmentAidDisconnect.ToString(), "#MsgStopAlignment#");
+                string msg = Bo.GetLangStringMsg(VAR.MsgStopAlignmentAidDisconnect.ToString(), "#MsgStopAlignment#");
                 if (Bo.DTMModule.Dialog.FdtMessageBox(msg, CWBaseDefinitions.MSGBOXTYPE.MB_QUESTION, CWBaseDefinitions.MSGBOXBTNGROUP.MBG_YES_NO, CWBaseDefinitions.MSGBOXBTN.MBB_NO) == CWBaseDefinitions.MSGBOXBTN.MBB_YES)
                 {
                     IsVisible = false;
-                    ((BaseBo)Bo).GetDataItem(VAR.ButtonStartAlignmentAid).IsVisible = true;
+                    Bo.GetDataItem(VAR.ButtonStartAlignmentAid).IsVisible = true;
                     StartCmd(true);
                 }
                 else
@@ -55,7 +55,7 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
         {
             base.OnCmdFailed(info);
             IsVisible = true;
-            ((BaseBo)Bo).GetDataItem(VAR.ButtonStartAlignmentAid).IsVisible = false;
+            Bo.GetDataItem(VAR.ButtonStartAlignmentAid).IsVisible = false;
 
         }    
     }

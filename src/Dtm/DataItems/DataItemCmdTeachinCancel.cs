@@ -26,12 +26,12 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
             // the connection.
             if (ret && IsVisible)
             {
-                string msg = ((BaseBo)Bo).GetLangStringMsg(VAR.MsgTeachInActiveDisconnect.ToString(), "#MsgTeachInActiveDisconnect#");
+                string msg = Bo.GetLangStringMsg(VAR.MsgTeachInActiveDisconnect.ToString(), "#MsgTeachInActiveDisconnect#");
                 if (Bo.DTMModule.Dialog.FdtMessageBox(msg, CWBaseDefinitions.MSGBOXTYPE.MB_QUESTION, CWBaseDefinitions.MSGBOXBTNGROUP.MBG_YES_NO, CWBaseDefinitions.MSGBOXBTN.MBB_NO) == CWBaseDefinitions.MSGBOXBTN.MBB_YES)
                 {
                     IsVisible = false;
-                    ((BaseBo)Bo).GetDataItem(VAR.ButtonTeachinStart).IsVisible = true;
-                    ((BaseBo)Bo).GetDataItem(VAR.ButtonTeachinStop).IsVisible = false;
+                    Bo.GetDataItem(VAR.ButtonTeachinStart).IsVisible = true;
+                    Bo.GetDataItem(VAR.ButtonTeachinStop).IsVisible = false;
                     // The visibility swap comes before the command, so a failure can swap it back
                     // in OnCmdFailed.
                     StartCmd(true);
@@ -51,8 +51,8 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
         {
             base.OnUIItemChanged();
             IsVisible = false;
-            ((BaseBo)Bo).GetDataItem(VAR.ButtonTeachinStart).IsVisible = true;
-            ((BaseBo)Bo).GetDataItem(VAR.ButtonTeachinStop).IsVisible = false;
+            Bo.GetDataItem(VAR.ButtonTeachinStart).IsVisible = true;
+            Bo.GetDataItem(VAR.ButtonTeachinStop).IsVisible = false;
             StartCmd(false);
         }
 
@@ -64,8 +64,8 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
         {
             base.OnCmdFailed(info);
             IsVisible = true;
-            ((BaseBo)Bo).GetDataItem(VAR.ButtonTeachinStart).IsVisible = false;
-            ((BaseBo)Bo).GetDataItem(VAR.ButtonTeachinStop).IsVisible = true;
+            Bo.GetDataItem(VAR.ButtonTeachinStart).IsVisible = false;
+            Bo.GetDataItem(VAR.ButtonTeachinStop).IsVisible = true;
         }
     }
 }

@@ -26,22 +26,22 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
             switch (Value)
             {
                 case 1:
-                    ((BaseBo)m_Bo).GetDataItem(VAR.VarAverageSkipCount).IsVisible = true;
-                    ((BaseBo)m_Bo).GetDataItem(VAR.VarWeighting).IsVisible = false;
-                    ((BaseBo)m_Bo).GetDataItem(VAR.VarSkipTime).IsVisible = false;
-                    ((BaseBo)m_Bo).GetDataItem(VAR.VarAllowedDeviation).IsVisible = false;
+                    m_Bo.GetDataItem(VAR.VarAverageSkipCount).IsVisible = true;
+                    m_Bo.GetDataItem(VAR.VarWeighting).IsVisible = false;
+                    m_Bo.GetDataItem(VAR.VarSkipTime).IsVisible = false;
+                    m_Bo.GetDataItem(VAR.VarAllowedDeviation).IsVisible = false;
                     break;
                 case 2:
-                    ((BaseBo)m_Bo).GetDataItem(VAR.VarAverageSkipCount).IsVisible = false;
-                    ((BaseBo)m_Bo).GetDataItem(VAR.VarWeighting).IsVisible = true;
-                    ((BaseBo)m_Bo).GetDataItem(VAR.VarSkipTime).IsVisible = true;
-                    ((BaseBo)m_Bo).GetDataItem(VAR.VarAllowedDeviation).IsVisible = true;
+                    m_Bo.GetDataItem(VAR.VarAverageSkipCount).IsVisible = false;
+                    m_Bo.GetDataItem(VAR.VarWeighting).IsVisible = true;
+                    m_Bo.GetDataItem(VAR.VarSkipTime).IsVisible = true;
+                    m_Bo.GetDataItem(VAR.VarAllowedDeviation).IsVisible = true;
                     break;
                 default:
-                    ((BaseBo)m_Bo).GetDataItem(VAR.VarAverageSkipCount).IsVisible = false;
-                    ((BaseBo)m_Bo).GetDataItem(VAR.VarWeighting).IsVisible = false;
-                    ((BaseBo)m_Bo).GetDataItem(VAR.VarSkipTime).IsVisible = false;
-                    ((BaseBo)m_Bo).GetDataItem(VAR.VarAllowedDeviation).IsVisible = false;
+                    m_Bo.GetDataItem(VAR.VarAverageSkipCount).IsVisible = false;
+                    m_Bo.GetDataItem(VAR.VarWeighting).IsVisible = false;
+                    m_Bo.GetDataItem(VAR.VarSkipTime).IsVisible = false;
+                    m_Bo.GetDataItem(VAR.VarAllowedDeviation).IsVisible = false;
                     break;
             }
         }

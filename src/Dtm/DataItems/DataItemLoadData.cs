@@ -26,7 +26,7 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
 
             if (serializer.ImportFromFile(""))
             {
-                ((BaseBo)m_Bo).ValidateOnlineOfflineData();
+                m_Bo.ValidateOnlineOfflineData();
             }
         }
     }

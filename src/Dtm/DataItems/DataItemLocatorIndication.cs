@@ -27,12 +27,12 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
             base.OnUIItemChanged();
             if (m_CmdLocatorIndication == null)
             {
-                m_CmdLocatorIndication = ((BaseBo)m_Bo).GetCmd(Id);
+                m_CmdLocatorIndication = m_Bo.GetCmd(Id);
             }
             // With no command registered under this Id, the change does nothing.
             if(m_CmdLocatorIndication != null)
             {
-                ((DtmComm)m_Bo.DTMModule.CommModule).TransactionRequest(m_CmdLocatorIndication.GetWriteTransaction(m_Bo.DTMModule.CommModule.CommunicationReference), m_Bo);
+                m_Bo.DTMModule.CommModule.TransactionRequest(m_CmdLocatorIndication.GetWriteTransaction(m_Bo.DTMModule.CommModule.CommunicationReference), m_Bo);
             }
         }
     }

@@ -20,7 +20,7 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
         public override void OnUIItemChanged()
         {
             base.OnUIItemChanged();
-            DataItem<int> csc = ((BaseBo)m_Bo).GetDataItem<int>(VAR.VarCSCSensorControl);
+            DataItem<int> csc = m_Bo.GetDataItem<int>(VAR.VarCSCSensorControl);
             if (Value == 4)
             {
                 csc.Value = 1;
@@ -31,9 +31,9 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
             }
             // Offline the new value is kept only locally; it goes to the device only when
             // communication is set.
-            if (((BaseBo)m_Bo).IsCommunicationSet)
+            if (m_Bo.IsCommunicationSet)
             {
-                ((BaseBo)m_Bo).TriggerVariableDownload(csc);
+                m_Bo.TriggerVariableDownload(csc);
             }
         }
     }

@@ -26,7 +26,7 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
             serializer.CSVSeparator = ";";
 
             // Semicolon separator, matching the export in DataItemTeachinSave.
-            serializer.ImportFromFile(VAR.VarTeachinDataLoad.ToString(), VAR.VarTeachinData.ToString(), ((BaseBo)m_Bo).GetLangString(VAR.MsgDataFileLoadErrorNoTeachInformation.ToString(), "Invalid File"));
+            serializer.ImportFromFile(VAR.VarTeachinDataLoad.ToString(), VAR.VarTeachinData.ToString(), m_Bo.GetLangString(VAR.MsgDataFileLoadErrorNoTeachInformation.ToString(), "Invalid File"));
         }
     }
 }

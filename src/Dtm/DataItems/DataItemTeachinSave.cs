@@ -13,7 +13,7 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
 
         public DataItemTeachinSave(System.Enum variable, DtmBo bo) : base(variable)
         {
-            ReadOnlyOffline = (enumReadOnlyHandling)((int)(enumReadOnlyHandling.ReadOnlyOffline));
+            ReadOnlyOffline = enumReadOnlyHandling.ReadOnlyOffline;
             m_Bo = bo;
         }
 

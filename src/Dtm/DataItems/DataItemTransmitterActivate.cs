@@ -29,9 +29,9 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
         public override void OnUIItemChanged()
         {
             base.OnUIItemChanged();
-            byte processOutput = (byte)((BaseBo)m_Bo).GetDataItem<int>(VAR.VarProcessOutput).ValueOnline;
+            byte processOutput = (byte)m_Bo.GetDataItem<int>(VAR.VarProcessOutput).ValueOnline;
             ToolFunctions.PutBit(ref processOutput, (byte)0, (byte)0);
-            ((DtmComm)m_Bo.DTMModule.CommModule).TransactionRequest(IOLinkWriteOutputProcessDataInfo.MakeWriteTransaction(m_Bo.DTMModule.CommModule.CommunicationReference, 
+            m_Bo.DTMModule.CommModule.TransactionRequest(IOLinkWriteOutputProcessDataInfo.MakeWriteTransaction(m_Bo.DTMModule.CommModule.CommunicationReference, 
                                 true, GetBytes(processOutput)), this);
         }
 
@@ -45,9 +45,9 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
             if (ret && IsVisible)
             {
                 m_SwitchoffActive = true;
-                byte processOutput = (byte)((BaseBo)m_Bo).GetDataItem<int>(VAR.VarProcessOutput).ValueOnline;
+                byte processOutput = (byte)m_Bo.GetDataItem<int>(VAR.VarProcessOutput).ValueOnline;
                 ToolFunctions.PutBit(ref processOutput, (byte)0, (byte)0);
-                ((DtmComm)m_Bo.DTMModule.CommModule).TransactionRequest(IOLinkWriteOutputProcessDataInfo.MakeWriteTransaction(m_Bo.DTMModule.CommModule.CommunicationReference,
+                m_Bo.DTMModule.CommModule.TransactionRequest(IOLinkWriteOutputProcessDataInfo.MakeWriteTransaction(m_Bo.DTMModule.CommModule.CommunicationReference,
                                     true, GetBytes(processOutput)), this);
                 PerformanceTime swTimeout = new PerformanceTime();
                 swTimeout.SetStart();
@@ -78,14 +78,14 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
                 {
                     if (m_Cmd == null)
                     {
-                        m_Cmd = ((BaseBo)m_Bo).GetCmd((int)VAR.VarProcessOutput);
+                        m_Cmd = m_Bo.GetCmd((int)VAR.VarProcessOutput);
                     }
-                    ((DtmComm)m_Bo.DTMModule.CommModule).TransactionRequest(m_Cmd.GetReadTransaction(m_Bo.DTMModule.CommModule.CommunicationReference), m_Bo);
+                    m_Bo.DTMModule.CommModule.TransactionRequest(m_Cmd.GetReadTransaction(m_Bo.DTMModule.CommModule.CommunicationReference), m_Bo);
                     // With sensor control 0, the wait ends only when the index 104 write answers.
                     // Otherwise the process data write alone ends it.
-                    if (((BaseBo)m_Bo).GetDataItem<int>(VAR.VarCSCSensorControl).Value == 0)
+                    if (m_Bo.GetDataItem<int>(VAR.VarCSCSensorControl).Value == 0)
                     {
-                        ((DtmComm)m_Bo.DTMModule.CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(m_Bo.DTMModule.CommModule.CommunicationReference,
+                        m_Bo.DTMModule.CommModule.TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(m_Bo.DTMModule.CommModule.CommunicationReference,
                             DtmConsts.CINDEX_PDOOUTPUTCONFIG, 0, new byte[] { 0 }), this);
                     }
                     else

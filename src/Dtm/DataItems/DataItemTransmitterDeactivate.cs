@@ -26,9 +26,9 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
         {
             base.OnUIItemChanged();
             // Starts from the last online output byte, so bits other than bit 0 keep their values.
-            byte processOutput = (byte)((BaseBo)m_Bo).GetDataItem<int>(VAR.VarProcessOutput).ValueOnline;
+            byte processOutput = (byte)m_Bo.GetDataItem<int>(VAR.VarProcessOutput).ValueOnline;
             ToolFunctions.PutBit(ref processOutput, (byte)0, (byte)1);
-            ((DtmComm)m_Bo.DTMModule.CommModule).TransactionRequest(IOLinkWriteOutputProcessDataInfo.MakeWriteTransaction(m_Bo.DTMModule.CommModule.CommunicationReference,
+            m_Bo.DTMModule.CommModule.TransactionRequest(IOLinkWriteOutputProcessDataInfo.MakeWriteTransaction(m_Bo.DTMModule.CommModule.CommunicationReference,
                                 true, GetBytes(processOutput)), this);
         }
 
@@ -51,14 +51,14 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
                 {
                     if (m_Cmd == null)
                     {
-                        m_Cmd = ((BaseBo)m_Bo).GetCmd((int)VAR.VarProcessOutput);
+                        m_Cmd = m_Bo.GetCmd((int)VAR.VarProcessOutput);
                     }
-                    ((DtmComm)m_Bo.DTMModule.CommModule).TransactionRequest(m_Cmd.GetReadTransaction(m_Bo.DTMModule.CommModule.CommunicationReference), m_Bo);
+                    m_Bo.DTMModule.CommModule.TransactionRequest(m_Cmd.GetReadTransaction(m_Bo.DTMModule.CommModule.CommunicationReference), m_Bo);
                     // When sensor control is 0, index 104 is also written with 1, the same value
                     // this item puts in bit 0.
-                    if (((BaseBo)m_Bo).GetDataItem<int>(VAR.VarCSCSensorControl).Value == 0)
+                    if (m_Bo.GetDataItem<int>(VAR.VarCSCSensorControl).Value == 0)
                     {
-                        ((DtmComm)m_Bo.DTMModule.CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(m_Bo.DTMModule.CommModule.CommunicationReference,
+                        m_Bo.DTMModule.CommModule.TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(m_Bo.DTMModule.CommModule.CommunicationReference,
                             DtmConsts.CINDEX_PDOOUTPUTCONFIG, 0, new byte[] { 1 } ), m_Bo);
                     }                    
                 }

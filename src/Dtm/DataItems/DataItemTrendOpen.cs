@@ -24,7 +24,7 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
             ExportImportDeviceData serializer = new ExportImportDeviceData(m_Bo);
             serializer.CSVSeparator = ";";
 
-            serializer.ImportFromFile(VAR.VarTrendDataLoad.ToString(), VAR.VarTrendData.ToString(), ((BaseBo)m_Bo).GetLangString(VAR.MsgDataFileLoadErrorNoTrendInformation.ToString(), "Invalid File"));
+            serializer.ImportFromFile(VAR.VarTrendDataLoad.ToString(), VAR.VarTrendData.ToString(), m_Bo.GetLangString(VAR.MsgDataFileLoadErrorNoTrendInformation.ToString(), "Invalid File"));
         }
     }
 }

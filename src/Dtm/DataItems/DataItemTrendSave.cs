@@ -13,7 +13,7 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
 
         public DataItemTrendSave(System.Enum variable, DtmBo bo) : base(variable)
         {
-            ReadOnlyOffline = (enumReadOnlyHandling)((int)(enumReadOnlyHandling.ReadOnlyOffline));
+            ReadOnlyOffline = enumReadOnlyHandling.ReadOnlyOffline;
             m_Bo = bo;
         }
 

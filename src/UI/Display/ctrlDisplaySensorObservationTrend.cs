@@ -1044,7 +1044,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             }
             else if (item.VariableName == VAR.VarTrendData.ToString())
             {
-                string Value = ((Object)item.Value).ToString();
+                string Value = item.Value.ToString();
                 // The first live sample after a file load wipes the loaded curves. This keeps
                 // recorded and live data from sharing one time axis.
                 if (m_DataFromFile)
@@ -1062,7 +1062,7 @@ namespace SELBERO.PF.UDCGS.UI.Display
             }
             else if (item.VariableName == VAR.VarTrendDataLoad.ToString())
             {
-                string Value = ((Object)item.Value).ToString();
+                string Value = item.Value.ToString();
                 if (Value != "")
                 {
                     // The load variable is reset to empty right away. This means the same file
