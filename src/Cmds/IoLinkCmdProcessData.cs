@@ -15,7 +15,7 @@ namespace SELBERO.PF.UDCGS.Cmds
 {
     /// <summary>
     /// Decodes two input bytes. Byte 0 is the amplitude. In byte 1, bits 0..2 are the air, single
-    /// and double outputs, and bits 4..5 are the range.
+    /// and double outputs, and bits 4..5 are the parameter set.
     /// </summary>
     [ComVisible(false)]
     public class IoLinkCmdProcessData : IoLinkBaseCmd
@@ -48,8 +48,8 @@ namespace SELBERO.PF.UDCGS.Cmds
                 DateTime now = DateTime.Now;
                 int amplitude = 0;
                 int out1 = -1;
-                // Trend record is "time|output|range|amplitude"; the time uses the invariant
-                // culture so records look the same on every system.
+                // Trend record is "time|output|parameter set|amplitude"; the time uses the
+                // invariant culture so records look the same on every system.
                 trend.Append(now.ToString("yyyy/MM/dd HH:mm:ss.fff", CultureInfo.InvariantCulture));
 
                 dtT = GetObject(CVARTRENDDATA);
@@ -150,9 +150,9 @@ namespace SELBERO.PF.UDCGS.Cmds
                     trend.Append("-1");
                 }
                 trend.Append("|");
-                // The range bits 0..3 are stored as 1..4.
-                int rangeindex = ToolFunctions.GetBitRange(response[1], (byte)4, (byte)5) + 1;
-                trend.Append(rangeindex.ToString());
+                // The parameter set bits 0..3 are stored as 1..4.
+                int parameterset = ToolFunctions.GetBitRange(response[1], (byte)4, (byte)5) + 1;
+                trend.Append(parameterset.ToString());
                 amplitude = response[0];
                 dt = GetObject(CVARAMPLITUDE);
                 if (dt != null)

@@ -431,11 +431,11 @@ namespace SELBERO.PF.UDCGS.Dtm
 
 			// Each cyclic command is given to its reader and also registered with AddCmd, using
 			// the same instance, so cyclic reads and normal access share one command.
-			IoLinkBaseCmd cmdCurrentSensorTemperature = new IoLinkCmdByte(this, DtmConsts.CINDEX_TEMPERATUREINDICATOR, (int)VAR.VarTemperatureIndicator);
+			IoLinkBaseCmd cmdTemperatureIndicator = new IoLinkCmdByte(this, DtmConsts.CINDEX_TEMPERATUREINDICATOR, (int)VAR.VarTemperatureIndicator);
 			// Temperature values are polled every 2000 ms, a slower rate than the process and bulk
 			// data readers.
-			base.AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmdCurrentSensorTemperature, 2 * 1000));
-			base.AddCmd(cmdCurrentSensorTemperature, true, false, true);
+			base.AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmdTemperatureIndicator, 2 * 1000));
+			base.AddCmd(cmdTemperatureIndicator, true, false, true);
 
 			IoLinkBaseCmd cmdTemperaturMonitor = new IoLinkCmdTemperatureMonitor(this, DtmConsts.CINDEX_TEMPERATUREMONITOR, (int)VAR.VarOverTemperatureOperationHours, (int)VAR.VarMaxTemperatureExceededCounter, (int)VAR.VarMaxTemperatureSeen, (int)VAR.VarMinTemperatureSeen, (int)VAR.VarCurrentSenorTemperature);
 			base.AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmdTemperaturMonitor, 2 * 1000));
@@ -454,19 +454,19 @@ namespace SELBERO.PF.UDCGS.Dtm
 			base.AddCmd(cmdProcessData, true, false, true);
 
 			IoLinkBaseCmd cmdTeachInState = new IoLinkCmdTeachInState(this, DtmConsts.CINDEX_TEACHINRESULT, (int)VAR.VarTeachInState);
-			// Teach-in and trend state are polled every 1000 ms so the UI can follow a running
+			// Teach-in and trigger state are polled every 1000 ms so the UI can follow a running
 			// operation.
 			base.AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmdTeachInState, 1000));
 			base.AddCmd(cmdTeachInState, true, false, true);
 
-			IoLinkBaseCmd cmdTrendState = new IoLinkCmdByte(this, DtmConsts.CINDEX_DATATRIGGERSTATE, (int)VAR.VarTriggerState);
-			base.AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmdTrendState, 1000));
-			base.AddCmd(cmdTrendState, true, false, true);
+			IoLinkBaseCmd cmdTriggerState = new IoLinkCmdByte(this, DtmConsts.CINDEX_DATATRIGGERSTATE, (int)VAR.VarTriggerState);
+			base.AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmdTriggerState, 1000));
+			base.AddCmd(cmdTriggerState, true, false, true);
 
-			// The analysis state is tied to the output process data direction, not to a parameter
+			// The process output is tied to the output process data direction, not to a parameter
 			// index, and gets no cyclic reader.
-			IoLinkBaseCmd cmdAnalysisState = new IoLinkCmdByte(this, enumIOLinkDirection.Output, (int)VAR.VarProcessOutput);
-			base.AddCmd(cmdAnalysisState, false, false, true);
+			IoLinkBaseCmd cmdProcessOutput = new IoLinkCmdByte(this, enumIOLinkDirection.Output, (int)VAR.VarProcessOutput);
+			base.AddCmd(cmdProcessOutput, false, false, true);
 			
 			base.AddCmd(new IoLinkCmdString(this, DtmConsts.CINDEX_FUNCTIONTAG, (int)VAR.VarFunctionTag), true, true, true);
 			base.AddCmd(new IoLinkCmdString(this, DtmConsts.CINDEX_LOCATIONTAG, (int)VAR.VarLocationTag), true, true, true);

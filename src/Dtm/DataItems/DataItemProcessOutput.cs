@@ -19,10 +19,10 @@ namespace SELBERO.PF.UDCGS.Dtm.DataItems
             base.OnOnlineItemChanged();
             // Bit 0 of the online value selects which transmitter button is visible. When the bit
             // is set, only Activate is shown.
-            bool Analyse = ToolFunctions.GetBit((byte)this.ValueOnline,0)==1;
+            bool transmitterOff = ToolFunctions.GetBit((byte)this.ValueOnline,0)==1;
 
-            this.m_Bo.GetDataItem(VAR.ButtonAnalysisTransmitterDeactivate).IsVisible = !Analyse;
-            this.m_Bo.GetDataItem(VAR.ButtonAnalysisTransmitterActivate).IsVisible = Analyse;
+            this.m_Bo.GetDataItem(VAR.ButtonAnalysisTransmitterDeactivate).IsVisible = !transmitterOff;
+            this.m_Bo.GetDataItem(VAR.ButtonAnalysisTransmitterActivate).IsVisible = transmitterOff;
         }
     }
 }
