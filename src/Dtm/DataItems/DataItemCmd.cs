@@ -604,8 +604,8 @@ protected String ErrorMsgId { get; set; } = VAR.MsgCmdFail.ToString();
 
   /// <summary>
   /// When teach-in state changes into 3 or 7, the parameter set 4 thresholds command is read once,
-  /// with the response routed to the business object. The teach-in read index is then set to 0, which starts
-  /// DataItemTeachinRead. The first online value is only remembered.
+  /// with the response routed to the business object. The teach-in read index is then set to 0,
+  /// which starts DataItemTeachinRead. The first online value is only remembered.
   /// </summary>
   internal class DataItemTeachinState : DataItem<Int32>
   {
