@@ -1,5 +1,4 @@
 using System;
-using System.Text;
 using SELBERO.DTM.BusinessObject;
 using SELBERO.DTM.General;
 using SELBERO.PROTOCOL.IOLINK.Cmds;

@@ -1,5 +1,4 @@
 using System;
-using SELBERO.DTM.BusinessObject;
 using SELBERO.DTM.DataItems;
 using CWGenericBase;
 

@@ -1,6 +1,5 @@
 using System;
 using SELBERO.DTM.DataItems;
-using SELBERO.DTM.BusinessObject;
 using SELBERO.DTM.General;
 using SELBERO.PROTOCOL.IOLINK.Communication;
 using System.Threading;
