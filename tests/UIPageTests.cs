@@ -51,9 +51,10 @@ namespace Tests
             T page = new T { Dock = DockStyle.Fill };
             m_Host.SetWriteMenu(VAR.ControlParameter.ToString());
             m_Host.Controls.Add(page);
+            // Set up before it is shown, as the frame does: a control hidden at set-up has no window yet.
+            ((IDtmActiveXControl)m_Host).Init(m_Dtm, BaseDTM.FunctionCall(100), "tag");
             m_Form.Controls.Add(m_Host);
             m_Form.Show();
-            ((IDtmActiveXControl)m_Host).Init(m_Dtm, BaseDTM.FunctionCall(100), "tag");
             return page;
         }
 
@@ -325,6 +326,23 @@ namespace Tests
             Assert.Equal(loaded, Ys(chart, "RawAmplitude"));
             Assert.Equal(new double[] { 2 }, Ys(chart, "State"));
             Assert.Equal(Text(VAR.LabelAnalysisRawAmplitude), chart.Series["RawAmplitude"].LegendText);
+        }
+
+        [Fact]
+        public void AButtonShownByAChangeFromAnotherThreadGetsItsWindowOnThePageThread()
+        {
+            Item(VAR.VarProcessOutput).SetValue(DATASET.ONLINE, 0);
+            ctrlDisplaySensorAnalysis page = Open<ctrlDisplaySensorAnalysis>();
+            BaseButton activate = F<BaseButton>(page, "btTransmitterActivate");
+            Assert.False(activate.Visible);
+
+            System.Threading.Thread device = new System.Threading.Thread(() => Item(VAR.VarProcessOutput).SetValue(DATASET.ONLINE, 1));
+            device.Start();
+            device.Join();
+            TestFrame.WaitFor(() => activate.Visible, "Activate transmitter shown");
+
+            Assert.True(activate.IsHandleCreated);
+            Assert.False(activate.InvokeRequired);
         }
         [Fact]
         public void OnlineTheTrendFollowsTheDeviceAndSavesWhatItShows()

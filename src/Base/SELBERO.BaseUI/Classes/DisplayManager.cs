@@ -90,9 +90,9 @@ namespace SELBERO.BaseUI.Classes
         }
 
         /// <summary>
-        /// Runs refresh with the item of name (null when there is none) now and, on the control's
-        /// thread, after each change of its value in the data set, of its state and of the
-        /// communication.
+        /// Runs refresh with the item of name (null when there is none) now and, on the thread of
+        /// the control or else of its first parent that has a handle, after each change of its
+        /// value in the data set, of its state and of the communication.
         /// </summary>
         internal void Bind(Control control, string name, enumDataset dataset, Action<DataItem> refresh)
         {
@@ -104,9 +104,14 @@ namespace SELBERO.BaseUI.Classes
                 {
                     return;
                 }
-                if (control.InvokeRequired)
+                Control owner = control;
+                while (!owner.IsHandleCreated && owner.Parent != null)
                 {
-                    control.BeginInvoke(update);
+                    owner = owner.Parent;
+                }
+                if (owner.InvokeRequired)
+                {
+                    owner.BeginInvoke(update);
                 }
                 else
                 {
